@@ -1,0 +1,52 @@
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace DraneTia.EBanking.RestApi.v1.Contracts.BankOrders;
+
+/// <summary>
+/// Submits payments and reads batch status. For a status request an unknown batch gives 404 with
+/// InvalidRequest.
+/// </summary>
+public interface IPaymentsService
+{
+    /// <summary>
+    /// Submit a batch of payment orders
+    /// </summary>
+    /// <param name="batchedPaymentOrderRequest">The bank order to be submitted</param>
+    /// <param name="cancellationToken">Cancellation token to be used to cancel a long running action.</param>
+    /// <exception cref="ServerErrorException">
+    /// An exception that contains at least the status code and optionally an error number and message.
+    /// If status code is '403 Forbidden' then the error number will be 'Forbidden'.
+    /// If status code is '401 Unauthorized' then the error number will be 'Unauthorized'.
+    /// If status code is '400 Bad Request' then the error number will be set based on what the exception provides:
+    /// - When the request resulted in a validation error then error number will be 'BankOrderValidationError'
+    /// - When PEPSanctions where detected the error number will be 'PepOrSanctionFoundError'
+    /// - When the bank order is expired the error number will be 'ExpiredRequest'
+    /// - When the request is refused based on the representative signing permissions the error number will
+    /// be 'RepresentativeSigningPermissionsError'
+    /// - In other cases the error number will be 'InvalidRequest'.
+    /// If status code is '500 Internal Server Error' then there has been an
+    /// unexpected error while processing the request. This could be due to transient network/service issues,
+    /// such as timeouts or temporary unavailability of critical services like the database, in which case the error number will be 'InternalServerError'.
+    /// In these or other exceptions the error number will be 'Unknown'.
+    /// </exception>
+    Task SubmitBatchedPaymentOrder(BatchedPaymentOrderRequest batchedPaymentOrderRequest, CancellationToken cancellationToken = default);
+
+    /// <summary>
+    /// Get the status of a bank order batch
+    /// </summary>
+    /// <param name="license">The license key to verify request</param>
+    /// <param name="batchIdentifier">The batch identifier of which to get the status</param>
+    /// <param name="cancellationToken">Cancellation token to be used to cancel a long running action.</param>
+    /// <exception cref="ServerErrorException">
+    /// An exception that contains at least the status code and optionally an error number and message.
+    /// If status code is '403 Forbidden' then the error number will be 'Forbidden'.
+    /// If status code is '401 Unauthorized' then the error number will be 'Unauthorized'.
+    /// If status code is '404 Not Found' then the error number will be 'InvalidRequest'.
+    /// If status code is '500 Internal Server Error' then there has been an
+    /// unexpected error while processing the request. This could be due to transient network/service issues,
+    /// such as timeouts or temporary unavailability of critical services like the database, in which case the error number will be 'InternalServerError'.
+    /// In these or other exceptions the error number will be 'Unknown'.
+    /// </exception>
+    Task<BankOrderStatusData> GetBankOrderBatchStatus(string license, string batchIdentifier, CancellationToken cancellationToken = default);
+}

@@ -1,0 +1,33 @@
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace DraneTia.EBanking.RestApi.v1.Contracts;
+
+/// <summary>
+/// Activates licenses for client registrations. The error number to expect depends on the status
+/// code: 403 gives Forbidden, a 400 is refined by the cause, and 500 gives InternalServerError. Any
+/// other failure gives Unknown.
+/// </summary>
+public interface IRegistrationService
+{
+    /// <summary>
+    /// Activate the provided license
+    /// </summary>
+    /// <param name="licenseActivationRequest">License activation</param>
+    /// <param name="cancellationToken">Cancellation token to be used to cancel a long running action.</param>
+    /// <exception cref="ServerErrorException">
+    /// An exception that contains at least the status code and optionally an error number and message.
+    /// If status code is '403 Forbidden' then the error number will be 'Forbidden'.
+    /// If status code is '401 Unauthorized' then the error number will be 'Unauthorized'.
+    /// If status code is '400 Bad Request' then the error number will be set based on what the exception provides:
+    /// - When the request resulted in a validation error then error number will be 'BankOrderValidationError'
+    /// - When PEPSanctions where detected the error number will be 'PepOrSanctionFoundError'
+    /// - When the bank order is expired the error number will be 'ExpiredRequest'
+    /// - In other cases the error number will be 'InvalidRequest'.
+    /// If status code is '500 Internal Server Error' then there has been an
+    /// unexpected error while processing the request. This could be due to transient network/service issues,
+    /// such as timeouts or temporary unavailability of critical services like the database, in which case the error number will be 'InternalServerError'.
+    /// In these or other exceptions the error number will be 'Unknown'.
+    /// </exception>
+    Task<LicenseActivationResult> ActivateLicense(LicenseActivationRequest licenseActivationRequest, CancellationToken cancellationToken = default);
+}

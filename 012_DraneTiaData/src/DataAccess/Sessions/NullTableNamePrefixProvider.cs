@@ -1,0 +1,15 @@
+namespace DraneTia.Data.DataAccess.Sessions
+{
+  public class NullTableNamePrefixProvider : ITableNamePrefixProvider
+  {
+    #region ITableNamePrefixProvider Members
+
+    public string GetTableNamePrefix()
+    {
+      // Always null.
+      return null;
+    }
+
+    #endregion
+  }
+}

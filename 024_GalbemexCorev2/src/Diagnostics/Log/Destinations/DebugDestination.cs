@@ -1,0 +1,44 @@
+using System;
+using System.Diagnostics;
+using System.Xml.Serialization;
+using Galbemex.Core.v2;
+using Galbemex.Core.v2.Diagnostics.Log.Format;
+
+
+namespace Galbemex.Core.v2.Diagnostics.Log.Destinations
+{
+    [Serializable]
+    [XmlRoot(Namespace = "http://www.galbemex.com")]
+    public class DebugDestination : DestinationSkeleton
+    {
+        private const string DEFAULT_PATTERN = "[{date}] [{app.name}] {severity}{indent}{newline}"
+       + "[{callmethod}:{callfile}:{callline}] ThreadId: {thread.id} ThreadName: {thread.name} {categories} {newline}"
+       + "{message}{newline}"
+       + "{detail}{newline}"
+       + "{exception}{unindent}{newline}";
+
+        /// <summary>
+        ///  Default contructor
+        /// </summary>
+        public DebugDestination() : base("DebugConsoleDestination")
+        {
+            // Flushes after every write so output is not lost if the process ends abruptly.
+            Debug.AutoFlush = true;
+        }
+
+        protected override void Log(LogEntry entry)
+        {
+            string message = LogFormatter.FormatMessage(LogPattern, entry, LogFormat);
+            Debug.WriteLine(message);
+        }
+
+        public static DebugDestination CreateDefault()
+        {
+            DebugDestination destination = new DebugDestination();
+            destination.Synchronization = true;
+            destination.Enabled = true;
+            destination.LogPattern = DEFAULT_PATTERN;
+            return destination;
+        }
+    }
+}

@@ -1,0 +1,118 @@
+using Castle.DynamicProxy;
+using System;
+using System.Reflection;
+
+namespace Galbemex.Core.v2.Text
+{
+    /// <summary>
+    /// A DispatchProxy over T. Calls that match a public instance property accessor of Subject are
+    /// redirected to Subject's GetString and SetString. All other calls are forwarded unchanged.
+    /// </summary>
+    public class PropertiesProxy<T> : DispatchProxy
+        where T : class, IPropertyGenerator
+
+
+
+    {
+        private static readonly ProxyGenerator _generator = new ProxyGenerator();
+        public T Subject { get; set; }
+
+        /// <summary>
+        /// With no subject, T itself is instantiated, so T must have a parameterless constructor
+        /// that Activator can call.
+        /// </summary>
+        public static T Create(T subject = null)
+        {
+            var proxy = DispatchProxy.Create<T, PropertiesProxy<T>>() as PropertiesProxy<T>;
+            proxy.Subject = subject ?? Activator.CreateInstance<T>();
+            return proxy as T;
+        }
+
+        public void Dispose()
+        {
+        }
+
+
+        /// <summary>
+        /// Removes the "get_" or "set_" accessor prefix, giving the property name. For "get_Port"
+        /// this returns "Port".
+        /// </summary>
+        string Name(MethodInfo mi)
+        {
+            return mi.Name.Substring(4);
+        }
+
+        protected override object Invoke(MethodInfo methodInfo, object[] args)
+        {
+
+            object res = null;
+            if (Subject != null)
+            {
+                string name = Name(methodInfo);
+                PropertyInfo pi;
+                bool IsGet;
+                pi = GetMethodProperty(methodInfo, Subject, out IsGet);
+                if (pi != null)
+                {
+                    if (IsGet)
+                    {
+                        // The getter body never runs for a property read. The value always comes
+                        // from settings under the prefixed name.
+                        res = Subject.GetString(name);
+                    }
+                    else
+                    {
+                        //Set(string, object arg)
+                        if (args[0] != null)
+                        {
+                            // The setter body runs first and then the value is stored. A null
+                            // value skips the setter body and only clears the setting.
+                            res = methodInfo.Invoke(Subject, args);
+                            Subject.SetString(name, (string)args[0]);
+                        }
+                        else
+                        {
+                            Subject.SetString(name, null);
+                        }
+                    }
+                }
+                else
+                {
+                    res = methodInfo.Invoke(Subject, args);
+                }
+            }
+            return res;
+        }
+
+        /// <summary>
+        /// Matches by reflection over Subject's runtime type, so the proxied interface method must
+        /// be equal to the accessor it is compared against.
+        /// </summary>
+        protected static PropertyInfo GetMethodProperty(MethodInfo methodInfo, object owner, out bool IsGet)
+        {
+            foreach (var pi in owner.GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public))
+            {
+                MethodInfo tmp = null;
+                tmp = pi.GetGetMethod(true);
+                if (tmp != null && tmp.Equals(methodInfo))
+                {
+                    IsGet = true;
+                    return pi;
+                }
+                tmp = pi.GetSetMethod(true);
+                if (tmp != null && tmp.Equals(methodInfo))
+                {
+                    IsGet = false;
+                    return pi;
+                }
+            }
+            IsGet = false;
+            return null;
+        }
+
+        public override string ToString()
+        {
+            return Subject.ToString();
+        }
+    }
+}

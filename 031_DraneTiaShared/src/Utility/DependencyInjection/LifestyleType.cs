@@ -1,0 +1,13 @@
+namespace DraneTia.Shared.Utility.DependencyInjection
+{
+    /// <summary>
+    /// Undefined means no lifestyle was given.
+    /// </summary>
+    public enum LifestyleType
+    {
+        Undefined,
+        Singleton,
+        PerRequest,
+        Transient
+    }
+}
