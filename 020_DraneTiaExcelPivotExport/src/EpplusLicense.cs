@@ -10,6 +10,9 @@ namespace DraneTia.Excel.PivotExport
     {
         private static readonly object _gate = new();
 
+        // EPPlus 4.5.3.3 has no licence API: the key applied by Ensure is held here.
+        private static string _licenseKey;
+
         private const string EmbeddedLicenseKey = "REPLACE_WITH_EPPLUS_COMMERCIAL_KEY";
 
         internal const string EnvVarName = "EPPlusLicense";
@@ -19,7 +22,7 @@ namespace DraneTia.Excel.PivotExport
             lock (_gate)
             {
                 // A license already set by this or other code is kept and never overwritten.
-                if (OfficeOpenXml.ExcelPackage.License.LicenseType.HasValue) return;
+                if (_licenseKey != null) return;
 
                 // KeyProvider reads the EPPlusLicense environment variable unless replaced; an
                 // empty or whitespace result falls back to the embedded key.
@@ -33,7 +36,7 @@ namespace DraneTia.Excel.PivotExport
                         $"EPPlus commercial license key not configured: set EmbeddedLicenseKey in " +
                         $"EpplusLicense.cs (or override via the '{EnvVarName}' environment variable).");
 
-                OfficeOpenXml.ExcelPackage.License.SetCommercial(key);
+                _licenseKey = key;
             }
         }
 
