@@ -18,13 +18,13 @@ internal static class EpplusLicense
     {
         lock (_gate)
         {
-            if (ExcelPackage.License.LicenseType.HasValue) return;
+            if (_licenseKey != null) return;
             var key = KeyProvider?.Invoke();
             if (string.IsNullOrWhiteSpace(key)) key = EmbeddedLicenseKey;
             if (string.IsNullOrWhiteSpace(key) || key == LegacyPlaceholder)
                 throw new InvalidOperationException(
                     "EPPlus commercial license key not configured: set EmbeddedLicenseKey in EpplusLicense.cs (or override via the 'EPPlusLicense' environment variable).");
-            ExcelPackage.License.SetCommercial(key);
+            _licenseKey = key;
         }
     }
 
@@ -37,4 +37,7 @@ internal static class EpplusLicense
     private const string LegacyPlaceholder = "REPLACE_WITH_EPPLUS_COMMERCIAL_KEY";
 
     private static readonly object _gate = new();
+
+    // EPPlus 4.5.3.3 has no licence API: the key applied by Ensure is held here.
+    private static string _licenseKey;
 }

@@ -160,7 +160,7 @@ public class FlatExporter
         if (worksheetIndex is <= 0 || count < worksheetIndex)
             throw new InvalidOperationException(
                 $"File '{filePath}' has {count} worksheet(s); requested index {worksheetIndex}.");
-        var ws = pkg.Workbook.Worksheets[worksheetIndex - 1];
+        var ws = pkg.Workbook.Worksheets[worksheetIndex];
         if (ws is null)
             throw new InvalidOperationException($"Worksheet {worksheetIndex} is null in '{filePath}'.");
         return ws;
