@@ -1,7 +1,6 @@
 using Microsoft.Win32.SafeHandles;
 
 using System;
-using System.Buffers.Binary;
 using System.Globalization;
 using System.Runtime.ConstrainedExecution;
 using System.Runtime.InteropServices;

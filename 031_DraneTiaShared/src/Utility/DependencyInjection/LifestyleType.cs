@@ -8,6 +8,7 @@ namespace DraneTia.Shared.Utility.DependencyInjection
         Undefined,
         Singleton,
         PerRequest,
-        Transient
+        Transient,
+        Thread
     }
 }

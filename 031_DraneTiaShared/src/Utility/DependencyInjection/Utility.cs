@@ -164,6 +164,9 @@ namespace DraneTia.Shared.Utility.DependencyInjection
                 case LifestyleType.Transient:
                     componentModel.LifestyleType = Castle.Core.LifestyleType.Transient;
                     break;
+                case LifestyleType.Thread:
+                    componentModel.LifestyleType = Castle.Core.LifestyleType.Thread;
+                    break;
                 // Undefined and any value not listed above are rejected before the component is
                 // added to the kernel.
                 default:

@@ -5,7 +5,7 @@ namespace DraneTia.Shared.Utility.Threading
     /// </summary>
     public enum ThreadType
     {
-        ThreadPool,
+        QueuedThread,
         CustomThread
     }
 }
