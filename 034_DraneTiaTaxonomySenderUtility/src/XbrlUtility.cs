@@ -1,6 +1,7 @@
 namespace DraneTia.TaxonomySender.Utility
 {
     using System;
+    using System.Configuration;
     using System.Globalization;
     using System.Security.Cryptography.X509Certificates;
     using System.Xml;

@@ -55,7 +55,8 @@ namespace DraneTia.TaxonomySender.Utility
 
                     var signingCertificate = certificate as X509Certificate2;
 
-                    SignedXml signedXml = new SignedXml();
+                    // The enveloped reference (empty Uri) resolves against the document itself.
+                    SignedXml signedXml = xmlSigningType == XmlSigningMethod.Enveloped ? new SignedXml(doc) : new SignedXml();
                     // Inclusive C14N without comments. Whitespace and namespace declarations in
                     // scope change the digest.
                     signedXml.SignedInfo.CanonicalizationMethod = SignedXml.XmlDsigC14NTransformUrl;
@@ -90,8 +91,6 @@ namespace DraneTia.TaxonomySender.Utility
                         var reference = new Reference(string.Empty);
                         reference.AddTransform(new XmlDsigEnvelopedSignatureTransform(false));
                         signedXml.AddReference(reference);
-                        // There is no context document here, so an empty-Uri reference has nothing
-                        // to resolve. This throws and surfaces as XmlSigningException.
                         signedXml.ComputeSignature();
                         var xmlDigitalSignature = signedXml.GetXml();
                         signed.LoadXml(doc.OuterXml);
