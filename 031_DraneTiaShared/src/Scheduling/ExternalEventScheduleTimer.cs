@@ -96,9 +96,7 @@ namespace DraneTia.Shared.Scheduling
 		/// <param name="delay">Timespan after which the action is triggered again.</param>
 		public void Retry(TimeSpan delay)
 		{
-			// A negative delay passes this check and schedules the retry in the past, making it
-			// due at once.
-			if (delay == TimeSpan.Zero)
+			if (delay <= TimeSpan.Zero)
 				throw new ArgumentException("Delay must be greater than 0.");
 
 			lock (_scheduleTimerLock)

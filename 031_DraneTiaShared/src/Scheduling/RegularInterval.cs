@@ -19,9 +19,8 @@ namespace DraneTia.Shared.Scheduling
         /// <param name="interval">The amount of time that should have passed between consequent schedulings.</param>
         public RegularInterval(TimeSpan interval)
 		{
-			// Zero would make CalculateNextRuntime loop forever; negative intervals are not
-			// checked here.
-			if (interval == TimeSpan.Zero)
+			// Zero or a negative interval would make CalculateNextRuntime loop forever.
+			if (interval <= TimeSpan.Zero)
 				throw new ArgumentException("The interval must be greater than 0.");
 
 			_interval = interval;
@@ -37,7 +36,7 @@ namespace DraneTia.Shared.Scheduling
 		/// <param name="interval">The amount of time that should have passed between consequent schedulings.</param>
 		public RegularInterval(TimeSpan baseTime, TimeSpan interval)
 		{
-			if (interval == TimeSpan.Zero)
+			if (interval <= TimeSpan.Zero)
 				throw new ArgumentException("The interval must be greater that 0.");
 
 			// The base is today's date plus the given time of day; for example at 14:10 with base

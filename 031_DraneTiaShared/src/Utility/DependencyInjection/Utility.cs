@@ -1025,7 +1025,8 @@ namespace DraneTia.Shared.Utility.DependencyInjection
         }
 
         /// <summary>
-        /// Operation scoping wins over thread scoping. Inside OperationContext.Scope, instances are
+        /// Operation scoping wins over the ASP.NET request, then the WCF operation (with
+        /// WcfStateAttribute), then thread scoping. Inside OperationContext.Scope, instances are
         /// shared across the async flow rather than per thread.
         /// </summary>
         private IRequestContextHandler GetStateHandler()
@@ -1033,6 +1034,14 @@ namespace DraneTia.Shared.Utility.DependencyInjection
             if (OperationContext.Current != null)
             {
                 return OperationContextHandler.Get(this);
+            }
+            else if (HttpContextManager.Current.IsHttpContext)
+            {
+                return RequestContextHttpHandler.Get(this);
+            }
+            else if (Communication.WcfOperationState.Current?.EventsEnabled == true)
+            {
+                return RequestContextWcfHandler.Get(this);
             }
             else
             {
