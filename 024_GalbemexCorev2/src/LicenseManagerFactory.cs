@@ -12,7 +12,7 @@ namespace Galbemex.Core.v2
             ILicenseReader licenseReader = null;
             switch (applicationType)
             {
-                case LicenseManager.ApplicationType.Core:
+                case LicenseManager.ApplicationType.GalbemexCore:
                     licenseReader = new CoreLicenseReader();
                     break;
             }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using static Galbemex.Core.v2.AppConsole.AppConsole;
 
 namespace Galbemex.Core.v2.AppConsole
 {

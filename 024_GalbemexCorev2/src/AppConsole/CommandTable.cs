@@ -1,27 +1,9 @@
 using System;
 using System.Collections.Generic;
+using static Galbemex.Core.v2.AppConsole.AppConsole;
 
 namespace Galbemex.Core.v2.AppConsole
 {
-	/// <summary>
-	/// A command delegate used by the command table. This delegate is invoked when console want to execute a command.
-	/// The parameters within inCommandLine.Parameters have to be checked and converted within the delegate that handles
-	/// each command. There are methods here to help! See <see cref="CommandLine">CommandLine</see>.
-	/// </summary>
-	public delegate int CommandDelegate(CommandLine inCommandLine);
-
-    /// <summary>
-    /// A delegate method used to get a list of possible commands when tab (auto fill) is pressed.
-    /// </summary>
-    /// <param name="command">The command for which we want to auto complete the parameters. The command is a already existing command.</param>
-    /// <param name="parametersSoFar">The parameters that has entered so far.</param>
-    /// <param name="autoCompleteText">The command to get a filtered list based on.</param>
-    /// <returns>
-    /// If the command isn't handled by this method return null. Otherwise return a list (maybe an empty but not null list) with
-    /// possible commands filtered on input deleted so far.
-    /// </returns>
-    public delegate List<string> AutoCompleteOptionsDelegate(string command, string parametersSoFar, string autoCompleteText);
-
 	/// <summary>
 	/// A command table that provides method to add commands and their executing command delegate. This table is used
 	/// by the console to handle added commands. The table extends the Dictionary to help get rid of the name issue

@@ -39,6 +39,7 @@ namespace Galbemex.Core.v2.Diagnostics
 			m_args = args;
 			m_environment = environment;
 			m_currDir = currDir;
+			m_input = stdIn;
 		}
 
 		public Executer(string exePath, string args) : this(exePath, args, null, null, null)
@@ -179,7 +180,7 @@ namespace Galbemex.Core.v2.Diagnostics
 			
 			startInfo.RedirectStandardOutput = true;
 			startInfo.RedirectStandardError  = true;
-			startInfo.RedirectStandardError = true;
+			startInfo.RedirectStandardInput = m_input != null;
 			// UseShellExecute must be false for redirection and environment changes to take
 			// effect.
 			startInfo.UseShellExecute = false;
@@ -188,8 +189,9 @@ namespace Galbemex.Core.v2.Diagnostics
 			startInfo.WorkingDirectory = m_currDir;
 
 			// A job given from outside is used but not closed here; a job created here is owned
-			// and closed by CloseJob.
-			if (m_job == null)
+			// and closed by CloseJob. Job objects exist on Windows only; elsewhere the process runs
+			// without one.
+			if (m_job == null && System.Environment.OSVersion.Platform == PlatformID.Win32NT)
 			{
 				m_job = new JobObject();
 				m_ownsObject = true;
@@ -200,7 +202,8 @@ namespace Galbemex.Core.v2.Diagnostics
 
 			// The process is assigned after it starts, so a child spawned at once may run outside
 			// the job.
-			m_job.AddProcess(proc);
+			if (m_job != null)
+				m_job.AddProcess(proc);
 
 			// write necessary stuff to input, if such exists
 			if (m_input != null)
@@ -256,6 +259,11 @@ namespace Galbemex.Core.v2.Diagnostics
 		/// </summary>
 		public void KillJob()
 		{
+			if (m_job == null)
+			{
+				KillProcess();
+				return;
+			}
 			m_job.Terminate();
 			CloseJob();
 		}

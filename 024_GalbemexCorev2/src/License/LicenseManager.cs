@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.Collections.Generic;
 using Galbemex.Core.v2.Diagnostics.Log;
 using Galbemex.Core.v2.Text;
-using Galbemex.Core.v2.Repository;
 
 namespace Galbemex.Core.v2.License
 {
@@ -100,7 +99,7 @@ namespace Galbemex.Core.v2.License
 			if (moduleName == null)
 				throw new ArgumentNullException("moduleName");
 
-			foreach (LicenseModule module in m_licenseModules)
+			foreach (LicenseModule module in LicenseModules ?? m_licenseModules)
 			{
 				if (string.Compare(module.Name, moduleName, true) == 0)
 				{

@@ -1,6 +1,5 @@
 using System;
 using Galbemex.Core.v2.Configuration;
-using Galbemex.Core.v2.Security;
 using Galbemex.Core.v2.Text;
 using Galbemex.Core.v2.Diagnostics.Log;
 

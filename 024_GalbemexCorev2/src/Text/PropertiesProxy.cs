@@ -5,14 +5,13 @@ using System.Reflection;
 namespace Galbemex.Core.v2.Text
 {
     /// <summary>
-    /// A DispatchProxy over T. Calls that match a public instance property accessor of Subject are
-    /// redirected to Subject's GetString and SetString. All other calls are forwarded unchanged.
+    /// A Castle DynamicProxy interceptor over T. Calls that match a public instance property accessor
+    /// of Subject are redirected to Subject's GetString and SetString. All other calls are forwarded
+    /// unchanged. A class T is proxied as a class (only its virtual members are intercepted), an
+    /// interface T as an interface.
     /// </summary>
-    public class PropertiesProxy<T> : DispatchProxy
+    public class PropertiesProxy<T> : IInterceptor, IPropertiesProxy<T>
         where T : class, IPropertyGenerator
-
-
-
     {
         private static readonly ProxyGenerator _generator = new ProxyGenerator();
         public T Subject { get; set; }
@@ -23,9 +22,11 @@ namespace Galbemex.Core.v2.Text
         /// </summary>
         public static T Create(T subject = null)
         {
-            var proxy = DispatchProxy.Create<T, PropertiesProxy<T>>() as PropertiesProxy<T>;
+            var proxy = new PropertiesProxy<T>();
             proxy.Subject = subject ?? Activator.CreateInstance<T>();
-            return proxy as T;
+            if (typeof(T).IsInterface)
+                return (T)_generator.CreateInterfaceProxyWithTarget(typeof(T), proxy.Subject, proxy);
+            return (T)_generator.CreateClassProxyWithTarget(typeof(T), proxy.Subject, proxy);
         }
 
         public void Dispose()
@@ -42,7 +43,12 @@ namespace Galbemex.Core.v2.Text
             return mi.Name.Substring(4);
         }
 
-        protected override object Invoke(MethodInfo methodInfo, object[] args)
+        public void Intercept(IInvocation invocation)
+        {
+            invocation.ReturnValue = Invoke(invocation.Method, invocation.Arguments, invocation);
+        }
+
+        protected object Invoke(MethodInfo methodInfo, object[] args, IInvocation invocation)
         {
 
             object res = null;
@@ -67,7 +73,7 @@ namespace Galbemex.Core.v2.Text
                         {
                             // The setter body runs first and then the value is stored. A null
                             // value skips the setter body and only clears the setting.
-                            res = methodInfo.Invoke(Subject, args);
+                            invocation.Proceed();
                             Subject.SetString(name, (string)args[0]);
                         }
                         else
@@ -78,15 +84,16 @@ namespace Galbemex.Core.v2.Text
                 }
                 else
                 {
-                    res = methodInfo.Invoke(Subject, args);
+                    invocation.Proceed();
+                    res = invocation.ReturnValue;
                 }
             }
             return res;
         }
 
         /// <summary>
-        /// Matches by reflection over Subject's runtime type, so the proxied interface method must
-        /// be equal to the accessor it is compared against.
+        /// Matches by reflection over Subject's runtime type, so the proxied method must be equal to
+        /// the accessor it is compared against; an interface method never is.
         /// </summary>
         protected static PropertyInfo GetMethodProperty(MethodInfo methodInfo, object owner, out bool IsGet)
         {

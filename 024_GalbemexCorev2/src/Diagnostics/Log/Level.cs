@@ -9,6 +9,7 @@ namespace Galbemex.Core.v2.Diagnostics.Log {
         Fatal = 1024,
         Severe = 512,
         Error = 256,
+        Important = 192,
         Warning = 128,
         Info = 64,
         Debug = 32,

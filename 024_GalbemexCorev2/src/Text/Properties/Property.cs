@@ -6,7 +6,6 @@ using System.Xml.Schema;
 using System.Xml.Serialization;
 
 using Galbemex.Core.v2.Collections;
-using Galbemex.Core.v2.Diagnostics.Exceptions;
 
 namespace Galbemex.Core.v2.Text.Properties
 {

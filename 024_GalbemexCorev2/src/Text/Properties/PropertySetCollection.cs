@@ -1,5 +1,4 @@
 using Galbemex.Core.v2.Collections;
-using Galbemex.Core.v2.Diagnostics.Exceptions;
 
 namespace Galbemex.Core.v2.Text.Properties
 {

@@ -35,7 +35,7 @@ namespace Galbemex.Core.v2.Diagnostics.Log.Destinations
             Enabled = true;
             Synchronization = true;
             LogPattern = DEFAULT_PATTERN;
-            LogFormat = Formatting.Text;
+            LogFormat = Format.Formatting.Text;
         }
 
         ~EventLogDestination()
