@@ -95,7 +95,7 @@ namespace DraneTia.CytaDor.SystemUtilities
 				case CertificateType.PfxData:
 					return LoadPfxFromStream(stream, password);
 				case CertificateType.Text:
-					return LoadTextCertificateFromStream(stream);
+					return LoadTextCertificateFromStream(stream, password);
 				default:
 					throw new NotSupportedException();
 			}
@@ -125,11 +125,11 @@ namespace DraneTia.CytaDor.SystemUtilities
 			return certificate;
 		}
 
-		private static X509Certificate2 LoadTextCertificateFromStream(Stream stream)
+		private static X509Certificate2 LoadTextCertificateFromStream(Stream stream, string password)
 		{
 			using (StreamReader reader = new StreamReader(stream))
 			{
-				X509Certificate2 certificate = FromText(reader.ReadToEnd());
+				X509Certificate2 certificate = FromText(reader.ReadToEnd(), password);
 				return certificate;
 			}
 		}

@@ -1,3 +1,4 @@
+using System.Configuration;
 using System.IO;
 using System.Net.Http;
 using System.Text;
@@ -11,6 +12,13 @@ namespace DraneTia.CytaDor.SystemUtilities
 		/// </summary>
 		private static readonly HttpClient _httpClient = new HttpClient();
 
+		/// <summary>
+		/// The validator's address: the appSettings key "UblValidatorUrl" when set, else the
+		/// public validator. The host may set another address.
+		/// </summary>
+		public string ServiceUrl { get; set; } =
+			ConfigurationManager.AppSettings["UblValidatorUrl"] ?? "https://autovalidator-pilot.maventa.com/validate";
+
 		public string Validate(string fileName)
 		{
 			using (var multiPartContent = new MultipartFormDataContent())
@@ -21,7 +29,7 @@ namespace DraneTia.CytaDor.SystemUtilities
 
 				// Blocks until the call completes, and the HTTP status is not checked, so an error
 				// response body is returned as if it were a result.
-				var result = _httpClient.PostAsync("https://autovalidator-pilot.maventa.com/validate", multiPartContent).GetAwaiter().GetResult();
+				var result = _httpClient.PostAsync(ServiceUrl, multiPartContent).GetAwaiter().GetResult();
 				
 				var resultText = result.Content.ReadAsStringAsync().GetAwaiter().GetResult();
 
