@@ -17,8 +17,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using System.Xml.XPath;
 using Galbemex.Core.v2.Diagnostics.Log;
-using Galbemex.Core.v2.Security;
-using Galbemex.Core.v2.Services;
 using Galbemex.Licensing.Client.LicensingService;
 
 namespace Galbemex.Licensing.Client {
@@ -567,7 +565,7 @@ namespace Galbemex.Licensing.Client {
                     return false;
                 }
                 //No need to re-verify the license if the version of the license is already loaded
-                if (lfr.containsChanges && !lfr.signature.Equals(licFile.Signature)) {
+                if (lfr.containsChanges && !StructuralComparisons.StructuralEqualityComparer.Equals(lfr.signature, licFile.Signature)) {
                     licFile.LicenseFile = lfr.license;
                     licFile.Signature = lfr.signature;
                     // allowLicenseCacheUpdate is false here so that a bad server copy cannot
@@ -1518,7 +1516,7 @@ namespace Galbemex.Licensing.Client {
                     return new LicenseResponse(false, "License was released on the server.") { ResultType = ResultTypes.Online };
                 }
 
-                return new LicenseResponse(true) { ResultType = ResultTypes.Online };
+                return new LicenseResponse(reply.valid, reply.failureReason) { ResultType = ResultTypes.Online };
             }
             return new LicenseResponse(false, "Could not find license.");
         }

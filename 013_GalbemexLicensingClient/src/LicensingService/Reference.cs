@@ -489,4 +489,766 @@ namespace Galbemex.Licensing.Client.LicensingService {
             }
         }
     }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galbemex.com/odp/licensing/")]
+    public partial class validateLicenseReply : messageBase {
+        
+        private string failureReasonField;
+        
+        private license licenseField;
+        
+        private byte[] signatureField;
+        
+        private bool validField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string failureReason {
+            get {
+                return this.failureReasonField;
+            }
+            set {
+                this.failureReasonField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public license license {
+            get {
+                return this.licenseField;
+            }
+            set {
+                this.licenseField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public byte[] signature {
+            get {
+                return this.signatureField;
+            }
+            set {
+                this.signatureField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public bool valid {
+            get {
+                return this.validField;
+            }
+            set {
+                this.validField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="com.galbemex.odp.webservices.licensing.secure")]
+    public partial class validateLicenseRequest {
+        
+        private string apiKeyField;
+        
+        private string applicationInstanceField;
+        
+        private string[] applicationModuleIdsField;
+        
+        private string applicationTypeNameField;
+        
+        private long customerIdField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string apiKey {
+            get {
+                return this.apiKeyField;
+            }
+            set {
+                this.apiKeyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string applicationInstance {
+            get {
+                return this.applicationInstanceField;
+            }
+            set {
+                this.applicationInstanceField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("applicationModuleIds", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string[] applicationModuleIds {
+            get {
+                return this.applicationModuleIdsField;
+            }
+            set {
+                this.applicationModuleIdsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string applicationTypeName {
+            get {
+                return this.applicationTypeNameField;
+            }
+            set {
+                this.applicationTypeNameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public long customerId {
+            get {
+                return this.customerIdField;
+            }
+            set {
+                this.customerIdField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="com.galbemex.odp.webservices.licensing.secure")]
+    public partial class updateLicenseRequest {
+        
+        private string apiKeyField;
+        
+        private string applicationInstanceField;
+        
+        private string applicationReleaseVersionField;
+        
+        private long customerIdField;
+        
+        private string operatingSystemField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string apiKey {
+            get {
+                return this.apiKeyField;
+            }
+            set {
+                this.apiKeyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string applicationInstance {
+            get {
+                return this.applicationInstanceField;
+            }
+            set {
+                this.applicationInstanceField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string applicationReleaseVersion {
+            get {
+                return this.applicationReleaseVersionField;
+            }
+            set {
+                this.applicationReleaseVersionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public long customerId {
+            get {
+                return this.customerIdField;
+            }
+            set {
+                this.customerIdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string operatingSystem {
+            get {
+                return this.operatingSystemField;
+            }
+            set {
+                this.operatingSystemField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="com.galbemex.odp.webservices.licensing.secure")]
+    public partial class activateLicenseRequest {
+        
+        private long VBCustomerIdField;
+        
+        private string activationKeyField;
+        
+        private long agreementIdField;
+        
+        private string applicationInstanceField;
+        
+        private string applicationReleaseVersionField;
+        
+        private string applicationTypeNameField;
+        
+        private string lclUserField;
+        
+        private string lclVersionField;
+        
+        private string operatingSystemField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public long VBCustomerId {
+            get {
+                return this.VBCustomerIdField;
+            }
+            set {
+                this.VBCustomerIdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string activationKey {
+            get {
+                return this.activationKeyField;
+            }
+            set {
+                this.activationKeyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public long agreementId {
+            get {
+                return this.agreementIdField;
+            }
+            set {
+                this.agreementIdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string applicationInstance {
+            get {
+                return this.applicationInstanceField;
+            }
+            set {
+                this.applicationInstanceField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string applicationReleaseVersion {
+            get {
+                return this.applicationReleaseVersionField;
+            }
+            set {
+                this.applicationReleaseVersionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string applicationTypeName {
+            get {
+                return this.applicationTypeNameField;
+            }
+            set {
+                this.applicationTypeNameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string lclUser {
+            get {
+                return this.lclUserField;
+            }
+            set {
+                this.lclUserField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string lclVersion {
+            get {
+                return this.lclVersionField;
+            }
+            set {
+                this.lclVersionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string operatingSystem {
+            get {
+                return this.operatingSystemField;
+            }
+            set {
+                this.operatingSystemField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="com.galbemex.odp.webservices.licensing.secure")]
+    public partial class importOrUpdateUsageCompany {
+        
+        private string activationKeyField;
+        
+        private string address1Field;
+        
+        private string address2Field;
+        
+        private string cityField;
+        
+        private string countryField;
+        
+        private string countryCodeField;
+        
+        private string descriptionField;
+        
+        private string emailAddressField;
+        
+        private string externalIdField;
+        
+        private string nameField;
+        
+        private string organizationNumberField;
+        
+        private string postalCodeField;
+        
+        private usageCompanyServices[] servicesField;
+        
+        private string telephoneField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string activationKey {
+            get {
+                return this.activationKeyField;
+            }
+            set {
+                this.activationKeyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string address1 {
+            get {
+                return this.address1Field;
+            }
+            set {
+                this.address1Field = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string address2 {
+            get {
+                return this.address2Field;
+            }
+            set {
+                this.address2Field = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string city {
+            get {
+                return this.cityField;
+            }
+            set {
+                this.cityField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string country {
+            get {
+                return this.countryField;
+            }
+            set {
+                this.countryField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string countryCode {
+            get {
+                return this.countryCodeField;
+            }
+            set {
+                this.countryCodeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string description {
+            get {
+                return this.descriptionField;
+            }
+            set {
+                this.descriptionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string emailAddress {
+            get {
+                return this.emailAddressField;
+            }
+            set {
+                this.emailAddressField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string externalId {
+            get {
+                return this.externalIdField;
+            }
+            set {
+                this.externalIdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string organizationNumber {
+            get {
+                return this.organizationNumberField;
+            }
+            set {
+                this.organizationNumberField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string postalCode {
+            get {
+                return this.postalCodeField;
+            }
+            set {
+                this.postalCodeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("services", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public usageCompanyServices[] services {
+            get {
+                return this.servicesField;
+            }
+            set {
+                this.servicesField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string telephone {
+            get {
+                return this.telephoneField;
+            }
+            set {
+                this.telephoneField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="com.galbemex.odp.webservices.exceptions")]
+    public partial class InvalidParameterException {
+        
+        private string messageField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string message {
+            get {
+                return this.messageField;
+            }
+            set {
+                this.messageField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="com.galbemex.odp.webservices.exceptions")]
+    public partial class MissingParameterException {
+        
+        private string messageField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string message {
+            get {
+                return this.messageField;
+            }
+            set {
+                this.messageField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="com.galbemex.odp.webservices.licensing.secure")]
+    public partial class OdpBusinessException {
+        
+        private string messageField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string message {
+            get {
+                return this.messageField;
+            }
+            set {
+                this.messageField = value;
+            }
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="validateLicense", WrapperNamespace="com.galbemex.odp.webservices.licensing.secure", IsWrapped=true)]
+    public partial class validateLicenseRequest1 {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="com.galbemex.odp.webservices.licensing.secure", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public Galbemex.Licensing.Client.LicensingService.validateLicenseRequest arg0;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="validateLicenseResponse", WrapperNamespace="com.galbemex.odp.webservices.licensing.secure", IsWrapped=true)]
+    public partial class validateLicenseResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="com.galbemex.odp.webservices.licensing.secure", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public Galbemex.Licensing.Client.LicensingService.validateLicenseReply @return;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="updateLicense", WrapperNamespace="com.galbemex.odp.webservices.licensing.secure", IsWrapped=true)]
+    public partial class updateLicenseRequest1 {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="com.galbemex.odp.webservices.licensing.secure", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public Galbemex.Licensing.Client.LicensingService.updateLicenseRequest arg0;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="updateLicenseResponse", WrapperNamespace="com.galbemex.odp.webservices.licensing.secure", IsWrapped=true)]
+    public partial class updateLicenseResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="com.galbemex.odp.webservices.licensing.secure", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public Galbemex.Licensing.Client.LicensingService.validateLicenseReply @return;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="activateLicenseApplication", WrapperNamespace="com.galbemex.odp.webservices.licensing.secure", IsWrapped=true)]
+    public partial class activateLicenseApplicationRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="com.galbemex.odp.webservices.licensing.secure", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public Galbemex.Licensing.Client.LicensingService.activateLicenseRequest activateLicenseRequest;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="com.galbemex.odp.webservices.licensing.secure", Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string apiKey;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="activateLicenseApplicationResponse", WrapperNamespace="com.galbemex.odp.webservices.licensing.secure", IsWrapped=true)]
+    public partial class activateLicenseApplicationResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="com.galbemex.odp.webservices.licensing.secure", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public Galbemex.Licensing.Client.LicensingService.validateLicenseReply @return;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="findAgreement", WrapperNamespace="com.galbemex.odp.webservices.licensing.secure", IsWrapped=true)]
+    public partial class findAgreementRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="com.galbemex.odp.webservices.licensing.secure", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string arg0;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="findAgreementResponse", WrapperNamespace="com.galbemex.odp.webservices.licensing.secure", IsWrapped=true)]
+    public partial class findAgreementResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="com.galbemex.odp.webservices.licensing.secure", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public Galbemex.Licensing.Client.LicensingService.agreement @return;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="releaseCustomerLicense", WrapperNamespace="com.galbemex.odp.webservices.licensing.secure", IsWrapped=true)]
+    public partial class releaseCustomerLicenseRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="com.galbemex.odp.webservices.licensing.secure", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public long customerId;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="com.galbemex.odp.webservices.licensing.secure", Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string applicationInstance;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="com.galbemex.odp.webservices.licensing.secure", Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string apiKey;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="releaseCustomerLicenseResponse", WrapperNamespace="com.galbemex.odp.webservices.licensing.secure", IsWrapped=true)]
+    public partial class releaseCustomerLicenseResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="com.galbemex.odp.webservices.licensing.secure", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public Galbemex.Licensing.Client.LicensingService.licenseFileReply @return;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="retrieveApplicationInstance", WrapperNamespace="com.galbemex.odp.webservices.licensing.secure", IsWrapped=true)]
+    public partial class retrieveApplicationInstanceRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="com.galbemex.odp.webservices.licensing.secure", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string activationKey;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="com.galbemex.odp.webservices.licensing.secure", Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string apiKey;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="retrieveApplicationInstanceResponse", WrapperNamespace="com.galbemex.odp.webservices.licensing.secure", IsWrapped=true)]
+    public partial class retrieveApplicationInstanceResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="com.galbemex.odp.webservices.licensing.secure", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute("return", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string[] @return;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="relocateApplicationInstance", WrapperNamespace="com.galbemex.odp.webservices.licensing.secure", IsWrapped=true)]
+    public partial class relocateApplicationInstanceRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="com.galbemex.odp.webservices.licensing.secure", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string activationKey;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="com.galbemex.odp.webservices.licensing.secure", Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string oldApplicationInstanceUri;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="com.galbemex.odp.webservices.licensing.secure", Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string newApplicationInstanceUri;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="com.galbemex.odp.webservices.licensing.secure", Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string apiKey;
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="relocateApplicationInstanceResponse", WrapperNamespace="com.galbemex.odp.webservices.licensing.secure", IsWrapped=true)]
+    public partial class relocateApplicationInstanceResponse {
+    }
 }
