@@ -11,6 +11,7 @@ namespace Examples
             {
                 ["xbrl"] = XbrlResponseExample.Run,
                 ["activation"] = ActivationMessageExample.Run,
+                ["communicationclient"] = CommunicationClientExample.Run,
                 // more examples: one line each, above this comment
             };
 
