@@ -143,7 +143,7 @@ namespace DraneTia.CytaDor.Controls.Dashboard
 				System.Reflection.BindingFlags.Static);
 			// The name must match a static property of Cursors, such as "Hand"; the looked-up
 			// cursor is assigned to this control.
-			Cursor = (Cursor)prop.GetValue(null, null);
+			Cursor = (System.Windows.Forms.Cursor)prop.GetValue(null, null);
 		}
 
 		/// <summary>

@@ -167,8 +167,8 @@ namespace DraneTia.CytaDor.Controls.FormDrawer
         {
             if (disposing)
             {
-                _base.Dispose();
                 _graphics.Dispose();
+                _base.Dispose();
             }
         }
 

@@ -255,7 +255,7 @@ namespace DraneTia.CytaDor.Controls.Navigation
         /// Parses a tab-spec string (page orders + captions) into a tab
         /// list. Entries are separated by U+0002, per-entry fields by U+0001.
         /// </summary>
-        private static List<TabInfo> ParseTabSpec(string spec)
+        internal static List<TabInfo> ParseTabSpec(string spec)
         {
             List<TabInfo> result = new List<TabInfo>();
             if (string.IsNullOrEmpty(spec))
@@ -767,7 +767,7 @@ namespace DraneTia.CytaDor.Controls.Navigation
 
         // --- Internal models ---
 
-        private class TabInfo
+        internal class TabInfo
         {
             public string Caption;
             public int PageOrder;

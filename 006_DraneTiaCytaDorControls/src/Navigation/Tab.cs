@@ -259,6 +259,20 @@ namespace DraneTia.CytaDor.Controls.Navigation
         }
 
         /// <summary>
+        /// Gets or sets the page order of the host page that the tab stands for
+        /// </summary>
+        public int PageOrder { get; set; }
+
+        /// <summary>
+        /// Shows or hides the close button (set by the owning <see cref="TabBar"/>)
+        /// </summary>
+        internal bool CloseButtonVisible
+        {
+            get { return _closeButton.Visible; }
+            set { _closeButton.Visible = value; }
+        }
+
+        /// <summary>
         /// Tooltip text for the close button
         /// </summary>
         public string CloseButtonToolTipText

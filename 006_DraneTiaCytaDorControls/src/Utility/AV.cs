@@ -294,7 +294,11 @@ namespace DraneTia.CytaDor.Controls.Utility
 			// Repeated Dispose calls are harmless because _obj is cleared after the release.
 			if (_obj != null)
 			{
-				System.Runtime.InteropServices.Marshal.ReleaseComObject(_obj);
+				// Only a COM object has a reference to release; a managed host object has none.
+				if (System.Runtime.InteropServices.Marshal.IsComObject(_obj))
+				{
+					System.Runtime.InteropServices.Marshal.ReleaseComObject(_obj);
+				}
 				_obj = null;
 			}
 		}
