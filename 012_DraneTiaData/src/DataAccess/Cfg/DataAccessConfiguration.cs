@@ -125,7 +125,7 @@ namespace DraneTia.Data.DataAccess.Cfg
             var Config = new DataAccessConfigurationSection();
 
             // Only sessionFactory, its identityMapping, its dependencies and its properties
-            // children are read here; the cache settings are not copied over.
+            // children are read here, and the values of cache.
             var SessionFactorySection = configurationSection.GetSection("sessionFactory");
             Config.SessionFactory = new SessionFactoryConfigurationElement
             {
@@ -169,6 +169,15 @@ namespace DraneTia.Data.DataAccess.Cfg
                 // Keys are prefixed with the section key. For example, child "dialect" under
                 // "sessionFactory" becomes "sessionFactory.dialect".
                 Config.CustomProperties.Add($"{SessionFactorySection.Key}.{PropertySection.Key}", PropertySection.Value);
+            }
+
+            // The cache values go under the keys that the section's cache element gives them,
+            // for example "cache.useSecondLevelCache".
+            var CacheSection = configurationSection.GetSection("cache");
+            foreach (var CacheValue in CacheSection.GetChildren())
+            {
+                if (CacheValue.Value != null)
+                    Config.CustomProperties[$"{CacheSection.Key}.{CacheValue.Key}"] = CacheValue.Value;
             }
 
             return Load(entityManager, Config);

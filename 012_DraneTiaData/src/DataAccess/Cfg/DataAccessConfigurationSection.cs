@@ -38,6 +38,14 @@ namespace DraneTia.Data.DataAccess.Cfg
             // Collects custom properties and dependencies from all nested elements into flat
             // dictionaries once deserialisation is done.
             ProcessElements(ElementInformation.Properties, null);
+
+            // The cache element's attributes are read under the same "cache." keys as its
+            // property children, booleans as "true" or "false".
+            foreach (PropertyInformation attribute in Cache.ElementInformation.Properties)
+            {
+                if (attribute.ValueOrigin == PropertyValueOrigin.SetHere)
+                    CustomProperties["cache." + attribute.Name] = attribute.Value is bool flag ? (flag ? "true" : "false") : (string)attribute.Value;
+            }
         }
 
         /// <summary>

@@ -21,6 +21,8 @@ using NHibernate.Dialect;
 using NHibernate.Event;
 using NHibernate.Metadata;
 
+using ISessionFactory = NHibernate.ISessionFactory;
+
 namespace DraneTia.Data.DataAccess.NHibernateWrapper;
 
 /// <summary>
@@ -63,6 +65,7 @@ public abstract class NHibernateSessionFactoryBase : SessionFactoryBase
         // create identity generators are using the real database
         // column metadata.
         configuration.DependencyContainer.AddComponentInstance("Dialect", typeof(IMappingDialect), Dialect);
+        configuration.DependencyContainer.AddComponent("MappingBuilder", typeof(IMappingBuilder), typeof(Mapping.MappingBuilder), Shared.Utility.DependencyInjection.LifestyleType.Singleton);
 
         _scriptExecuter = configuration.DependencyContainer.Resolve<IScriptExecuter>();
         _dataIdentityProvider = configuration.DependencyContainer.Resolve<IDataIdentityProvider>();

@@ -104,13 +104,13 @@ namespace DraneTia.Data.DataAccess.Queries
     }
 
     /// <summary>
-    /// Only Normal turns caching on; Default and every other mode leave the query as it is.
+    /// Only Normal turns caching on; None and every other mode leave the query as it is.
     /// </summary>
     public void SetCacheMode(
       CacheMode cacheMode)
     {
-      // if default mode mode given, then do nothing
-      if (cacheMode != CacheMode.Default)
+      // if None is given, then do nothing
+      if (cacheMode != CacheMode.None)
       {
         switch (cacheMode)
         {

@@ -3,12 +3,8 @@ namespace DraneTia.Data.DataAccess.NHibernateWrapper.Mapping
     /// <summary>
     /// SQLite dialect: it only changes index naming and keeps the base type mappings.
     /// </summary>
-    internal sealed class SQLiteMappingDialect : MappingDialectBase
+    sealed partial class SQLiteMappingDialect
     {
-        public SQLiteMappingDialect()
-        {
-        }
-
         /// <summary>
         /// Returns true so PropertyMapping puts the table name into every index name.
         /// </summary>

@@ -3,10 +3,10 @@ using NHibernate.Dialect;
 namespace DraneTia.Data.DataAccess.NHibernateWrapper.Mapping
 {
     /// <summary>
-    /// SQLite uses the base mapping unchanged; the type exists so Create can return a dialect for
-    /// SQLite.
+    /// SQLite keeps the base type mappings; the type exists so Create can return a dialect for
+    /// SQLite (its index naming is in SQLiteMappingDialect.2.cs).
     /// </summary>
-    public class SQLiteMappingDialect : MappingDialectBase
+    public partial class SQLiteMappingDialect : MappingDialectBase
     {
         public SQLiteMappingDialect()
         {
