@@ -16,7 +16,7 @@ namespace Galbemex.Core.v2.IO
         /// </summary>
         public static string ApplicationPath
         {
-            get { return NormalizeDirectory(AppDomain.CurrentDomain.BaseDirectory); }
+            get { return WithSeparator(Path.GetFullPath(AppDomain.CurrentDomain.BaseDirectory)); }
         }
 
         public static string ApplicationRootDirectory
@@ -89,7 +89,11 @@ namespace Galbemex.Core.v2.IO
         /// </summary>
         public static string NormalizeDirectory(string path)
         {
-            path = ConvertToFullPath(path);
+            return WithSeparator(ConvertToFullPath(path));
+        }
+
+        static string WithSeparator(string path)
+        {
             if (!path.EndsWith(Path.DirectorySeparatorChar.ToString()))
                 path += Path.DirectorySeparatorChar;
             return path;
