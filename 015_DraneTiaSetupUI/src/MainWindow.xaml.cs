@@ -15,6 +15,7 @@ using System.Windows.Media;
 using System.Windows.Navigation;
 using System.Windows.Resources;
 using Microsoft.Tools.WindowsInstallerXml.Bootstrapper;
+using ProgressEventArgs = Microsoft.Tools.WindowsInstallerXml.Bootstrapper.ProgressEventArgs;
 using System.Xml.Linq;
 using WixWPF;
 using Application = System.Windows.Application;
