@@ -12,6 +12,7 @@ namespace Examples
                 ["xbrl"] = XbrlResponseExample.Run,
                 ["activation"] = ActivationMessageExample.Run,
                 ["communicationclient"] = CommunicationClientExample.Run,
+                ["data"] = DataExample.Run,
                 // more examples: one line each, above this comment
             };
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DraneTia.Data.DataAccess.Cfg;
+using DraneTia.Data.DataAccess.NHibernateWrapper;
 using DraneTia.Data.Entities;
 using DraneTia.Data.ValueTypes;
 using Microsoft.Extensions.Configuration;
@@ -14,6 +15,7 @@ namespace DraneTia.Data.Tests
     public class MariaDbTests : IDisposable
     {
         readonly DataAccessConfiguration _configuration;
+        readonly string _connectionString;
 
         public MariaDbTests()
         {
@@ -26,9 +28,13 @@ namespace DraneTia.Data.Tests
                 ["sessionFactory:properties:driver_class"] = "NHibernate.Driver.MySqlConnector.MySqlConnectorDriver, NHibernate.Driver.MySqlConnector",
                 ["sessionFactory:properties:connectionString"] = Environment.GetEnvironmentVariable("DRANETIA_MARIADB")
                     ?? "Server=127.0.0.1;Port=3306;Database=dranetia_data;User ID=dranetia;Password=dranetia",
+                ["cache:useSecondLevelCache"] = "true",
+                ["cache:providerClass"] = "NHibernate.Cache.HashtableCacheProvider, NHibernate",
+                ["cache:useQueryCache"] = "true",
             };
+            _connectionString = settings["sessionFactory:properties:connectionString"];
             var section = new ConfigurationBuilder().AddInMemoryCollection(settings).Build();
-            var entityManager = new EntityManager(new TypeList(typeof(Customer), typeof(Invoice), typeof(InvoiceLine)));
+            var entityManager = new EntityManager(new TypeList(typeof(Customer), typeof(Invoice), typeof(InvoiceLine), typeof(Country)));
             _configuration = DataAccessConfiguration.Configure(entityManager, section);
             try { _configuration.DropSchema(); } catch (MySqlConnector.MySqlException) { } // left by an aborted run
             _configuration.CreateSchema();
@@ -78,6 +84,32 @@ namespace DraneTia.Data.Tests
 
             using (var session = factory.CreateSession())
                 Assert.Empty(session.Query<Customer>().ToList());
+        }
+    
+        [Fact]
+        public void ServesCachedEntitiesUntilTheCachesAreCleared()
+        {
+            var factory = _configuration.GetSessionFactory();
+            var country = new Country { Name = "Belgie" };
+            using (var session = factory.BeginTransaction())
+            {
+                session.Add(country);
+                session.Commit();
+            }
+            using (var connection = new MySqlConnector.MySqlConnection(_connectionString))
+            {
+                connection.Open();
+                using (var command = new MySqlConnector.MySqlCommand("update country set name = 'Belgium'", connection))
+                    command.ExecuteNonQuery();
+            }
+            using (var session = factory.CreateSession())
+                Assert.Equal("Belgie", session.Get<Country>(country.Id).Name);
+            factory.ClearCaches(new[] { "countries" });
+            using (var session = factory.CreateSession())
+            {
+                Assert.Equal("Belgium", session.Get<Country>(country.Id).Name);
+                Assert.Equal("Belgium", session.Query<Country>(CacheMode.Normal, "countries").Single().Name);
+            }
         }
     }
 }

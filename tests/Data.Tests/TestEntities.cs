@@ -19,8 +19,13 @@ namespace DraneTia.Data.Tests
     }
 
     [Entity]
-    public class Invoice
+    public class Invoice : IValidatable
     {
+        public virtual void Validate()
+        {
+            if (Total < 0m) throw new ValidationException("A total can't be negative.");
+        }
+
         [Persist, PrimaryKey] public virtual Guid Id { get; set; }
         [Persist] public virtual Customer Customer { get; set; }
         [Persist] public virtual Amount Total { get; set; }
@@ -33,6 +38,13 @@ namespace DraneTia.Data.Tests
         [Persist, PrimaryKey] public virtual Guid Id { get; set; }
         [Persist] public virtual Invoice Invoice { get; protected set; }
         [Persist, NotEmpty] public virtual string Text { get; set; }
+    }
+
+    [Entity(CacheUsage = DataAccess.NHibernateWrapper.Mapping.EntityCacheUsage.ReadWrite)]
+    public class Country
+    {
+        [Persist, PrimaryKey] public virtual Guid Id { get; set; }
+        [Persist] public virtual string Name { get; set; }
     }
 
     [Serializable]
