@@ -13,6 +13,7 @@ namespace Examples
                 ["activation"] = ActivationMessageExample.Run,
                 ["communicationclient"] = CommunicationClientExample.Run,
                 ["data"] = DataExample.Run,
+                ["shared"] = SharedExample.Run,
                 // more examples: one line each, above this comment
             };
 
