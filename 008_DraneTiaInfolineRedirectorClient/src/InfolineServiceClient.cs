@@ -28,7 +28,7 @@ public class InfolineServiceClient : WebServiceClientBase
         return ((InfolineClientFactory)factory).Create();
     }
 
-    public override void HandleError(ErrorData errorData, Exception ex)
+    public override void HandleError(DraneTia.CytaDor.Shared.ComInterop.ErrorData errorData, Exception ex)
     {
         if (errorData == null)
         {

@@ -670,10 +670,8 @@ namespace DraneTia.Net.CytaDorApiClient
             typeFactory.RegisterType(typeof(AuthenticationData).FullName, constructorInfo, delegate (object value, ArrayList parametersList)
             {
                 var structResultData = (AuthenticationData)value;
-                // Adds Token then UserId, the opposite of the constructor's (id, token) order, and
-                // UserId as a string rather than a Guid.
+                parametersList.Add(structResultData.UserId);
                 parametersList.Add(structResultData.Token);
-                parametersList.Add(structResultData.UserId.ToString());
             });
         }
 
