@@ -30,7 +30,7 @@ namespace DraneTia.CustomerPortal.CytaDor
             // reaches the user for this status.
             if (response.StatusCode == HttpStatusCode.Unauthorized)
             {
-                throw new CustomerPortalException(Properties.Resources.NoAccess);
+                throw new CustomerPortalException(Properties.Resources.NoAccess, response);
             }
 
             ErrorData error = GetErrorDetailsFromBodyWhenAvailable(responseBody);
@@ -42,7 +42,8 @@ namespace DraneTia.CustomerPortal.CytaDor
                     CultureInfo.InvariantCulture,
                     "{0} - {1}",
                     response.StatusCode,
-                    error == null ? response.ReasonPhrase : error.ErrorMessage));
+                    error == null ? response.ReasonPhrase : error.ErrorMessage),
+                response);
         }
 
         private static ErrorData? GetErrorDetailsFromBodyWhenAvailable(string responseBody)
