@@ -12,6 +12,8 @@ namespace Examples
                 ["xbrl"] = XbrlResponseExample.Run,
                 ["activation"] = ActivationMessageExample.Run,
                 ["communicationclient"] = CommunicationClientExample.Run,
+                ["core"] = CoreConsoleExample.Run,
+                ["licensing"] = LicensingClientExample.Run,
                 ["data"] = DataExample.Run,
                 ["shared"] = SharedExample.Run,
                 // more examples: one line each, above this comment

@@ -405,7 +405,7 @@ An empty expression, indicated with <empty> above, evaluates to true";
             // operator.
             if (expression.IndexOf("not") == 0 && IsASep(expression, "not", 0))
             {
-                bool result = EvaluateSimpleExpression(expression.Substring(3));
+                bool result = EvaluateSimpleExpression(expression.Substring(3).Trim());
                 return !result; // Invert value
             }
 

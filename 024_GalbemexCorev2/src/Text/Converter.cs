@@ -12,7 +12,7 @@ namespace Galbemex.Core.v2.Text
         /// <summary>
         /// The expected format of a dateTime
         /// </summary>
-        public const string DateTimeFormat = "yyyyMMdd-hhmmss";
+        public const string DateTimeFormat = "yyyyMMdd-HHmmss";
 
         #region Conversions
         /// <summary>

@@ -37,8 +37,13 @@ namespace Galbemex.Core.v2.Utilities
             m_startTime = 0;
             m_stopTime = 0;
 
-            // The frequency is read once, since it stays fixed while the system is running.
-            if (QueryPerformanceFrequency(out m_frequency) == false)
+            // The frequency is read once, since it stays fixed while the system is running. Kernel32
+            // exists on Windows only; elsewhere the Stopwatch counter is used.
+            if (!IsWindows)
+            {
+                m_frequency = System.Diagnostics.Stopwatch.Frequency;
+            }
+            else if (QueryPerformanceFrequency(out m_frequency) == false)
             {
                 // high-performance counter not supported
 
@@ -57,7 +62,7 @@ namespace Galbemex.Core.v2.Utilities
 
             // Sleep(0) gives up the rest of the current time slice so that a thread switch is less
             // likely to land inside the measured interval.
-            QueryPerformanceCounter(out m_startTime);
+            Counter(out m_startTime);
         }
         /// <summary>
         /// Stops the Timer
@@ -66,7 +71,20 @@ namespace Galbemex.Core.v2.Utilities
         {
             // Duration is meaningful only after both Start and Stop; calling Stop again moves the
             // end point.
-            QueryPerformanceCounter(out m_stopTime);
+            Counter(out m_stopTime);
+        }
+
+        static bool IsWindows
+        {
+            get { return System.Environment.OSVersion.Platform == System.PlatformID.Win32NT; }
+        }
+
+        static void Counter(out long count)
+        {
+            if (IsWindows)
+                QueryPerformanceCounter(out count);
+            else
+                count = System.Diagnostics.Stopwatch.GetTimestamp();
         }
         /// <summary>
         /// Returns the duration of the timer (in milliseconds)

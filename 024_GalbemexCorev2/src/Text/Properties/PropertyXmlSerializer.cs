@@ -18,7 +18,9 @@ namespace Galbemex.Core.v2.Text.Properties
         public static int ReadXml(XmlReader reader, ICollection<Property> coll)
         {
             int count = 0;
-            for (bool isMoreChildren = reader.ReadToDescendant("p"); isMoreChildren; isMoreChildren = reader.ReadToNextSibling("p"))
+            // Reading a property leaves the reader on what follows it, which may already be the next "p".
+            for (bool isMoreChildren = reader.ReadToDescendant("p"); isMoreChildren;
+                 isMoreChildren = (reader.NodeType == XmlNodeType.Element && reader.Name == "p") || reader.ReadToNextSibling("p"))
             {
                 Property prop;
                 if (ReadXml(reader, out prop))

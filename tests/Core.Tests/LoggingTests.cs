@@ -1,0 +1,124 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Diagnostics;
+using System.IO;
+using Galbemex.Core.v2.Diagnostics.Log;
+using Galbemex.Core.v2.Diagnostics.Log.Destinations;
+using Galbemex.Core.v2.Diagnostics.Log.Format;
+using Xunit;
+
+namespace Core.Tests
+{
+    public sealed class LoggingTests
+    {
+        [Fact]
+        public void LogManager_HandsOutOneLoggerPerName()
+        {
+            Logger logger = LogManager.GetLogger("logging.test");
+
+            Assert.Same(logger, LogManager.GetLogger("logging.test"));
+            Assert.True(LogManager.ContainsLogger("logging.test"));
+            Assert.Equal(Logger.ROOT, LogManager.GetLogger().Name);
+        }
+
+        [Fact]
+        public void Logger_WritesEntriesAtOrAboveItsLevelToTraceAndRawFile()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "core-log-" + Guid.NewGuid().ToString("N"));
+            string file = Path.Combine(dir, "test.log");
+            var lines = new StringWriter();
+            var listener = new TextWriterTraceListener(lines);
+            Trace.Listeners.Add(listener);
+            try
+            {
+                var logger = new DefaultLoggerImpl("logging.levels") { SeverityLevel = Level.Info };
+                var trace = TraceDestination.CreateDefault();
+                trace.LogPattern = "{severity}:{message}";
+                var raw = new RawLogDestination { Synchronization = true, LogPattern = "{severity#uc}|{message}|{categories}{newline}", File = file };
+                logger.Destinations.Add(trace);
+                logger.Destinations.Add(raw);
+
+                logger.Debug("hidden");
+                logger.Info("shown", null, new List<string> { "a", "b" });
+                logger.Error("failed", new InvalidOperationException("boom"));
+
+                Assert.DoesNotContain("hidden", lines.ToString());
+                Assert.Contains("Info:shown", lines.ToString());
+                Assert.Contains("Error:failed", lines.ToString());
+                // The raw destination stamps the file name with its start time.
+                string written = File.ReadAllText(Directory.GetFiles(dir, "test*.log")[0]);
+                Assert.Contains("INFO|shown|:", written);
+                Assert.Contains(":a:b:", written);
+                Assert.Contains("ERROR|failed|", written);
+            }
+            finally
+            {
+                Trace.Listeners.Remove(listener);
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void Destination_DropsEntriesOutsideItsLevelRange()
+        {
+            var lines = new StringWriter();
+            var listener = new TextWriterTraceListener(lines);
+            Trace.Listeners.Add(listener);
+            try
+            {
+                var trace = TraceDestination.CreateDefault();
+                trace.LogPattern = "{message}";
+                trace.LowerServerityLevel = Level.Warning;
+                trace.UpperServerityLevel = Level.Error;
+
+                trace.DoWrite(new LogEntry(Level.Info, "info", null, null, null));
+                trace.DoWrite(new LogEntry(Level.Important, "important", null, null, null));
+                trace.DoWrite(new LogEntry(Level.Fatal, "fatal", null, null, null));
+
+                Assert.Equal("important", lines.ToString().Trim());
+            }
+            finally
+            {
+                Trace.Listeners.Remove(listener);
+            }
+        }
+
+        [Fact]
+        public void ConsoleDestination_ColorsBySeverity()
+        {
+            var output = new StringWriter();
+            TextWriter old = Console.Out;
+            Console.SetOut(output);
+            try
+            {
+                var console = ConsoleDestination.CreateDefault();
+                console.Synchronization = true;
+                console.LogPattern = "{message}";
+                console.DoWrite(new LogEntry(Level.Error, "bad", null, null, null));
+                console.DoWrite(new LogEntry(Level.Warning, "careful", null, null, null));
+            }
+            finally
+            {
+                Console.SetOut(old);
+            }
+            Assert.Contains("bad", output.ToString());
+            Assert.Contains("careful", output.ToString());
+        }
+
+        [Fact]
+        public void Formatter_WritesExceptionsAndDbCommands()
+        {
+            var command = new SqlCommand("select * from t where id = @id");
+            command.Parameters.AddWithValue("@id", 7);
+            // Formatters are found by exact type; a host registers its concrete command type.
+            var formatters = DetailFormatterLocator.GetInstance();
+            formatters.TypeFormatterMap[typeof(SqlCommand)] = formatters.GetFormatter(typeof(System.Data.IDbCommand));
+
+            Assert.Equal("Query: select * from t where id = @id\nParams: @id=7 \n", LogFormatter.DetailToString(command, Formatting.Text));
+            string exception = LogFormatter.FormatMessage("{exception}", new LogEntry(Level.Error, "m", null, null, new InvalidOperationException("outer", new ArgumentException("inner"))), Formatting.Text);
+            Assert.Contains("outer", exception);
+            Assert.Contains("inner", exception);
+        }
+    }
+}
