@@ -16,6 +16,7 @@ namespace Examples
                 ["licensing"] = LicensingClientExample.Run,
                 ["data"] = DataExample.Run,
                 ["shared"] = SharedExample.Run,
+                ["controls"] = ControlsExample.Run,
                 // more examples: one line each, above this comment
             };
 

@@ -245,7 +245,7 @@ namespace DraneTia.CytaDor.Controls.Utility
 
 			// Member names are matched case-insensitively, and a DBNull result is returned as
 			// null.
-			return CastDbNull(_type.InvokeMember(methodName, System.Reflection.BindingFlags.IgnoreCase | System.Reflection.BindingFlags.InvokeMethod, null, _obj, args, CultureInfo.InvariantCulture));
+			return CastDbNull(_type.InvokeMember(methodName, System.Reflection.BindingFlags.IgnoreCase | System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance, null, _obj, args, CultureInfo.InvariantCulture));
 		}
 
 		public bool InvokeChecked(string methodName, params object[] args)

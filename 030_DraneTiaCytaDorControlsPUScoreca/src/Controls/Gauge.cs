@@ -132,16 +132,16 @@ namespace DraneTia.CytaDor.Controls.PUScorecard.Controls
         }
 
         /// <summary>
-        /// With Direction Above, the good side is higher values; otherwise sign is -1, which swaps
+        /// With Direction HigherIsBetter, the good side is higher values; otherwise sign is -1, which swaps
         /// OptimalMin and OptimalMax and makes Minimum the larger end. Example: optimal 100, margin
-        /// 10, Above gives optimal 90..110 and gauge 70..130.
+        /// 10, HigherIsBetter gives optimal 90..110 and gauge 70..130.
         /// </summary>
         private GaugeRange GetGaugeRange()
         {
             var result = new GaugeRange();
 
             double optimalMargin = Math.Abs(this.OptimalMargin);
-            double sign = (this.Direction == KpiDirection.Above ? 1 : -1);
+            double sign = (this.Direction == KpiDirection.HigherIsBetter ? 1 : -1);
 
             result.OptimalMin = this.OptimalValue - optimalMargin * sign;
             result.OptimalMax = this.OptimalValue + optimalMargin * sign;
@@ -166,10 +166,10 @@ namespace DraneTia.CytaDor.Controls.PUScorecard.Controls
             // Widens the ends one step at a time until ActualValue lies inside them, so the needle
             // never leaves the scale. Example: a value of 45 with 70..130 moves Minimum down to
             // 40.
-            while (this.Direction == KpiDirection.Above ? this.ActualValue < result.Minimum : this.ActualValue > result.Minimum)
+            while (this.Direction == KpiDirection.HigherIsBetter ? this.ActualValue < result.Minimum : this.ActualValue > result.Minimum)
                 result.Minimum -= gaugeRange;
 
-            while (this.Direction == KpiDirection.Above ? this.ActualValue > result.Maximum : this.ActualValue < result.Maximum)
+            while (this.Direction == KpiDirection.HigherIsBetter ? this.ActualValue > result.Maximum : this.ActualValue < result.Maximum)
                 result.Maximum += gaugeRange;
             
             return result;
