@@ -1,5 +1,4 @@
 using DraneTia.CytaDor.Shared.WebService;
-using DraneTia.Shared.Diagnostics;
 
 namespace DraneTia.SbrPortal
 {

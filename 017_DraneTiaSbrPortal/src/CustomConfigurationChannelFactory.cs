@@ -98,6 +98,13 @@ namespace DraneTia.SbrPortal
 			// Address may still be null here.
 			var endpoint = base.CreateDescription();
 
+			// Mono's ChannelFactory<T>(Type) constructor already calls CreateDescription, before the
+			// settings are stored; the InitializeEndpoint call that follows configures the endpoint.
+			if (_connectionSettings == null)
+			{
+				return endpoint;
+			}
+
 			// Configure the endpoint dynamically if that has not been done statically.
 			// If there are hard-coded endpoint addresses in custom configuration these will be used.
 			// If there are hard-coded endpoint addresses in the proxy generation attributes these will be used.

@@ -1,3 +1,4 @@
+using System;
 using DraneTia.SbrPortal.SbrUploadService;
 
 namespace DraneTia.SbrPortal

@@ -17,6 +17,8 @@ namespace Examples
                 ["data"] = DataExample.Run,
                 ["shared"] = SharedExample.Run,
                 ["controls"] = ControlsExample.Run,
+                ["sbr"] = SbrPortalExample.Run,
+                ["ralrenex"] = RalrenexExample.Run,
                 // more examples: one line each, above this comment
             };
 

@@ -179,6 +179,7 @@ namespace DraneTia.SbrPortal.SbrStatusService {
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.ServiceContractAttribute(Namespace="http://impl.services.sbr.yob.tms.com", ConfigurationName="SbrStatusService.StatusServicePortType")]
     public interface StatusServicePortType {
         
         [System.ServiceModel.OperationContractAttribute(Action="urn:getStatus", ReplyAction="*")]

@@ -324,6 +324,7 @@ namespace DraneTia.SbrPortal.SbrUploadService {
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.ServiceContractAttribute(Namespace="http://impl.services.sbr.yob.tms.com", ConfigurationName="SbrUploadService.DocumentUploadServicePortType")]
     public interface DocumentUploadServicePortType {
         
         [System.ServiceModel.OperationContractAttribute(Action="urn:uploadDocumentService", ReplyAction="*")]

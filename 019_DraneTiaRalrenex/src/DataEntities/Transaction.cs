@@ -80,7 +80,9 @@ public class Transaction
 	{
 		XmlSerializer serializer = new XmlSerializer(typeof(Transaction));
 		Transaction result = null;
-		using ( var reader = new StringReader(xml) )
+		// ToXml's string starts with a byte-order mark where the default encoding writes one (UTF-8
+		// under Mono); the reader refuses it, so it is dropped here.
+		using ( var reader = new StringReader(xml.TrimStart('\uFEFF')) )
 		{
 			result = (Transaction)( serializer.Deserialize(reader) );
 		}
