@@ -67,7 +67,7 @@ namespace Core.Tests
             Trace.Listeners.Add(listener);
             try
             {
-                var trace = TraceDestination.CreateDefault();
+                var trace = DebugDestination.CreateDefault();
                 trace.LogPattern = "{message}";
                 trace.LowerServerityLevel = Level.Warning;
                 trace.UpperServerityLevel = Level.Error;
@@ -104,6 +104,26 @@ namespace Core.Tests
             }
             Assert.Contains("bad", output.ToString());
             Assert.Contains("careful", output.ToString());
+        }
+
+        [Fact]
+        public void Formatter_WritesSqlExceptions()
+        {
+            SqlException error = null;
+            try
+            {
+                using (var connection = new SqlConnection("Data Source=127.0.0.1,1;Connect Timeout=2;User Id=x;Password=y"))
+                    connection.Open();
+            }
+            catch (SqlException e)
+            {
+                error = e;
+            }
+
+            string text = LogFormatter.DetailToString(error, Formatting.Text);
+
+            Assert.StartsWith("Message: " + error.Message + " Number: " + error.Number, text);
+            Assert.Contains("Type   : System.Data.SqlClient.SqlException", text);
         }
 
         [Fact]
