@@ -8,6 +8,9 @@ using Galbemex.Core.v2.Diagnostics.Log.Destinations;
 using Galbemex.Core.v2.Diagnostics.Log.Format;
 using Xunit;
 
+// Trace and Debug listeners, the console and the licence manager are process-wide.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Core.Tests
 {
     public sealed class LoggingTests
