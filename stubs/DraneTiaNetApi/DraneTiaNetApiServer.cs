@@ -102,7 +102,7 @@ namespace Stubs.DraneTiaNetApi
                     {
                         return new Response(400, "Unknown report", "text/plain");
                     }
-                    var title = name == "CashFlowPdf" ? "Cash flow (type " + request.Query["CashFlowReportType"] + ")" : "Input status";
+                    var title = name == "CashFlowPdf" ? "Cash flow type " + request.Query["CashFlowReportType"] : "Input status";
                     return new Response(200, new JsonObject { ["Contents"] = Convert.ToBase64String(Pdf(title + " " + company["Code"])) }.ToJsonString());
                 case "api/v2/salesinvoices":
                     var invoice = Invoices.FirstOrDefault(i => (string)i["Company"] == (string)company["Id"]
