@@ -19,6 +19,7 @@ namespace Examples
                 ["controls"] = ControlsExample.Run,
                 ["sbr"] = SbrPortalExample.Run,
                 ["ralrenex"] = RalrenexExample.Run,
+                ["communicator"] = CommunicatorExample.Run,
                 // more examples: one line each, above this comment
             };
 

@@ -21,7 +21,7 @@ namespace DraneTia.Communicator.Communicators
 
         private string _scriptPath;
         private object _lock = new object();
-        private int _timeOut = 30;
+        private int _timeOutMilliseconds = 30000;
         private bool _deleteResponse = true;
         private AutoResetEvent _responseCreated = new AutoResetEvent(false);
 
@@ -46,7 +46,7 @@ namespace DraneTia.Communicator.Communicators
             }
 
             ScriptPath = configuration.ScriptPath;
-            TimeOut = configuration.Timeout;
+            _timeOutMilliseconds = configuration.Timeout;
             DeleteResponse = configuration.DeleteResponse;
         }
 
@@ -173,7 +173,7 @@ namespace DraneTia.Communicator.Communicators
                     var started = DateTime.Now;
                     // With the default of 30 seconds the loop polls at most about 30 times, since
                     // each wait gives up after 1000 ms even when no event arrives.
-                    stopTime = started.AddSeconds(TimeOut);
+                    stopTime = started.AddMilliseconds(_timeOutMilliseconds);
 
                     while (!responded && DateTime.Now < stopTime)
                     {
@@ -303,12 +303,12 @@ namespace DraneTia.Communicator.Communicators
         {
             get
             {
-                return _timeOut;
+                return _timeOutMilliseconds / 1000;
             }
 
             set
             {
-                _timeOut = value;
+                _timeOutMilliseconds = value * 1000;
             }
         }
 

@@ -26,7 +26,7 @@ namespace DraneTia.Communicator.Communicators
         /// <summary>
         /// Number of milliseconds to wait for a response before Timing out with a TimeOutException.
         /// </summary>
-        public int Timeout { get; set; }  // timeout  - ms to wait for the script to process the event
+        public int Timeout { get; set; } = 30000;  // timeout  - ms to wait for the script to process the event
         /// <summary>
         /// Delete the response from the directory when the timeout is reached.
         /// </summary>

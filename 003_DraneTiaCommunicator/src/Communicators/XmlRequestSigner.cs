@@ -41,14 +41,20 @@ namespace DraneTia.Communicator.Communicators
             // Provider type 24 is the RSA provider with AES support, which handles SHA-256. The
             // key container is in the machine store and named per Windows user, and the current
             // user is given full control over it.
+            // Off Windows (Mono) there is no Windows user: WindowsIdentity.User throws there, so the
+            // container is named without it and gets no access rule.
+            SecurityIdentifier user = Environment.OSVersion.Platform == PlatformID.Win32NT ? WindowsIdentity.GetCurrent().User : null;
             var cspParameters = new CspParameters(24)
             {
-                KeyContainerName = "XML_DISG_RSA_KEY_" + WindowsIdentity.GetCurrent().User?.ToString(),
+                KeyContainerName = "XML_DISG_RSA_KEY_" + user?.ToString(),
                 Flags = CspProviderFlags.UseMachineKeyStore
             };
-            var accessRule = new CryptoKeyAccessRule(WindowsIdentity.GetCurrent().User, CryptoKeyRights.FullControl, AccessControlType.Allow);
-            cspParameters.CryptoKeySecurity = new CryptoKeySecurity();
-            cspParameters.CryptoKeySecurity.SetAccessRule(accessRule);
+            if (user != null)
+            {
+                var accessRule = new CryptoKeyAccessRule(user, CryptoKeyRights.FullControl, AccessControlType.Allow);
+                cspParameters.CryptoKeySecurity = new CryptoKeySecurity();
+                cspParameters.CryptoKeySecurity.SetAccessRule(accessRule);
+            }
 
             using (var rsa = new RSACryptoServiceProvider(cspParameters))
             {

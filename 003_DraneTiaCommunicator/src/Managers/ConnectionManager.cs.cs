@@ -21,14 +21,20 @@ namespace DraneTia.Communicator.Managers
                 if (_currentConfiguration == null)
                 {
                     var configuration = GetConfiguration();
-                    foreach (ConfigurationSection section in configuration.Sections)
+                    foreach (string name in configuration.Sections.Keys)
                     {
+                        var section = configuration.Sections[name];
                         // Passing false returns null for types that cannot be loaded, so those
-                        // sections are skipped instead of throwing.
-                        var sectionType = System.Type.GetType(section.SectionInformation.Type, false);
-                        if (sectionType != null && typeof(ICommunicatorSectionHandler).IsAssignableFrom(sectionType))
+                        // sections are skipped instead of throwing. Mono gives no type name for
+                        // the sections it declares itself (skipped too), and hands the section of
+                        // an IConfigurationSectionHandler as a DefaultSection without its type
+                        // name: there the configuration its handler creates tells.
+                        var typeName = section.SectionInformation.Type;
+                        var sectionType = string.IsNullOrEmpty(typeName) ? null : System.Type.GetType(typeName, false);
+                        if ((sectionType != null && typeof(ICommunicatorSectionHandler).IsAssignableFrom(sectionType)) ||
+                            (string.IsNullOrEmpty(typeName) && section is DefaultSection && ConfigurationManager.GetSection(name) is CommunicatorConfigurationBase))
                         {
-                            _currentConfiguration = section.SectionInformation.SectionName;
+                            _currentConfiguration = name;
                             break;
                         }
                     }

@@ -25,7 +25,7 @@ namespace DraneTia.Communicator.Utility
 		/// <returns>Returns the value of the XmlNode requested.</returns>
 		/// <exception cref="ArgumentNullException"><paramref name="node"/> is null</exception>
 		[SuppressMessage("Microsoft.Design", "CA1059:MembersShouldNotExposeCertainConcreteTypes", MessageId = "System.Xml.XmlNode")]
-		public static string QueryXPath(XmlNode node, string xpath, string unknown)
+		public static string QueryXPath(this XmlNode node, string xpath, string unknown)
 		{
 			if (node == null)
 				throw new ArgumentNullException("node");
@@ -52,7 +52,7 @@ namespace DraneTia.Communicator.Utility
 		/// <exception cref="ArgumentNullException"><paramref name="node"/> is null</exception>
 		/// <exception cref="NotSupportedException">If <typeparamref name="T" /> is not a supported type.</exception>
 		[SuppressMessage("Microsoft.Design", "CA1059:MembersShouldNotExposeCertainConcreteTypes", MessageId = "System.Xml.XmlNode")]
-		public static T QueryXPath<T>(XmlNode node, string path, T unknown)
+		public static T QueryXPath<T>(this XmlNode node, string path, T unknown)
 		{
 			if (node == null)
 				throw new ArgumentNullException("node");
@@ -83,7 +83,7 @@ namespace DraneTia.Communicator.Utility
 		/// <returns>Returns the value of the XmlNode requested.</returns>
 		/// <exception cref="ArgumentNullException"><paramref name="node"/> is null</exception>
 		[SuppressMessage("Microsoft.Design", "CA1059:MembersShouldNotExposeCertainConcreteTypes", MessageId = "System.Xml.XmlNode")]
-		public static DateTime QueryXPath(XmlNode node, string xpath, DateTime unknown)
+		public static DateTime QueryXPath(this XmlNode node, string xpath, DateTime unknown)
 		{
 			// An absent node and an empty node both give an empty string, so either one returns
 			// unknown.
@@ -107,7 +107,7 @@ namespace DraneTia.Communicator.Utility
 		/// <returns>Returns the value of the XmlNode requested.</returns>
 		/// <exception cref="ArgumentNullException"><paramref name="node"/> is null</exception>
 		[SuppressMessage("Microsoft.Design", "CA1059:MembersShouldNotExposeCertainConcreteTypes", MessageId = "System.Xml.XmlNode")]
-		public static int QueryXPath(XmlNode node, string xpath, int unknown)
+		public static int QueryXPath(this XmlNode node, string xpath, int unknown)
 		{
 			string value = QueryXPath(node, xpath, String.Empty);
 
@@ -129,7 +129,7 @@ namespace DraneTia.Communicator.Utility
 		/// <returns>Returns the value of the XmlNode requested.</returns>
 		/// <exception cref="ArgumentNullException"><paramref name="node"/> is null</exception>
 		[SuppressMessage("Microsoft.Design", "CA1059:MembersShouldNotExposeCertainConcreteTypes", MessageId = "System.Xml.XmlNode")]
-		public static bool QueryXPath(XmlNode node, string xpath, bool unknown)
+		public static bool QueryXPath(this XmlNode node, string xpath, bool unknown)
 		{
 			string value = QueryXPath(node, xpath, String.Empty);
 
@@ -145,7 +145,7 @@ namespace DraneTia.Communicator.Utility
         /// </summary>
         /// <param name="value">The source value to convert to a string.</param>
         /// <returns>The value as a string.</returns>
-        public static string GetString(object value)
+        public static string GetString(this object value)
         {
             // Typed branches use XmlConvert so values are written in XML schema lexical form
             // rather than in the current culture's format.
