@@ -54,7 +54,7 @@ public class EventBinder
             // returns.
             _handler!.GetType().InvokeMember(
                 _delegate!,
-                BindingFlags.InvokeMethod | BindingFlags.IgnoreCase | BindingFlags.IgnoreReturn,
+                BindingFlags.InvokeMethod | BindingFlags.IgnoreCase | BindingFlags.IgnoreReturn | BindingFlags.Public | BindingFlags.Instance,
                 null,
                 _handler,
                 new object?[] { wrappedSender, wrappedArgs });
