@@ -1,4 +1,4 @@
-using System;
+using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using System.Security.Cryptography.X509Certificates;
@@ -7,6 +7,8 @@ namespace SoapClients.Tests
 {
     internal static class StandIns
     {
+        private static readonly HashSet<string> _trusted = new HashSet<string>();
+
         public static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
@@ -16,13 +18,17 @@ namespace SoapClients.Tests
             return port;
         }
 
-        /// <summary>The clients force https: trust the certificates the stand-ins made for this run.</summary>
+        /// <summary>The clients force https: trust the certificates the stand-ins made for this run, and no others.</summary>
         public static void Trust(string certificateFile)
         {
-            var trusted = new X509Certificate2(certificateFile).GetCertHashString();
-            var previous = ServicePointManager.ServerCertificateValidationCallback;
+            lock (_trusted)
+            {
+                _trusted.Add(new X509Certificate2(certificateFile).GetCertHashString());
+            }
             ServicePointManager.ServerCertificateValidationCallback = (sender, certificate, chain, errors) =>
-                certificate.GetCertHashString() == trusted || (previous != null && previous(sender, certificate, chain, errors));
+            {
+                lock (_trusted) return _trusted.Contains(certificate.GetCertHashString());
+            };
         }
     }
 }
