@@ -136,6 +136,8 @@ namespace SbrRalrenexServices
         public void Dispose()
         {
             _listener.Close();
+            File.Delete(CertificateFile);
+            File.Delete(Path.ChangeExtension(CertificateFile, ".pvk"));
         }
     }
 }
