@@ -144,8 +144,7 @@ namespace DraneTia.DocumentCenter.Integration.InvoiceViewer
 			{
 				workflowSession = CreateWorkflowSession(workflowAppDomain);
 
-				// Logon failure is not reported here: the session is disposed in Logon, but this
-				// method still returns the same, now disposed, reference.
+				// A failed logon disposes the session and throws, so it is reported as a logon failure.
 				if (workflowSession != null)
 				{
 					Logon(company, userName, password, workflowSession);
@@ -191,8 +190,8 @@ namespace DraneTia.DocumentCenter.Integration.InvoiceViewer
 				}
 			}
 
-			// Thrown when no folder holds the file.
-			throw new Exception(String.Format(CultureInfo.CurrentCulture, "Assembly '{0}' not found.", args.Name));
+			// No folder holds the file: null lets the runtime's other probes go on.
+			return null;
 		}
 
 		private static string GetCurrentExecutingAssemblyFolder()
@@ -202,11 +201,11 @@ namespace DraneTia.DocumentCenter.Integration.InvoiceViewer
 
 		private static void Logon(string company, string userName, string password, WorkflowSessionProxy workflowSession)
 		{
-			if (workflowSession.Logon(company, userName, password) != (int)StatusCodes.Ok)
+			int status = workflowSession.Logon(company, userName, password);
+			if (status != (int)StatusCodes.Ok)
 			{
 				workflowSession.Dispose();
-				// Only clears the local parameter; the caller's reference is unchanged.
-				workflowSession = null;
+				throw new InvoiceViewerException(((StatusCodes)status).ToString());
 			}
 		}
 

@@ -20,6 +20,8 @@ namespace Examples
                 ["sbr"] = SbrPortalExample.Run,
                 ["ralrenex"] = RalrenexExample.Run,
                 ["communicator"] = CommunicatorExample.Run,
+                ["portal"] = CustomerPortalExample.Run,
+                ["invoice"] = InvoiceViewerExample.Run,
                 // more examples: one line each, above this comment
             };
 
