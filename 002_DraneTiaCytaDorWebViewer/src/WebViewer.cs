@@ -379,11 +379,9 @@ namespace DraneTia.CytaDor.WebViewer
       this.Text = this.Source.ToString();
       User32.SendMessage( ParentHandle, 1128, this.Text.Length, 0);
 
-      // Cancelled navigations and invalid arguments are not treated as failures, so they do not
-      // switch to ErrorFile.
+      // Cancelled navigations are not treated as failures, so they do not switch to ErrorFile.
       if( e.IsSuccess == false && 
-          e.WebErrorStatus != CoreWebView2WebErrorStatus.OperationCanceled &&
-          e.WebErrorStatus != CoreWebView2WebErrorStatus.InvalidArgument )
+          e.WebErrorStatus != CoreWebView2WebErrorStatus.OperationCanceled )
       {
         this.Source = this.ErrorFile;
       }

@@ -22,6 +22,7 @@ namespace Examples
                 ["communicator"] = CommunicatorExample.Run,
                 ["portal"] = CustomerPortalExample.Run,
                 ["invoice"] = InvoiceViewerExample.Run,
+                ["bridge"] = BridgeExample.Run,
                 // more examples: one line each, above this comment
             };
 
