@@ -105,6 +105,12 @@ public class ServiceFactoryBase
             {
                 BaseAddress = connectionSettings.BaseAddress
             };
+            // The send timeout bounds each request; settings that leave it zero keep the
+            // client's default.
+            if (connectionSettings.SendTimeout > TimeSpan.Zero)
+            {
+                httpClient.Timeout = connectionSettings.SendTimeout;
+            }
             if (!_httpClientCache.TryAdd(key, httpClient))
             {
                 httpClient.Dispose();
@@ -130,7 +136,7 @@ public class ServiceFactoryBase
         }
         else if (connectionSettings.ProxyAddress != null)
         {
-            handler.Proxy = new WebProxy(connectionSettings.ProxyAddress);
+            handler.Proxy = new WebProxy(connectionSettings.ProxyAddress, connectionSettings.BypassProxyOnLocal);
         }
     }
 }

@@ -23,6 +23,7 @@ namespace Examples
                 ["portal"] = CustomerPortalExample.Run,
                 ["invoice"] = InvoiceViewerExample.Run,
                 ["bridge"] = BridgeExample.Run,
+                ["ebanking"] = EBankingExample.Run,
                 // more examples: one line each, above this comment
             };
 

@@ -1,3 +1,4 @@
+using DraneTia.EBanking.RestApi.v1.Contracts.BackOffice;
 using DraneTia.EBanking.RestApi.v1.Contracts.Registrations;
 using System.Net.Http.Json;
 using System.Threading;

@@ -89,7 +89,10 @@ namespace DraneTia.EBanking.ServiceClient.Rest
 
         private void AddAcceptLanguageHeader(HttpRequestMessage request)
         {
-            request.Headers.AcceptLanguage.Add(new StringWithQualityHeaderValue(_connectionSettings.Language));
+            // Settings built by a caller may leave Language empty; the request then goes without
+            // the header.
+            if (!string.IsNullOrEmpty(_connectionSettings.Language))
+                request.Headers.AcceptLanguage.Add(new StringWithQualityHeaderValue(_connectionSettings.Language));
         }
 
         private static async Task HandleResponse(HttpResponseMessage response, CancellationToken cancellationToken)
@@ -114,16 +117,18 @@ namespace DraneTia.EBanking.ServiceClient.Rest
 
                     switch(errorData.Number)
                     {
-                        case ErrorNumber.BankOrderValidation:
+                        case ErrorNumber.BankOrderValidationError:
                             throw new BankOrderValidationException(errorData.Message);
                         case ErrorNumber.InvalidPassword:
                             throw new InvalidPasswordException(errorData.Message);
-                        case ErrorNumber.BadRequest:
+                        case ErrorNumber.InvalidRequest:
                             throw new InvalidRequestException(errorData.Message);
-                        case ErrorNumber.CustomerPepOrSanctionViolation:
+                        case ErrorNumber.PepOrSanctionFoundError:
                             throw new CustomerPepAndSanctionException(errorData.Message);
                         case ErrorNumber.ExpiredRequest:
                             throw new ExpiredRequestException(errorData.Message);
+                        case ErrorNumber.RepresentativeSigningPermissionsError:
+                            throw new RepresentativeSigningPermissionsException(errorData.Message);
                         default:
                             throw new ServiceException(errorData.Message);
                     }

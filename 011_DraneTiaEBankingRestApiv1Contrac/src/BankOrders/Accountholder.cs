@@ -1,3 +1,5 @@
+using Address = DraneTia.EBanking.Core.BankOrders.Address;
+
 namespace DraneTia.EBanking.RestApi.v1.Contracts.BankOrders;
 
 /// <summary>

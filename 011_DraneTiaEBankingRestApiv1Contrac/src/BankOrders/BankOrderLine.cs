@@ -1,5 +1,7 @@
 using System;
 
+using Address = DraneTia.EBanking.Core.BankOrders.Address;
+
 namespace DraneTia.EBanking.RestApi.v1.Contracts.BankOrders;
 
 /// <summary>

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 
+using BankStatementLine = DraneTia.EBanking.Core.BankStatements.BankStatementLine;
+
 namespace DraneTia.EBanking.RestApi.v1.Contracts.BankStatements;
 
 /// <summary>

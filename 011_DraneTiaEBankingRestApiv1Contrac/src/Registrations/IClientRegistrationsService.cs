@@ -1,3 +1,5 @@
+using DraneTia.EBanking.RestApi.v1.Contracts.BackOffice;
+
 namespace DraneTia.EBanking.RestApi.v1.Contracts.Registrations;
 
 /// <summary>
