@@ -124,6 +124,8 @@ namespace Core.Tests
             settings.Port = "2525";
             Assert.Equal("2525", vars.GetString("mail.Port"));
             Assert.Equal("2525", settings.Port);
+            Assert.Same(settings, settings.Proxy);
+            Assert.Equal("smtp://127.0.0.1", settings.Evaluate("smtp://%mail.Server%"));
         }
 
         [Fact]

@@ -26,7 +26,15 @@ namespace Galbemex.Core.v2.Text
             proxy.Subject = subject ?? Activator.CreateInstance<T>();
             if (typeof(T).IsInterface)
                 return (T)_generator.CreateInterfaceProxyWithTarget(typeof(T), proxy.Subject, proxy);
-            return (T)_generator.CreateClassProxyWithTarget(typeof(T), proxy.Subject, proxy);
+            var classProxy = _generator.CreateClassProxyWithTarget(typeof(T), proxy.Subject, proxy);
+            // Members that are not virtual run on the proxy object itself, so it gets the
+            // subject's state (settings, prefix, variables) to act on the same data.
+            for (Type type = typeof(T); type != typeof(object); type = type.BaseType)
+            {
+                foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    field.SetValue(classProxy, field.GetValue(proxy.Subject));
+            }
+            return (T)classProxy;
         }
 
         public void Dispose()

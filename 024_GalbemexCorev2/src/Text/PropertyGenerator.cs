@@ -109,6 +109,9 @@ namespace Galbemex.Core.v2.Text
 
             var proxy = PropertiesProxy<T>.Create(obj);
             pg.m_proxy = proxy;
+            var proxyGenerator = proxy as PropertyGenerator;
+            if (proxyGenerator != null)
+                proxyGenerator.m_proxy = proxy;
             return proxy;
 
         }
