@@ -24,6 +24,9 @@ namespace Examples
                 ["invoice"] = InvoiceViewerExample.Run,
                 ["bridge"] = BridgeExample.Run,
                 ["ebanking"] = EBankingExample.Run,
+                ["dalsalor"] = DalsaLorExample.Run,
+                ["infoline"] = InfolineExample.Run,
+                ["dranetianet"] = DraneTiaNetExample.Run,
                 // more examples: one line each, above this comment
             };
 
