@@ -4,8 +4,8 @@ namespace DraneTia.TaxonomySender.Utility.Tracing
     using System.Globalization;
 
     /// <summary>
-    /// Base of the library's trace listeners: every event, data and write that passes the
-    /// listener's <see cref="TraceListener.Filter" /> reaches <see cref="TraceEventCore" /> as one message.
+    /// Base of the library's trace listeners: every event and data trace that passes the listener's
+    /// <see cref="TraceListener.Filter" />, and every plain write, reaches <see cref="TraceEventCore" /> as one message.
     /// </summary>
     public abstract class BaseListener : TraceListener
     {
@@ -56,10 +56,13 @@ namespace DraneTia.TaxonomySender.Utility.Tracing
             this.TraceEventCore(eventCache, source, eventType, id, data == null ? string.Empty : string.Join(", ", data));
         }
 
-        /// <inheritdoc />
+        /// <summary>
+        /// Writes a message; like the framework's listeners, plain writes are not filtered.
+        /// </summary>
+        /// <param name="message">The message.</param>
         public override void Write(string message)
         {
-            this.TraceEvent(null, this.Name, TraceEventType.Information, 0, message);
+            this.TraceEventCore(null, this.Name, TraceEventType.Information, 0, message);
         }
 
         /// <inheritdoc />
