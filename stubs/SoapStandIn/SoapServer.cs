@@ -11,6 +11,7 @@ using System.Net.Sockets;
 using System.Security.Authentication;
 using System.Security.Cryptography.X509Certificates;
 using System.ServiceModel;
+using System.ServiceModel.Description;
 using System.Threading.Tasks;
 using Org.BouncyCastle.Asn1.X509;
 using Org.BouncyCastle.Crypto;
@@ -25,6 +26,8 @@ namespace SoapStandIn
 {
     public sealed class SoapServer : IDisposable
     {
+        // One self-signed certificate per process: making an RSA key takes a while.
+        private static readonly Lazy<X509Certificate2> _certificate = new Lazy<X509Certificate2>(() => CreateCertificate("CN=127.0.0.1"));
         private readonly ServiceHost _host;
         private readonly TcpListener _listener;
         private readonly int _innerPort;
@@ -34,14 +37,17 @@ namespace SoapStandIn
         /// </summary>
         public SoapServer(Type contractType, object service, int port, string path)
         {
-            Certificate = CreateCertificate("CN=127.0.0.1");
+            Certificate = _certificate.Value;
             _innerPort = FreePort();
             _host = new ServiceHost(service, new Uri("http://127.0.0.1:" + _innerPort + "/"));
             var behavior = _host.Description.Behaviors.Find<ServiceBehaviorAttribute>();
             behavior.InstanceContextMode = InstanceContextMode.Single;
             // Mono's dispatcher sends a thrown FaultException's reason only with this set.
             behavior.IncludeExceptionDetailInFaults = true;
-            _host.AddServiceEndpoint(contractType, new BasicHttpBinding(), path);
+            var endpoint = _host.AddServiceEndpoint(contractType, new BasicHttpBinding(), path);
+            // .NET's ServiceHost applies contract behaviors declared on the service class; Mono's does not.
+            foreach (var declared in service.GetType().GetCustomAttributes(typeof(IContractBehavior), true))
+                endpoint.Contract.Behaviors.Add((IContractBehavior)declared);
             _host.Open();
             _listener = new TcpListener(IPAddress.Loopback, port);
             _listener.Start();
