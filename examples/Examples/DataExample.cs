@@ -37,7 +37,6 @@ namespace Examples
                 configuration.SelectSessionFactory(typeof(TestSessionFactory));
                 configuration.SelectEntityFactory(typeof(NHibernateEntityFactory));
                 configuration.SelectDataIdentityMapping(null);
-                configuration.Properties["sessionFactory.connectionString"] = "in memory";
                 configuration.Configure();
                 var factory = configuration.GetSessionFactory();
 

@@ -27,7 +27,6 @@ namespace DraneTia.Data.Tests
     <sessionFactory class='DraneTia.Data.DataAccess.NHibernateWrapper.Testing.TestSessionFactory, DraneTia.Data'
                     entityFactory='DraneTia.Data.DataAccess.NHibernateWrapper.NHibernateEntityFactory, DraneTia.Data'>
       <property name='databaseType' value='File'/>
-      <property name='connectionString' value='unused'/>
       <identityMapping class='none'><property name='dialect' value='x'/></identityMapping>
     </sessionFactory>
     <cache useSecondLevelCache='true' providerClass='NHibernate.Cache.HashtableCacheProvider, NHibernate'><property name='useQueryCache' value='false'/></cache>
@@ -86,7 +85,6 @@ namespace DraneTia.Data.Tests
                 configuration.SelectSessionFactory(typeof(TestSessionFactory));
                 configuration.SelectEntityFactory(typeof(NHibernateEntityFactory));
                 configuration.SelectDataIdentityMapping(null);
-                configuration.Properties["sessionFactory.connectionString"] = "unused";
                 configuration.Properties["sessionFactory.expirationTime"] = "soon";
                 configuration.Configure();
                 var error = Assert.ThrowsAny<Exception>(() => configuration.GetSessionFactory());

@@ -25,7 +25,6 @@ namespace DraneTia.Data.Tests
             configuration.SelectSessionFactory(typeof(TestSessionFactory));
             configuration.SelectEntityFactory(typeof(NHibernateEntityFactory));
             configuration.SelectDataIdentityMapping(null);
-            configuration.Properties["sessionFactory.connectionString"] = "unused";
             setUp?.Invoke(configuration);
             configuration.Configure();
             return configuration.GetSessionFactory();

@@ -111,7 +111,6 @@ namespace DraneTia.EBanking.Tests
                 configuration.SelectSessionFactory(typeof(TestSessionFactory));
                 configuration.SelectEntityFactory(typeof(NHibernateEntityFactory));
                 configuration.SelectDataIdentityMapping(null);
-                configuration.Properties["sessionFactory.connectionString"] = "in memory";
                 configuration.Configure();
                 var factory = configuration.GetSessionFactory();
                 var contact = new ContactInfo { CompanyName = "Brakel BV", ContactName = "An", Sex = Sex.Female, Email = "an@example.org" };
