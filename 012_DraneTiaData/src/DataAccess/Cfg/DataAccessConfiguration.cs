@@ -125,7 +125,7 @@ namespace DraneTia.Data.DataAccess.Cfg
             var Config = new DataAccessConfigurationSection();
 
             // Only sessionFactory, its identityMapping, its dependencies and its properties
-            // children are read here, and the values of cache.
+            // children are read here, and the values under cache.
             var SessionFactorySection = configurationSection.GetSection("sessionFactory");
             Config.SessionFactory = new SessionFactoryConfigurationElement
             {
