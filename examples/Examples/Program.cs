@@ -27,6 +27,9 @@ namespace Examples
                 ["dalsalor"] = DalsaLorExample.Run,
                 ["infoline"] = InfolineExample.Run,
                 ["dranetianet"] = DraneTiaNetExample.Run,
+                ["password"] = PasswordExample.Run,
+                ["xbrlsign"] = XbrlSignExample.Run,
+                ["pivot"] = PivotExample.Run,
                 // more examples: one line each, above this comment
             };
 
