@@ -25,6 +25,7 @@ namespace DraneTia.Net.CommunicationService.DataStorage
 	using Newtonsoft.Json;
 	using RestSharp;
 	using RestSharp.Deserializers;
+	using RestSharp.Serialization.Json;
 	using Galbemex.Net.DataLake.Client.SecurityModels;
 
 	/// <summary>

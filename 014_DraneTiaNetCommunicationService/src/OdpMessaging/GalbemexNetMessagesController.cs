@@ -83,7 +83,7 @@ namespace DraneTia.Net.CommunicationService.OdpMessaging
             {
                 throw new HttpResponseException(Request.CreateResponse<ErrorData>(
                     HttpStatusCode.BadRequest,
-                    new ErrorData() { Message = Properties.Resources.ErrorMessageIdRequired }
+                    new ErrorData() { ErrorMessage = Properties.Resources.ErrorMessageIdRequired }
                 ));
             }
 
@@ -92,7 +92,7 @@ namespace DraneTia.Net.CommunicationService.OdpMessaging
                 throw new HttpResponseException(
                     Request.CreateResponse<ErrorData>(
                     HttpStatusCode.BadRequest,
-                    new ErrorData() { Message = Properties.Resources.ErrorCountryCodeRequired }
+                    new ErrorData() { ErrorMessage = Properties.Resources.ErrorCountryCodeRequired }
                 ));
             }
 
@@ -101,7 +101,7 @@ namespace DraneTia.Net.CommunicationService.OdpMessaging
                 throw new HttpResponseException(
                     Request.CreateResponse<ErrorData>(
                     HttpStatusCode.BadRequest,
-                    new ErrorData() { Message = Properties.Resources.ErrorOrganizationNumberRequired }
+                    new ErrorData() { ErrorMessage = Properties.Resources.ErrorOrganizationNumberRequired }
                 ));
             }
 
@@ -110,7 +110,7 @@ namespace DraneTia.Net.CommunicationService.OdpMessaging
                 throw new HttpResponseException(
                     Request.CreateResponse<ErrorData>(
                     HttpStatusCode.BadRequest,
-                    new ErrorData() { Message = Properties.Resources.ErrorProtocolMessageTypeRequired}
+                    new ErrorData() { ErrorMessage = Properties.Resources.ErrorProtocolMessageTypeRequired}
                 ));
             }
 
@@ -119,7 +119,7 @@ namespace DraneTia.Net.CommunicationService.OdpMessaging
                 throw new HttpResponseException(
                     Request.CreateResponse<ErrorData>(
                     HttpStatusCode.BadRequest,
-                    new ErrorData() { Message = Properties.Resources.ErrorPayloadMessageTypeRequired }
+                    new ErrorData() { ErrorMessage = Properties.Resources.ErrorPayloadMessageTypeRequired }
                 ));
             }
         }
@@ -135,7 +135,7 @@ namespace DraneTia.Net.CommunicationService.OdpMessaging
             {
                  throw new HttpResponseException(Request.CreateResponse<ErrorData>(
                     HttpStatusCode.BadRequest,
-                    new ErrorData() { Message = Properties.Resources.ErrorMessageNotFromDraneTia }
+                    new ErrorData() { ErrorMessage = Properties.Resources.ErrorMessageNotFromDraneTia }
                 ));
             }
         }
@@ -237,7 +237,7 @@ namespace DraneTia.Net.CommunicationService.OdpMessaging
                     // below lets it through unchanged.
                     throw new HttpResponseException(Request.CreateResponse<ErrorData>(
                         HttpStatusCode.BadRequest,
-                        new ErrorData() { Message = exceptionMessage }
+                        new ErrorData() { ErrorMessage = exceptionMessage }
                     ));
                 }
 
@@ -254,7 +254,7 @@ namespace DraneTia.Net.CommunicationService.OdpMessaging
                 // error.
                 throw new HttpResponseException(Request.CreateResponse<ErrorData>(
                     HttpStatusCode.BadRequest,
-                    new ErrorData() { Message = exceptionMessage }));
+                    new ErrorData() { ErrorMessage = exceptionMessage }));
             }
         }
     }

@@ -1,6 +1,7 @@
 using System.Net;
 using System.Net.Http;
 using System.Web.Http;
+using DraneTia.Net.CommunicationService.OdpMessaging;
 
 namespace DraneTia.Net.CommunicationService.SyncEngine
 {
