@@ -62,9 +62,9 @@ namespace DraneTia.Brisavio2
       {
         throw new ArgumentNullException(nameof(remoteAddress));
       }
-      // Domain is required here, yet the four-argument constructor passes an empty domain, which
-      // this check rejects, so that constructor always throws.
-      if (string.IsNullOrEmpty(domain))
+      // An empty domain is allowed: the four-argument constructor passes it for addresses that
+      // embed the domain.
+      if (domain == null)
       {
         throw new ArgumentNullException(nameof(domain));
       }

@@ -92,7 +92,7 @@ namespace DraneTia.Brisavio2
       {
         var authHeader = GetAuthHeader();
 
-        // The mapping also runs after a failed call with a null response, and dereferences it.
+        // The mapping also runs after a failed call, with a null response.
         return HandleClientCall(
           () => client.Environment_Get(authHeader),
           (response) => MapToDtoEnvironment(response)
@@ -202,6 +202,12 @@ namespace DraneTia.Brisavio2
     // Map the Brisavio environment to the Dto environment.
     private static Dto.Environment MapToDtoEnvironment(BrisavioDebtorService.Environment brisavioEnvironment)
     {
+      // Null input, such as after a failed call, stays null.
+      if (brisavioEnvironment == null)
+      {
+        return null;
+      }
+
       var environment = new Dto.Environment()
       {
         Domain = brisavioEnvironment.Domain,

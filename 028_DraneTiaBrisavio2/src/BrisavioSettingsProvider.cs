@@ -23,7 +23,7 @@ namespace DraneTia.Brisavio2
         ProxyAddress = String.IsNullOrEmpty(Properties.Settings.Default.ProxyAddress) ? null : new Uri(Properties.Settings.Default.ProxyAddress),
         MaxReceivedMessageSize = Properties.Settings.Default.MaxReceivedMessageSize,
         MaxStringContentLength = Properties.Settings.Default.MaxStringContentLength,
-        ReceiveTimeout = ParseTimeSpan(Properties.Settings.Default.OpenTimeout, new TimeSpan(hours: 0, minutes: 10, seconds: 0))
+        ReceiveTimeout = ParseTimeSpan(Properties.Settings.Default.ReceiveTimeout, new TimeSpan(hours: 0, minutes: 10, seconds: 0))
       };
 
       return settings;

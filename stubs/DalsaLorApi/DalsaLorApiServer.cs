@@ -28,7 +28,7 @@ namespace Stubs.DalsaLorApi
         public List<JsonObject> Debtors { get; } = new List<JsonObject>();
 
         /// <summary>Reads {"apiKey": ..., "invoices": [...], "debtors": [...]}.</summary>
-        public void Load(string file)
+        public override void Load(string file)
         {
             var data = JsonNode.Parse(File.ReadAllText(file));
             ApiKey = (string)data["apiKey"];

@@ -35,7 +35,7 @@ namespace Stubs.DraneTiaNetApi
         public List<JsonObject> Invoices { get; } = new List<JsonObject>();
 
         /// <summary>Reads {"apiKey": ..., "users": [...], "companies": [...], "invoices": [...]}.</summary>
-        public void Load(string file)
+        public override void Load(string file)
         {
             var data = JsonNode.Parse(File.ReadAllText(file));
             ApiKey = (string)data["apiKey"];

@@ -12,6 +12,7 @@ using System.Net.Sockets;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Text.Json;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Web;
 
@@ -40,10 +41,14 @@ namespace Stubs.HttpStandIn
             return port;
         }
 
-        /// <summary>--port N [--pfx FILE [--password P]] from a stand-in's command line.</summary>
-        public static void ParseArguments(string[] args, ref int port, out X509Certificate2 certificate)
+        /// <summary>
+        /// The start of a stand-in: --port N [--pfx FILE [--password P]] [--data FILE] and the
+        /// stand-in's own options; serves until the process is stopped.
+        /// </summary>
+        public static int Run(string[] args, int port, Func<int, X509Certificate2, HttpStandInServer> create, Action<HttpStandInServer, string, string> option = null)
         {
-            string pfx = null, password = string.Empty;
+            string pfx = null, password = string.Empty, data = null;
+            var options = new List<KeyValuePair<string, string>>();
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
                 switch (args[i])
@@ -51,10 +56,26 @@ namespace Stubs.HttpStandIn
                     case "--port": port = int.Parse(args[i + 1]); break;
                     case "--pfx": pfx = args[i + 1]; break;
                     case "--password": password = args[i + 1]; break;
+                    case "--data": data = args[i + 1]; break;
+                    default: options.Add(new KeyValuePair<string, string>(args[i], args[i + 1])); break;
                 }
             }
-            certificate = pfx == null ? null : new X509Certificate2(pfx, password);
+            using (var server = create(port, pfx == null ? null : new X509Certificate2(pfx, password)))
+            {
+                if (data != null)
+                {
+                    server.Load(data);
+                }
+                options.ForEach(o => option?.Invoke(server, o.Key, o.Value));
+                server.Start();
+                Console.WriteLine(server.GetType().Name + " listening on " + server.Url + " (Ctrl+C stops it)");
+                Thread.Sleep(Timeout.Infinite);
+            }
+            return 0;
         }
+
+        /// <summary>Takes the data the stand-in answers from (a JSON file).</summary>
+        public abstract void Load(string file);
 
         public void Start()
         {

@@ -25,7 +25,7 @@ namespace Stubs.InfolineRedirector
         public List<JsonObject> UsageLogs { get; } = new List<JsonObject>();
 
         /// <summary>Reads {"username": ..., "secret": ..., "usageLogs": [...]}.</summary>
-        public void Load(string file)
+        public override void Load(string file)
         {
             var data = JsonNode.Parse(File.ReadAllText(file));
             Username = (string)data["username"];
