@@ -50,12 +50,18 @@ namespace CommunicationService.Tests
             string name = (string)JArray.Parse(ServiceFixture.Text(response)).Single()["Name"];
             Assert.EndsWith("\\private$\\" + GalbemexNetQueuesController.LocalResponseQueueName, name);
 
-            // a second host on its own port starts and stops
+            // a second host on its own port, on a folder no BOS serves: it starts, its SyncEngine
+            // cannot, so an MDM synchronisation is refused; then it stops
+            string silent = System.IO.Path.Combine(_service.Folder, "silent");
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(silent, "Response"));
             using (var client = new HttpClient())
             {
-                var other = new CommunicationServiceHost(_service.Folder, ServiceFixture.FreePort());
+                var other = new CommunicationServiceHost(silent, ServiceFixture.FreePort());
                 other.Start();
                 Assert.Equal(HttpStatusCode.OK, client.GetAsync(other.Url + "GalbemexNetQueues").Result.StatusCode);
+                HttpResponseMessage refused = client.PostAsync(other.Url + "MdmSynchronizations", new StringContent("")).Result;
+                Assert.Equal(HttpStatusCode.BadRequest, refused.StatusCode);
+                Assert.Equal("The SyncEngine is not running.", (string)JObject.Parse(ServiceFixture.Text(refused))["ErrorMessage"]);
                 other.Dispose();
                 Assert.ThrowsAny<Exception>(() => client.GetAsync(other.Url + "GalbemexNetQueues").Result);
             }
@@ -110,6 +116,11 @@ namespace CommunicationService.Tests
             Assert.True(ServiceFixture.WaitFor(() => _service.Rows("MDMENTITY", r => (string)r["PUBLICID"] == customer).Length == 1));
             Assert.Equal("{\"name\":\"Jansen\"}", _service.Rows("MDMENTITY", r => (string)r["PUBLICID"] == customer).Single()["SERIALIZEDDATA"]);
 
+            // not due yet (NEXTTRYDATETIME ahead): goes to the back of the queue, not to BOS
+            string later = Guid.NewGuid().ToString();
+            MSMQUtil.SendTransactedMessages(new[] { PlatformMessage(later, "Invoice", "<invoice no='2'/>",
+                new CustomProperty("NEXTTRYDATETIME", DateTime.Now.AddHours(1).ToString(System.Globalization.CultureInfo.InvariantCulture))) }, new[] { later }, queue, 0);
+
             // BOS refuses an unknown message type: retried with a count, then dead-lettered
             string unknown = Guid.NewGuid().ToString();
             MSMQUtil.SendTransactedMessages(new[] { PlatformMessage(unknown, "Unknown", "?") }, new[] { unknown }, queue, 0);
@@ -117,6 +128,8 @@ namespace CommunicationService.Tests
             IntegrationMessage dead = MessageQueues.Peek(GalbemexNetQueuesController.DeadLetterQueueName).Single(m => m.MsgContext.MessageID == unknown);
             Assert.Empty(dead.MsgContext.ApplicationDefinedProperties);
             Assert.Empty(_service.Rows("RECEIVEDMESSAGE", r => (string)r["MESSAGEID"] == unknown));
+            Assert.Empty(_service.Rows("RECEIVEDMESSAGE", r => (string)r["MESSAGEID"] == later));
+            Assert.DoesNotContain(MessageQueues.Peek(GalbemexNetQueuesController.DeadLetterQueueName), m => m.MsgContext.MessageID == later);
         }
 
         [Fact]
