@@ -30,6 +30,7 @@ namespace Examples
                 ["password"] = PasswordExample.Run,
                 ["xbrlsign"] = XbrlSignExample.Run,
                 ["pivot"] = PivotExample.Run,
+                ["brisavio"] = BrisavioExample.Run,
                 // more examples: one line each, above this comment
             };
 
