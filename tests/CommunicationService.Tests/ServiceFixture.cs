@@ -97,6 +97,7 @@ namespace CommunicationService.Tests
             Host.Dispose();
             Bos.Dispose();
             Directory.Delete(Folder, true);
+            File.Delete(Path.Combine(CustomerInformationController.ACS_PROGRAMDDATA_FOLDER, "AcsSettings.json"));
         }
     }
 
