@@ -2,7 +2,8 @@
 // of the 005 client (api_key, controller, action, ...) and answers invoice/list (filtered on
 // modified[from]), invoice/show, invoice/download (a small PDF made from the invoice) and
 // debtor/show from the invoices and debtors it is given. A wrong API key gets the API's error
-// status; more requests in one second than RequestsPerSecond get the firewall's 403.
+// status; more requests in one second than RequestsPerSecond get the firewall's 403, or with
+// RateLimitAsError the API's "rate limit" error status.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -24,6 +25,7 @@ namespace Stubs.DalsaLorApi
 
         public string ApiKey { get; set; }
         public int RequestsPerSecond { get; set; }
+        public bool RateLimitAsError { get; set; }
         public List<JsonObject> Invoices { get; } = new List<JsonObject>();
         public List<JsonObject> Debtors { get; } = new List<JsonObject>();
 
@@ -45,7 +47,7 @@ namespace Stubs.DalsaLorApi
                 _recent.Enqueue(now);
                 if (RequestsPerSecond > 0 && _recent.Count > RequestsPerSecond)
                 {
-                    return new Response(403, string.Empty, "text/plain");
+                    return RateLimitAsError ? Error("Rate limit exceeded: too many requests") : new Response(403, string.Empty, "text/plain");
                 }
             }
 

@@ -36,7 +36,11 @@ namespace RestClients.Tests
             _server.RequestsPerSecond = 2;
             var reader = new DalsaLorInvoiceReader(_client);
 
+            var watch = System.Diagnostics.Stopwatch.StartNew();
             var messages = reader.GetInvoicesSince("sample-key", "2,8", new DateTime(2026, 11, 1)).Result;
+
+            // The third request (the second invoice/show) met the 403 and was retried after 1 s.
+            Assert.True(watch.ElapsedMilliseconds >= 1000);
 
             Assert.Equal(new[] { "F0001", "F0002" }, messages.Select(m => m.InvoiceCode));
             Assert.Equal("DB0007", messages[1].DebtorCode);
@@ -72,9 +76,19 @@ namespace RestClients.Tests
             var errorData = new ErrorData();
             host.HandleError(errorData, error);
             Assert.Equal(256, errorData.ErrorNumber);
-            host.HandleError(errorData, new DalsaLorRateLimitException(new[] { "Too many requests" }));
+
+            // The API's own rate-limit answer (an error status, not the firewall's 403).
+            _server.RequestsPerSecond = 1;
+            _server.RateLimitAsError = true;
+            var rateLimit = Assert.Throws<AggregateException>(() =>
+            {
+                _client.GetDebtor("sample-key", "DB0007").Wait();
+                _client.GetDebtor("sample-key", "DB0007").Wait();
+            }).InnerException;
+            Assert.IsType<DalsaLorRateLimitException>(rateLimit);
+            host.HandleError(errorData, rateLimit);
             Assert.Equal(403, errorData.ErrorNumber);
-            Assert.Equal("Too many requests", errorData.Message);
+            Assert.Equal("Rate limit exceeded: too many requests", errorData.Message);
             host.HandleError(errorData, new InvalidOperationException("other"));
             Assert.Equal(403, errorData.ErrorNumber);
         }
