@@ -95,9 +95,17 @@ namespace Stubs.BosFileDrop
             _thread?.Join(2000);
         }
 
-        /// <summary>Answers every request file now in the script folder.</summary>
+        /// <summary>Answers every request file now in the script folder, and removes the markers
+        /// of responses the communicator has taken.</summary>
         public void ProcessPending()
         {
+            foreach (string marker in Directory.GetFiles(Path.Combine(ScriptPath, "Response"), "*.xrs.Done"))
+            {
+                if (!File.Exists(marker.Substring(0, marker.Length - ".Done".Length)))
+                {
+                    File.Delete(marker);
+                }
+            }
             foreach (string file in Directory.GetFiles(ScriptPath, "*.xml"))
             {
                 string request;
