@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Text.Json.Nodes;
 using DraneTia.Net.CommunicationService.Client;
 using Stubs.DraneTiaGateway;
@@ -16,21 +15,12 @@ namespace CommunicationClient.Tests
 
         public GatewayClientTests()
         {
-            _gateway = new GatewayServer(FreePort()) { PageSize = 2 };
+            _gateway = new GatewayServer(TestPorts.FreePort()) { PageSize = 2 };
             _gateway.Start();
             _settings = new RequestSettings { AcsBaseAddress = _gateway.Url };
         }
 
         public void Dispose() => _gateway.Dispose();
-
-        internal static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
 
         private static Company Company(string code, string description, params string[] users)
         {
@@ -138,7 +128,7 @@ namespace CommunicationClient.Tests
                 web.DeregisterUserInWeb(_settings, new User { DraneTiaUserName = "x", Email = "x@example.org" }, "S1"));
             Assert.Equal("Failed to deregister user from DraneTia Web. NotFound - UserNotFound: User x is not registered.", w.Message);
 
-            var result = client.RegisterCompanies(new RequestSettings { AcsBaseAddress = "http://127.0.0.1:" + FreePort() + "/" }, new CompaniesList());
+            var result = client.RegisterCompanies(new RequestSettings { AcsBaseAddress = "http://127.0.0.1:" + TestPorts.FreePort() + "/" }, new CompaniesList());
             Assert.NotNull(result.ErrorMessage);
             Assert.Throws<ArgumentException>(() => web.GetCompaniesFromWeb(new RequestSettings { AcsBaseAddress = " " }, "S1"));
         }

@@ -28,7 +28,7 @@ namespace CommunicationService.Tests
             Assert.Equal(AcsConnectResult.ConnectionSuccessful, client.CanConnect(_service.Host.Url, "5.0", serial));
             Assert.Equal(AcsConnectResult.WrongVersion, client.CanConnect(_service.Host.Url, "5.2", serial));
             Assert.Equal(AcsConnectResult.WrongSerialNumber, client.CanConnect(_service.Host.Url, "5.0", "OTHER-1"));
-            Assert.Equal(AcsConnectResult.ConnectionFailed, client.CanConnect("http://127.0.0.1:" + ServiceFixture.FreePort() + "/", "5.0", serial));
+            Assert.Equal(AcsConnectResult.ConnectionFailed, client.CanConnect("http://127.0.0.1:" + TestPorts.FreePort() + "/", "5.0", serial));
             Assert.Equal(Convert.ToBase64String(certificate.RawData), client.GetCustomerInformation(_service.Host.Url, serial).CertificateData);
         }
 

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using DraneTia.Net.CommunicationService;
@@ -34,7 +33,7 @@ namespace CommunicationService.Tests
             data.Tables["MESSAGETYPE"].Rows.Add("Invoice");
             Bos = new BosServer(Folder, data);
             Bos.Start();
-            Host = new CommunicationServiceHost(Folder, FreePort());
+            Host = new CommunicationServiceHost(Folder, TestPorts.FreePort());
             Host.Start();
             Client = new HttpClient { BaseAddress = new Uri(Host.Url) };
             Assert.True(WaitFor(() => Host.SyncEngineHost.IsStarted), "the SyncEngine host did not start");
@@ -68,15 +67,6 @@ namespace CommunicationService.Tests
                 DataTable found = Bos.Data.Tables[table];
                 return found == null ? new DataRow[0] : found.Rows.Cast<DataRow>().Where(match).ToArray();
             }
-        }
-
-        public static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
 
         public static bool WaitFor(Func<bool> condition, int seconds = 15)

@@ -56,7 +56,7 @@ namespace CommunicationService.Tests
             System.IO.Directory.CreateDirectory(System.IO.Path.Combine(silent, "Response"));
             using (var client = new HttpClient())
             {
-                var other = new CommunicationServiceHost(silent, ServiceFixture.FreePort());
+                var other = new CommunicationServiceHost(silent, TestPorts.FreePort());
                 other.Start();
                 Assert.Equal(HttpStatusCode.OK, client.GetAsync(other.Url + "GalbemexNetQueues").Result.StatusCode);
                 HttpResponseMessage refused = client.PostAsync(other.Url + "MdmSynchronizations", new StringContent("")).Result;

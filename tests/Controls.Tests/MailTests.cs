@@ -1,7 +1,6 @@
 using System.IO;
 using System.Net;
 using System.Net.Mail;
-using System.Net.Sockets;
 using DraneTia.CytaDor.Controls.Mail;
 using Stubs.SmtpServer;
 using Xunit;
@@ -10,21 +9,13 @@ namespace Controls.Tests
 {
     public class MailTests
     {
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
 
         [Fact]
         public void SendDeliversTheMessageItBuilds()
         {
             string attachment = Path.GetTempFileName();
             File.WriteAllText(attachment, "invoice 2024-17");
-            using (var server = new SmtpServer(FreePort()))
+            using (var server = new SmtpServer(TestPorts.FreePort()))
             {
                 server.Start();
                 var message = new Message
@@ -62,11 +53,11 @@ namespace Controls.Tests
         {
             var message = new Message { From = "office@example.test", To = "anna@example.test", Subject = "s", PlaintextBody = "b" };
 
-            var refused = (SendMailResponse)new SmtpSender { HostName = "127.0.0.1", Port = FreePort() }.Send(message);
+            var refused = (SendMailResponse)new SmtpSender { HostName = "127.0.0.1", Port = TestPorts.FreePort() }.Send(message);
             Assert.NotEqual(SmtpStatusCode.Ok, refused.StatusCode);
             Assert.NotEqual("", refused.Message);
 
-            using (var server = new SmtpServer(FreePort()))
+            using (var server = new SmtpServer(TestPorts.FreePort()))
             {
                 server.Start();
                 // The stand-in offers no STARTTLS, which SendOAuth2 requires.

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading.Tasks;
 using DraneTia.EBanking.Core.GalbemexApplications;
@@ -29,10 +28,7 @@ namespace DraneTia.EBanking.Tests
     {
         public StandIn()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = TestPorts.FreePort();
             Server = new EBankingServer(port);
             Server.Start();
             // The client's certificate only travels over TLS; over the stand-in's plain http it

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Xml.Serialization;
 using Galbemex.Licensing.Client;
 using Galbemex.Licensing.Client.LicensingService;
@@ -14,10 +13,7 @@ namespace Licensing.Tests
     {
         public LicensingServerFixture()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = TestPorts.FreePort();
             Server = new LicensingServer(port);
             Server.Start();
         }

@@ -1,6 +1,5 @@
 using System;
 using System.Net;
-using System.Net.Sockets;
 using System.Text.Json;
 using DraneTia.CustomerPortal.CytaDor;
 using DraneTia.CustomerPortal.CytaDor.Authentication;
@@ -20,10 +19,7 @@ namespace Portal.Tests
 
         public CustomerPortalTests()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            int port = TestPorts.FreePort();
             _portal = new PortalServer(port, Token, "1234-5678");
             _portal.Start();
             _settings = new RequestSettings { RestBaseAddress = _portal.Url.TrimEnd('/'), RequestTimeout = "00:00:20" };

@@ -13,7 +13,7 @@ namespace SoapClients.Tests
     {
         public RalrenexFixture()
         {
-            Server = new RalrenexServer(StandIns.FreePort());
+            Server = new RalrenexServer(TestPorts.FreePort());
             StandIns.Trust(Server.CertificateFile);
             Server.AddTransactionDetails("12345678", File.ReadAllText("transaction-details.xml"));
             Server.AddDocument("501", "statement-march", "xml", "<statement month=\"3\"/>");

@@ -12,7 +12,7 @@ namespace SoapClients.Tests
     {
         public SbrGatewayFixture()
         {
-            Gateway = new SbrGatewayServer(StandIns.FreePort());
+            Gateway = new SbrGatewayServer(TestPorts.FreePort());
             StandIns.Trust(Gateway.CertificateFile);
         }
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Net;
-using System.Net.Sockets;
 using System.Security.Cryptography.X509Certificates;
 
 namespace SoapClients.Tests
@@ -8,15 +7,6 @@ namespace SoapClients.Tests
     internal static class StandIns
     {
         private static readonly HashSet<string> _trusted = new HashSet<string>();
-
-        public static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
 
         /// <summary>The clients force https: trust the certificates the stand-ins made for this run, and no others.</summary>
         public static void Trust(string certificateFile)

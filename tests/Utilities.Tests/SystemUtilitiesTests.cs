@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -114,10 +113,7 @@ namespace Utilities.Tests
         [Fact]
         public void UblValidatorPostsTheFileAndReturnsTheReport()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            int port = TestPorts.FreePort();
 
             // The host calls without a synchronization context; under the test runner's context the
             // blocking call would wait for continuations queued behind it.
