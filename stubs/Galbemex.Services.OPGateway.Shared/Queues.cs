@@ -1,96 +1,184 @@
 // Stand-in for the maker's on-premises gateway library (Galbemex.Services.OPGateway.Shared), not
-// served: its MSMQ queues are held in this process. A queue is known by its local name, so
-// "FormatName:Direct=OS:machine\private$\name" and "name" are the same queue. Messages sent to the
-// platform go to the queue PlatformQueueName + instance name, where a test or host reads them.
+// served: its MSMQ queues, which are machine-wide, are folders under one root (the environment
+// variable OPGATEWAY_QUEUES, by default "opgateway-queues" in the temp folder), and each message is
+// one XML file in the queue's folder ("<IntegrationMessage>": its "MsgContext" with an element per
+// context field and "ApplicationDefinedProperties" of "<CustomProperty Key=..>value</..>", then
+// "MessageBody" and the base64 "BinaryMessageBody"). Files are taken in the order they were written
+// (then of their names); another process puts a message on a queue by dropping such a file into its folder. A queue is
+// known by its local name, so "FormatName:Direct=OS:machine\private$\name" and "name" are the same
+// queue. Messages sent to the platform go to the queue PlatformQueueName + instance name.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Threading;
+using System.Xml.Linq;
 
 namespace Galbemex.Services.OPGateway.Shared
 {
     public static class MessageQueues
     {
         public const string PlatformQueueName = "GalbemexNetPlatform";
-        private static readonly Dictionary<string, LinkedList<IntegrationMessage>> _queues =
-            new Dictionary<string, LinkedList<IntegrationMessage>>(StringComparer.OrdinalIgnoreCase);
+        private static readonly ConditionalWeakTable<IntegrationMessage, FileInfo> _takenFrom = new ConditionalWeakTable<IntegrationMessage, FileInfo>();
+        private static long _sequence;
+
+        private static string Root => Environment.GetEnvironmentVariable("OPGATEWAY_QUEUES") ?? Path.Combine(Path.GetTempPath(), "opgateway-queues");
 
         public static string LocalName(string queueName)
         {
             return queueName.Substring(queueName.LastIndexOf('\\') + 1);
         }
 
+        private static string Folder(string queueName)
+        {
+            return Path.Combine(Root, LocalName(queueName));
+        }
+
         public static bool Exists(string queueName)
         {
-            lock (_queues)
-            {
-                return _queues.ContainsKey(LocalName(queueName));
-            }
+            return Directory.Exists(Folder(queueName));
         }
 
         public static void Create(string queueName)
         {
-            lock (_queues)
-            {
-                if (!_queues.ContainsKey(LocalName(queueName)))
-                {
-                    _queues.Add(LocalName(queueName), new LinkedList<IntegrationMessage>());
-                }
-            }
+            Directory.CreateDirectory(Folder(queueName));
         }
 
         public static void Send(string queueName, IntegrationMessage message)
         {
-            lock (_queues)
+            if (!Exists(queueName))
             {
-                if (!_queues.TryGetValue(LocalName(queueName), out var queue))
-                {
-                    throw new InvalidOperationException("Queue " + queueName + " does not exist.");
-                }
-                queue.AddLast(message);
-                Monitor.PulseAll(_queues);
+                throw new InvalidOperationException("Queue " + queueName + " does not exist.");
             }
+            Write(queueName, DateTime.UtcNow.Ticks.ToString("D19", CultureInfo.InvariantCulture) + "-"
+                + Interlocked.Increment(ref _sequence).ToString("D9", CultureInfo.InvariantCulture) + "-" + Guid.NewGuid().ToString("N") + ".xml", message);
+        }
+
+        // Written under another name first, so that no reader sees half a message.
+        private static void Write(string queueName, string fileName, IntegrationMessage message, DateTime? written = null)
+        {
+            string path = Path.Combine(Folder(queueName), fileName);
+            ToXml(message).Save(path + ".tmp");
+            if (written.HasValue)
+            {
+                File.SetLastWriteTimeUtc(path + ".tmp", written.Value);
+            }
+            File.Move(path + ".tmp", path);
         }
 
         /// <summary>Takes the first message, waiting up to the timeout; null when none came.</summary>
         public static IntegrationMessage Receive(string queueName, TimeSpan timeout)
         {
             DateTime until = DateTime.UtcNow + timeout;
-            lock (_queues)
+            while (true)
             {
-                while (true)
+                foreach (FileInfo file in Files(queueName))
                 {
-                    if (_queues.TryGetValue(LocalName(queueName), out var queue) && queue.Count > 0)
+                    string path = file.FullName;
+                    // the rename takes the file: of several readers only one succeeds
+                    string taken = path + "." + Guid.NewGuid().ToString("N");
+                    try
                     {
-                        IntegrationMessage first = queue.First.Value;
-                        queue.RemoveFirst();
-                        return first;
+                        File.Move(path, taken);
                     }
-                    TimeSpan left = until - DateTime.UtcNow;
-                    if (left <= TimeSpan.Zero || !Monitor.Wait(_queues, left))
+                    catch (IOException)
                     {
-                        return null;
+                        continue;
+                    }
+                    try
+                    {
+                        IntegrationMessage message = FromXml(XElement.Load(taken, LoadOptions.PreserveWhitespace));
+                        File.Delete(taken);
+                        _takenFrom.Add(message, file);
+                        return message;
+                    }
+                    catch (Exception)
+                    {
+                        // not (yet) a whole message, e.g. a file still being copied in: left for later
+                        File.Move(taken, path);
                     }
                 }
+                TimeSpan left = until - DateTime.UtcNow;
+                if (left <= TimeSpan.Zero)
+                {
+                    return null;
+                }
+                Thread.Sleep(left < TimeSpan.FromMilliseconds(50) ? left : TimeSpan.FromMilliseconds(50));
             }
         }
 
-        /// <summary>Puts a message taken by Receive back at the front.</summary>
+        /// <summary>Puts a message taken by Receive back at the front, as the file it was.</summary>
         internal static void ReturnToFront(string queueName, IntegrationMessage message)
         {
-            lock (_queues)
-            {
-                _queues[LocalName(queueName)].AddFirst(message);
-                Monitor.PulseAll(_queues);
-            }
+            _takenFrom.TryGetValue(message, out FileInfo file);
+            Write(queueName, file.Name, message, file.LastWriteTimeUtc);
         }
 
         public static IntegrationMessage[] Peek(string queueName)
         {
-            lock (_queues)
+            var messages = new List<IntegrationMessage>();
+            foreach (FileInfo file in Files(queueName))
             {
-                return _queues.TryGetValue(LocalName(queueName), out var queue) ? queue.ToArray() : new IntegrationMessage[0];
+                try
+                {
+                    messages.Add(FromXml(XElement.Load(file.FullName, LoadOptions.PreserveWhitespace)));
+                }
+                catch (Exception)
+                {
+                    // taken by a reader meanwhile, or not yet whole
+                }
             }
+            return messages.ToArray();
+        }
+
+        private static IEnumerable<FileInfo> Files(string queueName)
+        {
+            return Exists(queueName)
+                ? new DirectoryInfo(Folder(queueName)).GetFiles("*.xml").Where(f => f.Name.EndsWith(".xml", StringComparison.Ordinal))
+                    .OrderBy(f => f.LastWriteTimeUtc).ThenBy(f => f.Name, StringComparer.Ordinal)
+                : Enumerable.Empty<FileInfo>();
+        }
+
+        private static XElement ToXml(IntegrationMessage message)
+        {
+            var context = new XElement("MsgContext");
+            foreach (PropertyInfo property in typeof(MessageContext).GetProperties())
+            {
+                object value = property.GetValue(message.MsgContext);
+                if (value is ApplicationCustomProperties properties)
+                {
+                    context.Add(new XElement(property.Name, properties.Select(p => new XElement("CustomProperty", new XAttribute("Key", p.Key), p.Value))));
+                }
+                else if (value != null)
+                {
+                    context.Add(new XElement(property.Name, value));
+                }
+            }
+            return new XElement("IntegrationMessage", context,
+                message.MessageBody == null ? null : new XElement("MessageBody", message.MessageBody),
+                message.BinaryMessageBody == null ? null : new XElement("BinaryMessageBody", Convert.ToBase64String(message.BinaryMessageBody)));
+        }
+
+        private static IntegrationMessage FromXml(XElement element)
+        {
+            var context = new MessageContext { ApplicationDefinedProperties = new ApplicationCustomProperties() };
+            foreach (XElement field in element.Element("MsgContext").Elements())
+            {
+                PropertyInfo property = typeof(MessageContext).GetProperty(field.Name.LocalName);
+                if (property.PropertyType == typeof(ApplicationCustomProperties))
+                {
+                    context.ApplicationDefinedProperties.AddRange(field.Elements("CustomProperty").Select(p => new CustomProperty((string)p.Attribute("Key"), p.Value)));
+                }
+                else
+                {
+                    property.SetValue(context, Convert.ChangeType(field.Value, property.PropertyType, CultureInfo.InvariantCulture));
+                }
+            }
+            string binary = (string)element.Element("BinaryMessageBody");
+            return new IntegrationMessage(context, (string)element.Element("MessageBody"), binary == null ? null : Convert.FromBase64String(binary));
         }
     }
 

@@ -6,6 +6,7 @@ using System.Net;
 using System.Net.Http;
 using System.Text;
 using System.Threading;
+using System.Xml.Linq;
 using DraneTia.Net.CommunicationService;
 using Newtonsoft.Json;
 using Stubs.BosFileDrop;
@@ -28,6 +29,7 @@ namespace CommunicationService.Tests
             settings["SyncEngineTryStartInterval"] = TimeSpan.FromSeconds(1);
             settings["WaitTimeWhenTopMessageIsNotReadyToBeProcessedAgain"] = TimeSpan.FromSeconds(0.1);
             Folder = Path.Combine(Path.GetTempPath(), "acs-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("OPGATEWAY_QUEUES", Path.Combine(Folder, "queues"));
             var data = new DataSet("BOS");
             data.Tables.Add("MESSAGETYPE").Columns.Add("TYPE");
             data.Tables["MESSAGETYPE"].Rows.Add("Invoice");
@@ -67,6 +69,18 @@ namespace CommunicationService.Tests
                 DataTable found = Bos.Data.Tables[table];
                 return found == null ? new DataRow[0] : found.Rows.Cast<DataRow>().Where(match).ToArray();
             }
+        }
+
+        /// <summary>The folder of a gateway queue.</summary>
+        public string Queue(string name)
+        {
+            return Path.Combine(Folder, "queues", name);
+        }
+
+        /// <summary>The messages in a queue's folder, as their files hold them.</summary>
+        public XElement[] Queued(string name)
+        {
+            return Directory.GetFiles(Queue(name), "*.xml").Select(f => XElement.Load(f)).ToArray();
         }
 
         public static bool WaitFor(Func<bool> condition, int seconds = 15)

@@ -1,9 +1,11 @@
 using System;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Security.Cryptography.X509Certificates;
+using System.Xml.Linq;
 using DraneTia.Communicator.Communicators;
 using DraneTia.Net.CommunicationService;
 using DraneTia.Net.CommunicationService.OdpMessaging;
@@ -72,10 +74,10 @@ namespace CommunicationService.Tests
         {
             string id = Guid.NewGuid().ToString();
             Assert.Equal(HttpStatusCode.NoContent, _service.Send(HttpMethod.Post, "GalbemexNetMessages", Message(id)).StatusCode);
-            IntegrationMessage sent = MessageQueues.Peek(MessageQueues.PlatformQueueName).Single(m => m.MsgContext.MessageID == id);
-            Assert.Equal("<invoice/>", sent.MessageBody);
-            Assert.Equal("7", sent.MsgContext.ApplicationDefinedProperties.Single().Value);
-            Assert.EndsWith(GalbemexNetQueuesController.LocalResponseQueueName, sent.MsgContext.ReplyQueueName);
+            XElement sent = _service.Queued(MessageQueues.PlatformQueueName).Single(m => (string)m.Element("MsgContext").Element("MessageID") == id);
+            Assert.Equal("<invoice/>", (string)sent.Element("MessageBody"));
+            Assert.Equal("7", sent.Element("MsgContext").Element("ApplicationDefinedProperties").Elements().Single().Value);
+            Assert.EndsWith(GalbemexNetQueuesController.LocalResponseQueueName, (string)sent.Element("MsgContext").Element("ReplyQueueName"));
 
             GalbemexNetMessage noId = Message(null);
             HttpResponseMessage refused = _service.Send(HttpMethod.Post, "GalbemexNetMessages", noId);
@@ -106,10 +108,11 @@ namespace CommunicationService.Tests
         [Fact]
         public void PlatformMessagesGoToBosOrTheSyncEngineWithRetryAndDeadLetter()
         {
+            // the sample message, dropped into the receive queue's folder as the gateway would
             string queue = GalbemexNetQueuesController.LocalResponseQueueName;
-            string invoice = Guid.NewGuid().ToString();
-            MSMQUtil.SendTransactedMessages(new[] { PlatformMessage(invoice, "Invoice", "<invoice no='1'/>") }, new[] { invoice }, queue, 0);
-            Assert.True(ServiceFixture.WaitFor(() => _service.Rows("RECEIVEDMESSAGE", r => (string)r["MESSAGEID"] == invoice).Length == 1));
+            File.Copy("platform-message.xml", Path.Combine(_service.Queue(queue), "platform-message.xml"));
+            Assert.True(ServiceFixture.WaitFor(() => _service.Rows("RECEIVEDMESSAGE", r => (string)r["MESSAGEID"] == "5d0c1a8e-4b7f-4e52-9a61-2f3c8d9e0b17").Length == 1));
+            Assert.Equal("<invoice no=\"1001\"/>", _service.Rows("RECEIVEDMESSAGE", r => (string)r["ORGANIZATION"] == "87654321").Single()["BODY"]);
 
             string customer = Guid.NewGuid().ToString("N");
             MSMQUtil.SendTransactedMessages(new[] { PlatformMessage(customer, "Customer", "{\"name\":\"Jansen\"}", new CustomProperty("PUBLICID", customer)) }, new[] { customer }, queue, 0);
@@ -124,12 +127,13 @@ namespace CommunicationService.Tests
             // BOS refuses an unknown message type: retried with a count, then dead-lettered
             string unknown = Guid.NewGuid().ToString();
             MSMQUtil.SendTransactedMessages(new[] { PlatformMessage(unknown, "Unknown", "?") }, new[] { unknown }, queue, 0);
-            Assert.True(ServiceFixture.WaitFor(() => MessageQueues.Peek(GalbemexNetQueuesController.DeadLetterQueueName).Any(m => m.MsgContext.MessageID == unknown)));
-            IntegrationMessage dead = MessageQueues.Peek(GalbemexNetQueuesController.DeadLetterQueueName).Single(m => m.MsgContext.MessageID == unknown);
-            Assert.Empty(dead.MsgContext.ApplicationDefinedProperties);
+            Func<XElement[]> deadLetters = () => _service.Queued(GalbemexNetQueuesController.DeadLetterQueueName);
+            Assert.True(ServiceFixture.WaitFor(() => deadLetters().Any(m => (string)m.Element("MsgContext").Element("MessageID") == unknown)));
+            XElement dead = deadLetters().Single(m => (string)m.Element("MsgContext").Element("MessageID") == unknown);
+            Assert.Empty(dead.Element("MsgContext").Element("ApplicationDefinedProperties").Elements());
             Assert.Empty(_service.Rows("RECEIVEDMESSAGE", r => (string)r["MESSAGEID"] == unknown));
             Assert.Empty(_service.Rows("RECEIVEDMESSAGE", r => (string)r["MESSAGEID"] == later));
-            Assert.DoesNotContain(MessageQueues.Peek(GalbemexNetQueuesController.DeadLetterQueueName), m => m.MsgContext.MessageID == later);
+            Assert.DoesNotContain(deadLetters(), m => (string)m.Element("MsgContext").Element("MessageID") == later);
         }
 
         [Fact]
@@ -148,7 +152,7 @@ namespace CommunicationService.Tests
             Assert.Equal(HttpStatusCode.NoContent, _service.Send(HttpMethod.Post, "MdmSynchronizations").StatusCode);
             Assert.True(ServiceFixture.WaitFor(() => _service.Rows("MDMNOTIFICATION", r => (string)r["ORGANIZATIONNUMBER"] == "555").Length > 0));
             Assert.Equal("OperationDone", _service.Rows("MDMNOTIFICATION", r => (string)r["ORGANIZATIONNUMBER"] == "555").Last()["NOTIFICATIONCODE"]);
-            Assert.Contains(MessageQueues.Peek(MessageQueues.PlatformQueueName), m => m.MsgContext.ApplicationDefinedProperties.Any(p => p.Value == changed));
+            Assert.Contains(_service.Queued(MessageQueues.PlatformQueueName), m => m.Descendants("CustomProperty").Any(p => p.Value == changed));
 
             // the restore wrote the synchronised supplier back through BOS
             Assert.True(ServiceFixture.WaitFor(() => _service.Rows("MDMENTITY", r => (string)r["PUBLICID"] == changed && !(bool)r["CHANGED"]).Length == 1));
