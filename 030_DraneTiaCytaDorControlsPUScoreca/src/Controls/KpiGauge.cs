@@ -149,7 +149,7 @@ namespace DraneTia.CytaDor.Controls.PUScorecard.Controls
             int squareSize = Math.Min(Width, Height - _labelPanel.Height);
 
             _gauge.Size = new Size(squareSize, squareSize);
-            _gauge.Location = new Point((Width - squareSize) / 2, (Height - _labelPanel.Height - squareSize) / 2);
+            _gauge.Location = new Point((Width - squareSize) / 2, _labelPanel.Height + (Height - _labelPanel.Height - squareSize) / 2);
         }
 
         private string FormatFullValue()
