@@ -79,5 +79,23 @@ namespace Core.Tests
                 Assert.Contains("Stopped.", terminal.Text);
             }
         }
+
+        [Fact]
+        public void SavedBufferKeepsTheTextsSpacesAndLineBreaksWithoutTheMarkup()
+        {
+            string file = Path.GetTempFileName();
+            using (var terminal = new Terminal(""))
+            {
+                terminal.Type("", "Type 'help' for help");
+                terminal.Type("greet big world\r", "Hello big world!");
+                terminal.Type("no<such\r", "Error - Unknown command: no<such");
+                terminal.Type("buffer.save " + file + "\r", "Buffer contents written");
+                terminal.Type("quit\r", "Stopped.");
+            }
+            string saved = File.ReadAllText(file);
+            Assert.Contains(Environment.NewLine + "Hello big world!" + Environment.NewLine, saved);
+            Assert.Contains(Environment.NewLine + "Error - Unknown command: no<such" + Environment.NewLine, saved);
+            File.Delete(file);
+        }
     }
 }

@@ -1052,7 +1052,7 @@ namespace Galbemex.Core.v2.AppConsole
 
         private static string StripFormating(string text)
         {
-            return m_formattingRegEx.Replace(text, "");
+            return m_formattingRegEx.Replace(text, m => m.Groups[2].Value == "<" ? "<" : m.Groups[1].Value);
         }
 
         public string GetAndClearOutputBuffer()
