@@ -31,6 +31,7 @@ namespace Examples
                 ["xbrlsign"] = XbrlSignExample.Run,
                 ["pivot"] = PivotExample.Run,
                 ["brisavio"] = BrisavioExample.Run,
+                ["webviewer"] = WebViewerExample.Run,
                 // more examples: one line each, above this comment
             };
 
