@@ -750,6 +750,14 @@ namespace DraneTiaSetupUI
             string forceAllUsers;
             string programPathX86 = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86);
 
+            // Off Windows (Mono) there is no 32-bit Program Files folder: GetFolderPath answers an
+            // empty string, which Uri refuses, so no location counts as under it.
+            if (string.IsNullOrEmpty(programPathX86))
+            {
+                _mainWindow.SetStringVariable("ForceAllUsers", "{}");
+                return;
+            }
+
             var normalizedInstallationLocation = NormalizePath(installationLocation);
             var normalizedProgramPathX86 = NormalizePath(programPathX86);
             var installingInProgramFilesDraneTia = normalizedInstallationLocation.StartsWith(normalizedProgramPathX86, StringComparison.OrdinalIgnoreCase);

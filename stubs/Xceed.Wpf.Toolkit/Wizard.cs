@@ -1,6 +1,6 @@
-// Stand-in for Xceed.Wpf.Toolkit.Wizard and WizardPage (Xceed Extended WPF Toolkit, not served here): a
-// wizard is an items control of pages with a current page; Next and Previous are raised for a handler
-// to handle, and changing the page raises PageChanged. The wizard's own buttons are not rebuilt.
+// Stand-in for Xceed.Wpf.Toolkit.Wizard, WizardPage and MessageBox (Xceed Extended WPF Toolkit, not served
+// here): a wizard is an items control of pages with a current page; Next and Previous are raised for a
+// handler to handle, and changing the page raises PageChanged. The wizard's own buttons are not rebuilt.
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
@@ -53,7 +53,8 @@ namespace Xceed.Wpf.Toolkit
         public Visibility FinishButtonVisibility { get { return (Visibility)GetValue(FinishButtonVisibilityProperty); } set { SetValue(FinishButtonVisibilityProperty, value); } }
     }
 
-    public static class MessageBox
+    /// <summary>A control type, as in the toolkit, so that a window's style can target it.</summary>
+    public class MessageBox : Control
     {
         /// <summary>Shows a plain WPF message box; the style is not applied.</summary>
         public static MessageBoxResult Show(Window owner, string messageText, string caption, MessageBoxButton button, Style messageBoxStyle)

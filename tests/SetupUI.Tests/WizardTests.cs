@@ -1,12 +1,16 @@
 using System;
+using System.Collections;
 using System.IO;
+using System.Linq;
+using System.Resources;
 using System.ServiceProcess;
+using System.Text;
 using DraneTiaSetupUI;
 using Xunit;
 
 namespace SetupUI.Tests
 {
-    public class WizardTests
+    public class WizardTests : IDisposable
     {
         private readonly FakeMainWindow _window = new FakeMainWindow();
         private readonly FakeFileSystem _files = new FakeFileSystem();
@@ -21,9 +25,15 @@ namespace SetupUI.Tests
             _window.Variables["InstallFolder"] = "[ProgramFilesFolder]DraneTia";
             _window.Variables["InstallFolder2"] = "[ProgramFilesFolder]ACS";
             _window.Variables["ProgramFilesFolder"] = "/opt/pf/";
+            _window.Variables["ServerMsiFileTime"] = "133590000000000000";
             _window.InstallData.InstallingVersion = ApplicationVersion.FromDisplayVersion(_window.Server.Version);
             _window.InstallData.LicenseVersion = _window.InstallData.InstallingVersion.ToLicenseVersion();
             _window.InstallData.SelectedInstalledApplicationIndex = -1;
+        }
+
+        public void Dispose()
+        {
+            if (_window.Variables.TryGetValue("InstanceTransformFileLocation", out var transform)) File.Delete(transform);
         }
 
         private WizardStepIndex Next(WizardStepIndex step, out bool moved)
@@ -147,17 +157,87 @@ namespace SetupUI.Tests
             Assert.False(moved);
 
             _window.InstallData.LicenseVersion = _window.InstallData.InstallingVersion.ToLicenseVersion();
+            EnterMadeUpLicence();
+            Next(WizardStepIndex.EnterLicense, out moved);
+
+            Assert.False(moved);
+            Assert.Equal(new[] { Text.Of("ExceptionLicenseVersionIncorrect"), Text.Of("ExceptionLicenseMustBeEntered") }, _window.Errors);
+            Assert.False(_window.Variables.ContainsKey("InstallSerial"));
+        }
+
+        // The control number is made up: the check refuses it.
+        private void EnterMadeUpLicence()
+        {
             _window.InstallData.LicenseName = "Test Company BV";
             _window.InstallData.SerialNumber = "4711000123";
             _window.InstallData.ModuleData1 = "ABCDEFGHJK";
             _window.InstallData.ModuleData2 = "MNPQRSTUVW";
             _window.InstallData.ModuleData3 = "XYZ2345678";
             _window.InstallData.ControlNumber = "1234567";
+        }
+
+        // What the window's pages let a user set: the agreement check box, the runtime check box and
+        // the licence boxes. A new install reaches the licence page, where the licence is refused.
+        [Fact]
+        public void ANewInstallGoesFromTheWelcomePageToTheLicencePageWhichRefusesAMadeUpLicence()
+        {
+            _window.InstallData.LicenseAgreed = true;
+            Assert.Equal(WizardStepIndex.ManualSelectInstallLocation, Next(WizardStepIndex.Welcome, out bool moved));
+            // Unchecked: the communication service's network check calls shlwapi, which is Windows only.
+            _window.InstallData.InstallRuntimeComponents = false;
+            Assert.Equal(WizardStepIndex.EnterLicense, Next(WizardStepIndex.ManualSelectInstallLocation, out moved));
+            Assert.True(moved);
+            Assert.Equal(string.Format(Text.Of("LicenseNewText"), "10.1B Service Pack C"), _window.InstallData.EnterLicenseText);
+
+            EnterMadeUpLicence();
             Next(WizardStepIndex.EnterLicense, out moved);
 
             Assert.False(moved);
-            Assert.Equal(new[] { Text.Of("ExceptionLicenseVersionIncorrect"), Text.Of("ExceptionLicenseMustBeEntered") }, _window.Errors);
+            Assert.Equal(new[] { Text.Of("ExceptionLicenseMustBeEntered") }, _window.Errors);
             Assert.False(_window.Variables.ContainsKey("InstallSerial"));
+        }
+
+        // WPF does not run here: the compiled window names the values the steps read, and the licence
+        // pages it loads for the NL and INTL install types are built in at their pack paths.
+        [Fact]
+        public void TheCompiledWindowBindsWhatTheStepsReadAndHoldsTheLicencePages()
+        {
+            var assembly = typeof(InstallerInfo).Assembly;
+            using (var reader = new ResourceReader(assembly.GetManifestResourceStream("DraneTiaSetupUI.g.resources")))
+            {
+                var resources = reader.Cast<DictionaryEntry>().ToDictionary(e => (string)e.Key, e => (Stream)e.Value);
+                Assert.Contains("resource/license.html", resources.Keys);
+                Assert.Contains("resource/intl_license.html", resources.Keys);
+
+                var baml = new MemoryStream();
+                resources["src/mainwindow.baml"].CopyTo(baml);
+                string text = Encoding.UTF8.GetString(baml.ToArray());
+                foreach (var name in new[] { nameof(InstallerInfo.LicenseAgreed), nameof(InstallerInfo.InstalledApplications), nameof(InstallerInfo.SelectedInstalledApplicationIndex),
+                    nameof(InstallerInfo.InstallNewInstance), nameof(InstallerInfo.ModifyExistingInstance), nameof(InstallerInfo.InstallRuntimeComponents),
+                    nameof(InstallerInfo.EnterLicenseText), nameof(InstallerInfo.ReadyToUpdateText), "messageBoxStyle" })
+                    Assert.Contains(name, text);
+            }
+        }
+
+        // The instance list and the modify option of the second page: a revision update needs no licence.
+        [Fact]
+        public void ModifyingTheSelectedInstallationWithoutLicenceNeedIsReadyToInstall()
+        {
+            _installed.Applications.Add(new ApplicationInfo("DraneTia", "10.1.202", "/opt/other", Guid.NewGuid()));
+            _installed.Applications.Add(new ApplicationInfo("DraneTia", "10.1.202", _installPath, Guid.NewGuid()));
+            _files.Version = ApplicationVersion.FromDisplayVersion("10.1.202");
+            _window.InstallData.InstalledApplications = _process.GetInstalledDraneTias();
+            _window.InstallData.LicenseAgreed = true;
+            Assert.Equal(WizardStepIndex.SelectInstalledApplication, Next(WizardStepIndex.Welcome, out _));
+
+            _window.InstallData.ModifyExistingInstance = true;
+            _window.InstallData.SelectedInstalledApplicationIndex = 1;
+
+            Assert.Equal(WizardStepIndex.ReadyToInstall, Next(WizardStepIndex.SelectInstalledApplication, out bool moved));
+            Assert.True(moved);
+            Assert.Equal(_installPath, _window.Variables["InstallFolder"]);
+            Assert.Equal(string.Format(Text.Of("ReadyToUpdateText"), "10.1B Service Pack B", "10.1B Service Pack C"), _window.InstallData.ReadyToUpdateText);
+            Assert.Empty(_window.Errors);
         }
 
         [Fact]
