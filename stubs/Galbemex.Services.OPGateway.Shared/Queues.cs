@@ -4,9 +4,10 @@
 // one XML file in the queue's folder ("<IntegrationMessage>": its "MsgContext" with an element per
 // context field and "ApplicationDefinedProperties" of "<CustomProperty Key=..>value</..>", then
 // "MessageBody" and the base64 "BinaryMessageBody"). Files are taken in the order they were written
-// (then of their names); another process puts a message on a queue by dropping such a file into its folder. A queue is
-// known by its local name, so "FormatName:Direct=OS:machine\private$\name" and "name" are the same
-// queue. Messages sent to the platform go to the queue PlatformQueueName + instance name.
+// (then of their names); another process puts a message on a queue by dropping such a file into its
+// folder. A queue is known by its local name, so "FormatName:Direct=OS:machine\private$\name" and
+// "name" are the same queue. Messages sent to the platform go to the queue PlatformQueueName +
+// instance name.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -53,19 +54,17 @@ namespace Galbemex.Services.OPGateway.Shared
             {
                 throw new InvalidOperationException("Queue " + queueName + " does not exist.");
             }
-            Write(queueName, DateTime.UtcNow.Ticks.ToString("D19", CultureInfo.InvariantCulture) + "-"
-                + Interlocked.Increment(ref _sequence).ToString("D9", CultureInfo.InvariantCulture) + "-" + Guid.NewGuid().ToString("N") + ".xml", message);
+            DateTime now = DateTime.UtcNow;
+            Write(queueName, now.Ticks.ToString("D19", CultureInfo.InvariantCulture) + "-"
+                + Interlocked.Increment(ref _sequence).ToString("D9", CultureInfo.InvariantCulture) + "-" + Guid.NewGuid().ToString("N") + ".xml", message, now);
         }
 
         // Written under another name first, so that no reader sees half a message.
-        private static void Write(string queueName, string fileName, IntegrationMessage message, DateTime? written = null)
+        private static void Write(string queueName, string fileName, IntegrationMessage message, DateTime written)
         {
             string path = Path.Combine(Folder(queueName), fileName);
             ToXml(message).Save(path + ".tmp");
-            if (written.HasValue)
-            {
-                File.SetLastWriteTimeUtc(path + ".tmp", written.Value);
-            }
+            File.SetLastWriteTimeUtc(path + ".tmp", written);
             File.Move(path + ".tmp", path);
         }
 
@@ -90,7 +89,7 @@ namespace Galbemex.Services.OPGateway.Shared
                     }
                     try
                     {
-                        IntegrationMessage message = FromXml(XElement.Load(taken, LoadOptions.PreserveWhitespace));
+                        IntegrationMessage message = Read(taken);
                         File.Delete(taken);
                         _takenFrom.Add(message, file);
                         return message;
@@ -124,7 +123,7 @@ namespace Galbemex.Services.OPGateway.Shared
             {
                 try
                 {
-                    messages.Add(FromXml(XElement.Load(file.FullName, LoadOptions.PreserveWhitespace)));
+                    messages.Add(Read(file.FullName));
                 }
                 catch (Exception)
                 {
@@ -137,8 +136,7 @@ namespace Galbemex.Services.OPGateway.Shared
         private static IEnumerable<FileInfo> Files(string queueName)
         {
             return Exists(queueName)
-                ? new DirectoryInfo(Folder(queueName)).GetFiles("*.xml").Where(f => f.Name.EndsWith(".xml", StringComparison.Ordinal))
-                    .OrderBy(f => f.LastWriteTimeUtc).ThenBy(f => f.Name, StringComparer.Ordinal)
+                ? new DirectoryInfo(Folder(queueName)).GetFiles("*.xml").OrderBy(f => f.LastWriteTimeUtc).ThenBy(f => f.Name, StringComparer.Ordinal)
                 : Enumerable.Empty<FileInfo>();
         }
 
@@ -162,8 +160,9 @@ namespace Galbemex.Services.OPGateway.Shared
                 message.BinaryMessageBody == null ? null : new XElement("BinaryMessageBody", Convert.ToBase64String(message.BinaryMessageBody)));
         }
 
-        private static IntegrationMessage FromXml(XElement element)
+        private static IntegrationMessage Read(string path)
         {
+            XElement element = XElement.Load(path, LoadOptions.PreserveWhitespace);
             var context = new MessageContext { ApplicationDefinedProperties = new ApplicationCustomProperties() };
             foreach (XElement field in element.Element("MsgContext").Elements())
             {

@@ -74,7 +74,7 @@ namespace CommunicationService.Tests
         {
             string id = Guid.NewGuid().ToString();
             Assert.Equal(HttpStatusCode.NoContent, _service.Send(HttpMethod.Post, "GalbemexNetMessages", Message(id)).StatusCode);
-            XElement sent = _service.Queued(MessageQueues.PlatformQueueName).Single(m => (string)m.Element("MsgContext").Element("MessageID") == id);
+            XElement sent = _service.Queued(MessageQueues.PlatformQueueName).Single(m => Id(m) == id);
             Assert.Equal("<invoice/>", (string)sent.Element("MessageBody"));
             Assert.Equal("7", sent.Element("MsgContext").Element("ApplicationDefinedProperties").Elements().Single().Value);
             Assert.EndsWith(GalbemexNetQueuesController.LocalResponseQueueName, (string)sent.Element("MsgContext").Element("ReplyQueueName"));
@@ -89,6 +89,12 @@ namespace CommunicationService.Tests
             refused = _service.Send(HttpMethod.Post, "GalbemexNetMessages", stranger);
             Assert.Equal(HttpStatusCode.BadRequest, refused.StatusCode);
             Assert.Equal("The message was not sent by DraneTia.", (string)JObject.Parse(ServiceFixture.Text(refused))["ErrorMessage"]);
+        }
+
+        // The message id of a message file.
+        private static string Id(XElement message)
+        {
+            return (string)message.Element("MsgContext").Element("MessageID");
         }
 
         private static IntegrationMessage PlatformMessage(string id, string type, string body, params CustomProperty[] properties)
@@ -128,12 +134,12 @@ namespace CommunicationService.Tests
             string unknown = Guid.NewGuid().ToString();
             MSMQUtil.SendTransactedMessages(new[] { PlatformMessage(unknown, "Unknown", "?") }, new[] { unknown }, queue, 0);
             Func<XElement[]> deadLetters = () => _service.Queued(GalbemexNetQueuesController.DeadLetterQueueName);
-            Assert.True(ServiceFixture.WaitFor(() => deadLetters().Any(m => (string)m.Element("MsgContext").Element("MessageID") == unknown)));
-            XElement dead = deadLetters().Single(m => (string)m.Element("MsgContext").Element("MessageID") == unknown);
+            Assert.True(ServiceFixture.WaitFor(() => deadLetters().Any(m => Id(m) == unknown)));
+            XElement dead = deadLetters().Single(m => Id(m) == unknown);
             Assert.Empty(dead.Element("MsgContext").Element("ApplicationDefinedProperties").Elements());
             Assert.Empty(_service.Rows("RECEIVEDMESSAGE", r => (string)r["MESSAGEID"] == unknown));
             Assert.Empty(_service.Rows("RECEIVEDMESSAGE", r => (string)r["MESSAGEID"] == later));
-            Assert.DoesNotContain(deadLetters(), m => (string)m.Element("MsgContext").Element("MessageID") == later);
+            Assert.DoesNotContain(deadLetters(), m => Id(m) == later);
         }
 
         [Fact]
