@@ -43,8 +43,8 @@ namespace Examples
             tabBar.ActivePageOrder = 0;
             Show(dashboard, titleBar, roots[0]);
             dashboard.SetAdviceTitle("Advice");
-            foreach (KpiDefinition kpi in roots.SelectMany(r => r.GetKpiList().Prepend(r)).Where(k => k.ActualValue < k.GetOptimalValue() - k.GetOptimalMarginValue()))
-                dashboard.AddAdvice(kpi.Description + " is below target.");
+            foreach (KpiDefinition kpi in roots.SelectMany(WithDescendants).Where(IsOffTarget))
+                dashboard.AddAdvice(kpi.Description + " is off target.");
 
             var timer = new Timer { Interval = seconds * 1000 };
             timer.Tick += (s, e) => form.Close();
@@ -62,6 +62,18 @@ namespace Examples
             Console.WriteLine("showing " + kpi.Id + " with " + kpi.GetKpiList().Count() + " sub-KPIs");
         }
 
+        private static IEnumerable<KpiDefinition> WithDescendants(KpiDefinition kpi)
+        {
+            return kpi.GetKpiList().SelectMany(WithDescendants).Prepend(kpi);
+        }
+
+        /// <summary>Worse than optimal by more than the margin, in the KPI's own direction.</summary>
+        private static bool IsOffTarget(KpiDefinition kpi)
+        {
+            double sign = kpi.Direction == KpiDirection.HigherIsBetter ? 1 : -1;
+            return sign * (kpi.ActualValue - kpi.GetOptimalValue()) < -kpi.GetOptimalMarginValue();
+        }
+
         private static List<KpiDefinition> ReadKpis(Dashboard dashboard, string file)
         {
             var all = new Dictionary<string, KpiDefinition>();
@@ -72,6 +84,7 @@ namespace Examples
                 KpiDefinition kpi = dashboard.CreateKpiDefinition(f[0]);
                 kpi.Description = f[2];
                 kpi.ActualValue = double.Parse(f[3], CultureInfo.InvariantCulture);
+                kpi.FullValue = decimal.Parse(f[3], CultureInfo.InvariantCulture);
                 kpi.OptimalValue = double.Parse(f[4], CultureInfo.InvariantCulture);
                 kpi.OptimalMargin = double.Parse(f[5], CultureInfo.InvariantCulture);
                 kpi.Direction = f.Length > 6 && f[6] == "LowerIsBetter" ? KpiDirection.LowerIsBetter : KpiDirection.HigherIsBetter;
