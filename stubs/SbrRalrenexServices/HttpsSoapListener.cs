@@ -97,7 +97,15 @@ namespace SbrRalrenexServices
             var random = new SecureRandom();
             var generator = new RsaKeyPairGenerator();
             generator.Init(new KeyGenerationParameters(random, 2048));
-            AsymmetricCipherKeyPair keys = generator.GenerateKeyPair();
+            AsymmetricCipherKeyPair keys;
+            RSAParameters parameters;
+            do
+            {
+                keys = generator.GenerateKeyPair();
+                parameters = DotNetUtilities.ToRSAParameters((RsaPrivateCrtKeyParameters)keys.Private);
+            }
+            // Mono's TLS hands the key's numbers on at their full width and fails the handshake when one starts with a zero byte.
+            while (new[] { parameters.D, parameters.P, parameters.Q, parameters.DP, parameters.DQ, parameters.InverseQ }.Any(part => part[0] == 0));
             var certificateGenerator = new X509V3CertificateGenerator();
             var name = new X509Name("CN=127.0.0.1");
             certificateGenerator.SetSerialNumber(BigInteger.ValueOf(DateTime.UtcNow.Ticks));
@@ -113,7 +121,7 @@ namespace SbrRalrenexServices
             File.WriteAllBytes(file, certificate.GetEncoded());
             using (var rsa = new RSACryptoServiceProvider())
             {
-                rsa.ImportParameters(DotNetUtilities.ToRSAParameters((RsaPrivateCrtKeyParameters)keys.Private));
+                rsa.ImportParameters(parameters);
                 byte[] blob = rsa.ExportCspBlob(true);
                 // PVK file: magic, reserved, key type (exchange), not encrypted, no salt, blob length, blob.
                 using (var writer = new BinaryWriter(File.Create(Path.ChangeExtension(file, ".pvk"))))

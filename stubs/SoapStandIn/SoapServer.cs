@@ -5,6 +5,7 @@
 // ServicePointManager.ServerCertificateValidationCallback (see Certificate).
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Security;
 using System.Net.Sockets;
@@ -17,6 +18,7 @@ using Org.BouncyCastle.Asn1.X509;
 using Org.BouncyCastle.Crypto;
 using Org.BouncyCastle.Crypto.Generators;
 using Org.BouncyCastle.Crypto.Operators;
+using Org.BouncyCastle.Crypto.Parameters;
 using Org.BouncyCastle.Math;
 using Org.BouncyCastle.Pkcs;
 using Org.BouncyCastle.Security;
@@ -112,7 +114,15 @@ namespace SoapStandIn
             var random = new SecureRandom();
             var keyGenerator = new RsaKeyPairGenerator();
             keyGenerator.Init(new KeyGenerationParameters(random, 2048));
-            AsymmetricCipherKeyPair keys = keyGenerator.GenerateKeyPair();
+            AsymmetricCipherKeyPair keys;
+            System.Security.Cryptography.RSAParameters parameters;
+            do
+            {
+                keys = keyGenerator.GenerateKeyPair();
+                parameters = DotNetUtilities.ToRSAParameters((RsaPrivateCrtKeyParameters)keys.Private);
+            }
+            // Mono's TLS hands the key's numbers on at their full width and fails the handshake when one starts with a zero byte.
+            while (new[] { parameters.D, parameters.P, parameters.Q, parameters.DP, parameters.DQ, parameters.InverseQ }.Any(part => part[0] == 0));
             var generator = new X509V3CertificateGenerator();
             var name = new X509Name(subject);
             generator.SetSerialNumber(BigInteger.ValueOf(DateTime.UtcNow.Ticks));
