@@ -1,6 +1,10 @@
 using System;
 using System.Reflection;
 using System.Windows.Forms;
+using Xunit;
+
+// Mono's WinForms and GDI+ text drawing are not thread-safe: one test shows its controls at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Controls.Tests
 {
