@@ -8,17 +8,11 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
 using System.Xml.Linq;
-using Org.BouncyCastle.Asn1.X509;
-using Org.BouncyCastle.Crypto;
-using Org.BouncyCastle.Crypto.Generators;
-using Org.BouncyCastle.Crypto.Operators;
-using Org.BouncyCastle.Crypto.Parameters;
-using Org.BouncyCastle.Math;
-using Org.BouncyCastle.Security;
-using Org.BouncyCastle.X509;
+using SoapStandIn;
 
 namespace SbrRalrenexServices
 {
@@ -94,41 +88,16 @@ namespace SbrRalrenexServices
         /// <summary>Writes a self-signed certificate for 127.0.0.1 and its key where Mono's HttpListener looks for them.</summary>
         private static string InstallCertificate(int port)
         {
-            var random = new SecureRandom();
-            var generator = new RsaKeyPairGenerator();
-            generator.Init(new KeyGenerationParameters(random, 2048));
-            AsymmetricCipherKeyPair keys;
-            RSAParameters parameters;
-            do
-            {
-                keys = generator.GenerateKeyPair();
-                parameters = DotNetUtilities.ToRSAParameters((RsaPrivateCrtKeyParameters)keys.Private);
-            }
-            // Mono's TLS hands the key's numbers on at their full width and fails the handshake when one starts with a zero byte.
-            while (new[] { parameters.D, parameters.P, parameters.Q, parameters.DP, parameters.DQ, parameters.InverseQ }.Any(part => part[0] == 0));
-            var certificateGenerator = new X509V3CertificateGenerator();
-            var name = new X509Name("CN=127.0.0.1");
-            certificateGenerator.SetSerialNumber(BigInteger.ValueOf(DateTime.UtcNow.Ticks));
-            certificateGenerator.SetIssuerDN(name);
-            certificateGenerator.SetSubjectDN(name);
-            certificateGenerator.SetNotBefore(DateTime.UtcNow.AddDays(-1));
-            certificateGenerator.SetNotAfter(DateTime.UtcNow.AddDays(1));
-            certificateGenerator.SetPublicKey(keys.Public);
-            var certificate = certificateGenerator.Generate(new Asn1SignatureFactory("SHA256WITHRSA", keys.Private, random));
-
+            X509Certificate2 certificate = SoapServer.CreateCertificate("CN=127.0.0.1");
             string file = CertificateFileOf(port);
             Directory.CreateDirectory(Path.GetDirectoryName(file));
-            File.WriteAllBytes(file, certificate.GetEncoded());
-            using (var rsa = new RSACryptoServiceProvider())
+            File.WriteAllBytes(file, certificate.RawData);
+            byte[] blob = ((RSACryptoServiceProvider)certificate.PrivateKey).ExportCspBlob(true);
+            // PVK file: magic, reserved, key type (exchange), not encrypted, no salt, blob length, blob.
+            using (var writer = new BinaryWriter(File.Create(Path.ChangeExtension(file, ".pvk"))))
             {
-                rsa.ImportParameters(parameters);
-                byte[] blob = rsa.ExportCspBlob(true);
-                // PVK file: magic, reserved, key type (exchange), not encrypted, no salt, blob length, blob.
-                using (var writer = new BinaryWriter(File.Create(Path.ChangeExtension(file, ".pvk"))))
-                {
-                    foreach (uint value in new uint[] { 0xb0b5f11e, 0, 1, 0, 0, (uint)blob.Length }) writer.Write(value);
-                    writer.Write(blob);
-                }
+                foreach (uint value in new uint[] { 0xb0b5f11e, 0, 1, 0, 0, (uint)blob.Length }) writer.Write(value);
+                writer.Write(blob);
             }
             return file;
         }

@@ -109,7 +109,8 @@ namespace SoapStandIn
             }
         }
 
-        private static X509Certificate2 CreateCertificate(string subject)
+        /// <summary>A self-signed certificate for the subject with an exportable RSA key (the SBR/Ralrenex stand-ins use it too).</summary>
+        public static X509Certificate2 CreateCertificate(string subject)
         {
             var random = new SecureRandom();
             var keyGenerator = new RsaKeyPairGenerator();
