@@ -235,7 +235,7 @@ public class ControlProxy
         {
             // Uses the indexer when one exists and otherwise tries a get_Item method; any failure
             // returns null.
-            PropertyInfo? item = _targetType.GetProperty("Item", Lookup);
+            PropertyInfo? item = _targetType.GetProperty("Item", Lookup, null, null, new[] { typeof(int) }, null);
             if (item != null)
                 return WrapIfNeeded(item.GetValue(_target, new object[] { index }));
 
@@ -799,7 +799,7 @@ public class ControlProxy
 
     public string? Tag
     {
-        get { return (string?)GetPropertySafe("Tag", ""); }
+        get { return GetPropertySafe("Tag", "") switch { null => null, ControlProxy p => Convert.ToString(p.Target), var v => Convert.ToString(v) }; }
         set { SetPropertySafe("Tag", value); }
     }
 
