@@ -244,7 +244,7 @@ namespace DraneTia.CytaDor.WebViewer
       _thread.IsBackground = false;
       _thread.Priority = ThreadPriority.Normal;
       // Start the thread 
-      _thread.Start( new PicStartInfo() { ParentHandle = this.ParentHandle, Picture = _picture } );
+      _thread.Start( new PicStartInfo() { ParentHandle = this.ParentHandle, Picture = _picture != null ? new Bitmap( _picture ) : null } );
       Application.DoEvents();
     } //End function ShowImage
 
@@ -269,6 +269,7 @@ namespace DraneTia.CytaDor.WebViewer
       Application.DoEvents();
 
       Application.Run( lPicForm );
+      lStartinfo.Picture?.Dispose();
     } //End function RunShowImage
 
     private static Form CreatePictureForm( PicStartInfo startInfo )
@@ -368,7 +369,8 @@ namespace DraneTia.CytaDor.WebViewer
       if( lJsonObject.Key == "click" )
       {
         User32.SendMessage( ParentHandle, 1129, 0, 0 );
-        InterceptKeys.SetHook();
+        if( _dummyMode == false )
+          InterceptKeys.SetHook();
       }
     } //End function webView21_WebMessageReceived
 
