@@ -43,6 +43,7 @@ namespace DraneTia.Communicator.Communicators
             // from the section keeps the existing value instead of clearing it.
             configuration.LoginUserName = XmlUtility.QueryXPath(section, "LoginUserName", configuration.LoginUserName);
             configuration.LoginPassword = XmlUtility.QueryXPath(section, "LoginPassword", configuration.LoginPassword);
+            configuration.ImpersonateUserId = XmlUtility.QueryXPath(section, "ImpersonateUserId", configuration.ImpersonateUserId);
             configuration.ApplicationId = XmlUtility.QueryXPath(section, "ApplicationId", configuration.ApplicationId); 
             // This is the boolean overload of QueryXPath, so the section text must parse as a
             // boolean.
