@@ -129,7 +129,7 @@ namespace DraneTia.Communicator.Communicators
                 {
                     // The watcher filters on "<guid>.xrs.Done", not on the response file itself.
                     // It only serves to wake the wait loop early; the loop still decides by
-                    // checking that the response file exists.
+                    // checking that the ".Done" marker file exists.
                     w = new FileSystemWatcher(responsePath2, fileBase + ".xrs.Done");
                 }
                 catch (Exception ex)
@@ -180,7 +180,7 @@ namespace DraneTia.Communicator.Communicators
                         // The result of the wait is ignored. The file check below is the real
                         // test, so a missed or early signal only costs up to one second.
                         _responseCreated.WaitOne(1000, false);
-                        responded = File.Exists(responseFile);
+                        responded = File.Exists(responseFile + ".Done");
                     }
                 }
 
