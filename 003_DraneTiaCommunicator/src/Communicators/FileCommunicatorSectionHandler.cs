@@ -37,9 +37,9 @@ namespace DraneTia.Communicator.Communicators
 
             configuration.ScriptPath = XmlUtility.QueryXPath(section, "ScriptPath", configuration.ScriptPath);
             // The default is ScriptPath\events. ScriptPath must already be set, because
-            // Path.Combine throws on a null path. Unlike the other settings, an existing EventPath
-            // is not kept as the fallback.
-            configuration.EventPath = XmlUtility.QueryXPath(section, "EventPath", Path.Combine(configuration.ScriptPath, "events"));
+            // Path.Combine throws on a null path. Like the other settings, an existing EventPath
+            // is kept as the fallback.
+            configuration.EventPath = XmlUtility.QueryXPath(section, "EventPath", configuration.EventPath ?? Path.Combine(configuration.ScriptPath, "events"));
             configuration.EventFileMask = XmlUtility.QueryXPath(section, "EventFileMask", configuration.EventFileMask);
             // The element is named TimeOut, not Timeout. The value is in milliseconds.
             configuration.Timeout = XmlUtility.QueryXPath(section, "TimeOut", configuration.Timeout);
