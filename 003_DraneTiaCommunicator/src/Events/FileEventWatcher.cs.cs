@@ -39,6 +39,10 @@ namespace DraneTia.Communicator.Events
         /// </summary>
         private readonly TimeSpan _retryWaitTime = TimeSpan.FromMilliseconds(100);
 
+        private readonly object _eventLock = new object();
+        private EventHandler<BosEventEventArgs> _eventReceived;
+        private bool _watcherStarted;
+
         /// <summary>
         /// Initializes a new instance of the FileEventWatcher class.
         /// </summary>
@@ -119,22 +123,45 @@ namespace DraneTia.Communicator.Events
             _watcherResetTimer = new Timer();
             _watcherResetTimer.Elapsed += watcherResetTimer_Elapsed;
 
-            // The first reset runs during construction. Files already in the folder are consumed
-            // before a caller can subscribe to EventReceived. Failures here are logged, not
+            // The first reset runs when the first handler subscribes to EventReceived, so files
+            // already in the folder are delivered to it. Failures there are logged, not
             // thrown, and retried after one second.
-            ResetFileWatcher();
         }
 
         /// <summary>
         /// Specifies what function to call with the event file contents when an event is received.
         /// </summary>
-        public event EventHandler<BosEventEventArgs> EventReceived;
+        public event EventHandler<BosEventEventArgs> EventReceived
+        {
+            add
+            {
+                bool start;
+                lock (_eventLock)
+                {
+                    _eventReceived += value;
+                    start = !_watcherStarted;
+                    _watcherStarted = true;
+                }
+
+                if (start && _watcherResetTimer != null)
+                {
+                    ResetFileWatcher();
+                }
+            }
+            remove
+            {
+                lock (_eventLock)
+                {
+                    _eventReceived -= value;
+                }
+            }
+        }
 
         private void OnEventReceived(BosEventEventArgs e)
         {
             // Copying to a local keeps a handler that unsubscribes between the null check and the
             // call from causing a NullReferenceException.
-            EventHandler<BosEventEventArgs> eventReceived = EventReceived;
+            EventHandler<BosEventEventArgs> eventReceived = _eventReceived;
 
             if (eventReceived != null)
             {
