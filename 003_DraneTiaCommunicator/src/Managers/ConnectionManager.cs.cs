@@ -48,11 +48,11 @@ namespace DraneTia.Communicator.Managers
 
         private static Configuration GetConfiguration()
         {
-            // Under ASP.NET the site root web configuration is read. Otherwise the per-user
+            // Under ASP.NET the application's web configuration is read. Otherwise the per-user
             // roaming and local exe configuration is read.
             if (HostingEnvironment.IsHosted)
             {
-                return WebConfigurationManager.OpenWebConfiguration("/");
+                return WebConfigurationManager.OpenWebConfiguration(HostingEnvironment.ApplicationVirtualPath);
             }
 
             return ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal);
