@@ -90,8 +90,12 @@ namespace DraneTia.Communicator.Requests
                 throw new ArgumentNullException("dataSet");
             }
 
-            // Merge is given null when there is no data node.
-            dataSet.Merge(Data);
+            // Nothing is merged when there is no data node.
+            DataSet data = Data;
+            if (data != null)
+            {
+                dataSet.Merge(data);
+            }
         }
 
         /// <summary>
