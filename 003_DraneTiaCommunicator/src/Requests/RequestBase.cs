@@ -575,7 +575,7 @@ namespace DraneTia.Communicator.Requests
         {
             // The file is opened only to copy it through the communicator; the stored copy is
             // deleted after sending, not this original.
-            using (var file = File.Open(pathToFile, FileMode.Open))
+            using (var file = File.Open(pathToFile, FileMode.Open, FileAccess.Read))
             {
                 return AddAttachment(file);
             }
