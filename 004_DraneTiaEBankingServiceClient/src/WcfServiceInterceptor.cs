@@ -46,7 +46,7 @@ namespace DraneTia.EBanking.ServiceClient
             catch (FaultException<WebServices.Contracts_2019_05.ServiceException> ex)
             {
                 // This call always throws, so the catch block never returns normally.
-                ThrowServiceException(ex, invocation);
+                ThrowServiceException(ex, invocation.InvocationTarget);
             }
             catch (NotImplementedException ex)
             {
@@ -81,7 +81,7 @@ namespace DraneTia.EBanking.ServiceClient
         }
 
         /// <summary>
-        /// Lets the invocation object build a specific exception; if it is not a resolver or
+        /// Lets the invocation target build a specific exception; if it is not a resolver or
         /// returns null, a generic ServiceException is used.
         /// </summary>
         private static Exception ResolveFault(string name, string ns, string message, object invocation)
