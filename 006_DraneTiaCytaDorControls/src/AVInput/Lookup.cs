@@ -31,6 +31,7 @@ namespace DraneTia.CytaDor.Controls.AVInput
 		private AVLookupProxy _avLookup;
 		private bool _changed;
 		private string _objectCode;
+		private bool _descriptionVisible = true;
 
 		public Lookup()
 		{
@@ -133,9 +134,10 @@ namespace DraneTia.CytaDor.Controls.AVInput
 		[Description("Determines whether a description should be shown.")]
 		public bool DescriptionVisible
 		{
-			get { return _descriptionTextBox.Visible; }
+			get { return _descriptionVisible; }
 			set
 			{
+				_descriptionVisible = value;
 				_descriptionTextBox.Visible = value;
 				SetAnchoring();
 				SetControlPositions();
