@@ -337,7 +337,7 @@ namespace DraneTia.CytaDor.Controls.Dashboard
 
 				if (e.Button == MouseButtons.Right)
 				{
-					OnChartRightClick(tag, EventArgs.Empty);
+					OnChartRightClick(tag ?? string.Empty, EventArgs.Empty);
 				}
 			}
 		}
