@@ -156,9 +156,9 @@ namespace DraneTia.CytaDor.Controls.Dashboard
 		{
 			if (e == null) throw new ArgumentNullException("e");
 
-			// Every key is marked as input so that arrow, page and navigation keys reach OnKeyDown
+			// Every key except Tab is marked as input so that arrow, page and navigation keys reach OnKeyDown
 			// instead of moving focus.
-			e.IsInputKey = true;
+			e.IsInputKey = e.KeyCode != Keys.Tab;
 			base.OnPreviewKeyDown(e);
 		}
 
