@@ -81,7 +81,7 @@ namespace DraneTia.CytaDor.Controls.Drawers
         /// <summary>
         /// Each indent level shifts the icon 16 pixels, e.g. indent 2 on X 0 gives 32.
         /// </summary>
-        private static int CalculateLeft(Rectangle defaultTarget, int left) => defaultTarget.X + left * 16;
+        private static int CalculateLeft(Rectangle defaultTarget, int left) => left * 16;
         #endregion
     }
 }
