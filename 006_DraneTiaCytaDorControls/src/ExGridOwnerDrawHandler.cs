@@ -105,13 +105,13 @@ namespace DraneTia.CytaDor.Controls
 			}
 			var grid = (Grid)Source;
 			var column = grid.Columns[Column];
-			// The grid colors carry no alpha byte, so a full alpha byte is added to make the color
-			// opaque; the low 24 bits are passed to FromArgb as they are.
-			_gridForeColor = System.Drawing.Color.FromArgb(unchecked((int)(uint)0xFF000000) + (int)grid.ForeColor);
-			_gridBackColor = System.Drawing.Color.FromArgb(unchecked((int)(uint)0xFF000000) + (int)grid.BackColor);
+			// The grid colors are OLE colors with no alpha byte, so they are translated to opaque
+			// colors with their red and blue bytes in the right order.
+			_gridForeColor = System.Drawing.ColorTranslator.FromOle((int)grid.ForeColor);
+			_gridBackColor = System.Drawing.ColorTranslator.FromOle((int)grid.BackColor);
 			// Selected rows use the grid's selection text color; the lines, text and icons then
 			// draw in _foreColor.
-			_foreColor = grid.Items.get_SelectItem(Item) ? System.Drawing.Color.FromArgb(unchecked((int)(uint)0xFF000000) + (int)grid.SelForeColor) : _gridForeColor;
+			_foreColor = grid.Items.get_SelectItem(Item) ? System.Drawing.ColorTranslator.FromOle((int)grid.SelForeColor) : _gridForeColor;
 
 			var target = new System.Drawing.Rectangle(left, top, right - left, bottom - top);
 			IntPtr hdc = new IntPtr(hDC);
