@@ -341,7 +341,7 @@ namespace DraneTia.CytaDor.Controls.Mail
         private void ConfigureSender(SmtpClient smtpClient)
         {
             smtpClient.UseDefaultCredentials = UseDefaultCredentials;
-            // Credentials are set only when both name and password are non-null; otherwise the
+            // Credentials are set only when a name or password is non-empty; otherwise the
             // client keeps its own default.
             if (!UseDefaultCredentials && HasCredentials)
             {
@@ -356,7 +356,7 @@ namespace DraneTia.CytaDor.Controls.Mail
         {
             get
             {
-                return Credentials.UserName != null && Credentials.Password != null;
+                return !string.IsNullOrEmpty(Credentials.UserName) || !string.IsNullOrEmpty(Credentials.Password);
             }
         }
     }
