@@ -103,7 +103,8 @@ namespace DraneTia.CytaDor.Controls.Navigation
             Type colorType = GetColorType(colorGroup);
             // The name is lowercased for the key because lookup ignores case, so "Red" and "red"
             // share one entry.
-            string colorId = string.Format(CultureInfo.InvariantCulture, "{0}.{1}",   colorType.FullName, colorName.ToLowerInvariant());
+            string colorId = string.Format(CultureInfo.InvariantCulture, "{0}.{1}.{2}.{3}.{4}",   colorType.FullName, colorName.ToLowerInvariant(),
+                (int)Theme, WindowsAccent.HasValue ? (object)WindowsAccent.Value.ToArgb() : "none", AccentPrevalence);
             Color color = _colorCache.GetColor(colorId, this.GetColor, colorType, colorName);
             // Packs as BGR, e.g. R 255, G 128, B 0 gives 0x0080FF; alpha is dropped.
             return (color.R + (color.G * 0x100) + (color.B * 0x10000));
