@@ -243,8 +243,7 @@ namespace DraneTia.CytaDor.Controls.Navigation
                 _indicatorWidth = 0f;
             }
             // Any slide in progress is cancelled, since its from/to coordinates refer to the old
-            // layout. The active underline is repositioned by the next EnsureLayout only if its
-            // width was reset to 0.
+            // layout. The active underline is repositioned by the next EnsureLayout.
             _animating = false;
             _animTimer.Stop();
             _layoutDone = false;
@@ -463,8 +462,8 @@ namespace DraneTia.CytaDor.Controls.Navigation
             _layoutDone = true;
 
             // The active indicator (if any) needs an immediate target applied so
-            // the first paint shows it in the right place.
-            if (_activeIndex >= 0 && _indicatorWidth == 0f)
+            // the first paint shows it in the right place; a running slide keeps its course.
+            if (_activeIndex >= 0 && !_animating)
             {
                 GetIndicatorTarget(_activeIndex, out _indicatorX, out _indicatorWidth);
             }
@@ -682,19 +681,6 @@ namespace DraneTia.CytaDor.Controls.Navigation
                             }
                         }
 
-                        // Active tab — its 2px underline along the bottom edge.
-                        if (isActive)
-                        {
-                            using (Brush accentBrush = new SolidBrush(NavigationColors.AccentColor))
-                            {
-                                // The underline is drawn from the active tab's own bounds, not
-                                // from the animated _indicatorX/_indicatorWidth.
-                                g.FillRectangle(accentBrush,
-                                    new Rectangle(left, bottomY - ActiveUnderlineThickness,
-                                        tab.Bounds.Width, ActiveUnderlineThickness));
-                            }
-                        }
-
                         // Smoothing is reset before the text is drawn so only the tab shapes are
                         // anti-aliased.
                         g.SmoothingMode = SmoothingMode.Default;
@@ -727,6 +713,19 @@ namespace DraneTia.CytaDor.Controls.Navigation
                             tab.TextBounds.Left, tabBandH, tab.TextBounds.Width, bottomY - tabBandH);
                         using (Brush tb = new SolidBrush(textColor))
                             g.DrawString(tab.Caption, drawFont, tb, textRect, sf);
+                    }
+
+                    // Active tab — its 2px underline along the bottom edge, drawn from the animated
+                    // _indicatorX/_indicatorWidth so it slides between tabs. It is drawn after
+                    // every tab, so no backdrop painted later covers it on the way.
+                    if (_activeIndex >= 0 && _activeIndex < _tabs.Count && _tabs[_activeIndex].Enabled)
+                    {
+                        using (Brush accentBrush = new SolidBrush(accent))
+                        {
+                            g.FillRectangle(accentBrush,
+                                new RectangleF(_indicatorX, bottomY - ActiveUnderlineThickness,
+                                    _indicatorWidth, ActiveUnderlineThickness));
+                        }
                     }
                 }
             }
