@@ -430,8 +430,8 @@ internal static class NavigationColors
         _colorTable[KnownColors.PrimaryButtonForeColor] = SystemColors.ControlText;
         _colorTable[KnownColors.PrimaryButtonDisabled] = SystemColors.Control;
         _colorTable[KnownColors.PrimaryButtonForeColorDisabled] = SystemColors.ControlText;
-        _colorTable[KnownColors.ButtonForeColor] = SystemColors.Control;
-        _colorTable[KnownColors.Button] = SystemColors.ControlText;
+        _colorTable[KnownColors.ButtonForeColor] = SystemColors.ControlText;
+        _colorTable[KnownColors.Button] = SystemColors.Control;
         _colorTable[KnownColors.SelectColor] = SystemColors.Highlight;
         _colorTable[KnownColors.SelectForeColor] = SystemColors.HighlightText;
         _colorTable[KnownColors.SelectColorInactive] = SystemColors.ControlDark;
