@@ -45,6 +45,23 @@ namespace DraneTia.CytaDor.Controls.Progress
 		}
 
 		/// <summary>
+		/// Signalled by the worker once the form exists and is placed on the host.
+		/// </summary>
+		static readonly ManualResetEvent formReady = new ManualResetEvent(false);
+
+		private static void OnFormThread(Action action)
+		{
+			if (formProgressBar.InvokeRequired)
+			{
+				formProgressBar.Invoke(action);
+			}
+			else
+			{
+				action();
+			}
+		}
+
+		/// <summary>
 		/// Gets or sets the left side of the progress bar
 		/// </summary>
 		public int Left
@@ -64,7 +81,7 @@ namespace DraneTia.CytaDor.Controls.Progress
 			{
 				if (formProgressBar != null)
 				{
-					formProgressBar.Left = value;
+					OnFormThread(() => formProgressBar.Left = value);
 				}
 			}
 		}
@@ -89,7 +106,7 @@ namespace DraneTia.CytaDor.Controls.Progress
 			{
 				if (formProgressBar != null)
 				{
-					formProgressBar.Top = value;
+					OnFormThread(() => formProgressBar.Top = value);
 				}
 			}
 		}
@@ -114,7 +131,7 @@ namespace DraneTia.CytaDor.Controls.Progress
 			{
 				if (formProgressBar != null)
 				{
-					formProgressBar.ProgressValue = value;
+					OnFormThread(() => formProgressBar.ProgressValue = value);
 				}
 			}
 		}
@@ -141,8 +158,11 @@ namespace DraneTia.CytaDor.Controls.Progress
 				{
 					// Setting a different width first forces a real change, so the form redraws
 					// even when the value is unchanged.
-					formProgressBar.ProgressWidth = value + 1; // refresh
-					formProgressBar.ProgressWidth = value;
+					OnFormThread(() =>
+					{
+						formProgressBar.ProgressWidth = value + 1; // refresh
+						formProgressBar.ProgressWidth = value;
+					});
 				}
 			}
 		}
@@ -184,6 +204,11 @@ namespace DraneTia.CytaDor.Controls.Progress
 		/// <param name="parent"></param>
 		public void Start(int parent)
 		{
+			if (thread != null && thread.IsAlive)
+			{
+				Stop();
+			}
+			formReady.Reset();
 			thread = new Thread(RunProgress);
 			// The bar runs on its own STA thread with its own message loop, so it keeps painting
 			// while the caller is busy.
@@ -191,9 +216,12 @@ namespace DraneTia.CytaDor.Controls.Progress
 			thread.IsBackground = false;
 			thread.Priority = ThreadPriority.Highest;
 			thread.Start(parent);
-			// Pumps the caller's messages once; it does not wait for the form to exist, so the
-			// properties may still see null.
-			System.Windows.Forms.Application.DoEvents();
+			// Pumps the caller's messages until the worker has created the form, so the
+			// properties see it once Start returns.
+			while (!formReady.WaitOne(10) && thread.IsAlive)
+			{
+				System.Windows.Forms.Application.DoEvents();
+			}
 		}
 
 		/// <summary>
@@ -217,6 +245,7 @@ namespace DraneTia.CytaDor.Controls.Progress
 			//set the intial state of the progress bar
 			formProgressBar.ProgressValue = 1;
 			formProgressBar.ProgressValue = 0;
+			formReady.Set();
 			System.Windows.Forms.Application.DoEvents();
 			// Blocks until the form closes, which Stop triggers with WM_CLOSE.
 			System.Windows.Forms.Application.Run(formProgressBar);
