@@ -86,7 +86,7 @@ namespace DraneTia.CytaDor.Controls.Utility
 			}
 
 			// Start the drag
-			this.Parent.DoDragDrop(this.Parent, e.DragDropEffects);
+			this.Parent.DoDragDrop(e.Data, e.DragDropEffects);
 		}
 
 		void Parent_MouseUp(object sender, MouseEventArgs e)
