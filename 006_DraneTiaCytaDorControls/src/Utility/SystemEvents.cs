@@ -101,7 +101,8 @@ namespace DraneTia.CytaDor.Controls.Utility
 
 			foreach (WeakReference r in filters)
 			{
-				if (r.Target == null)
+				IMessageFilter filter = r.Target as IMessageFilter;
+				if (filter == null)
 				{
 					cleanNeeded = true;
 					continue;
@@ -109,7 +110,7 @@ namespace DraneTia.CytaDor.Controls.Utility
 
 				// The first filter that returns true stops dispatch, and later filters never see
 				// the message.
-				if ((r.Target as IMessageFilter).PreFilterMessage(ref m))
+				if (filter.PreFilterMessage(ref m))
 				{
 					handled = true;
 					break;
