@@ -198,10 +198,10 @@ namespace DraneTia.Data.DataAccess.NHibernateWrapper
 
             ValidateDisposed();
 
-            _nHibernateSession.Evict(entity);
-            // The root is evicted before its details; the detail collection is still read from the
-            // evicted object.
+            // The details are detached before the root, while the detail collection can still be
+            // read through the session.
             CascadeDetach(entity);
+            _nHibernateSession.Evict(entity);
         }
 
         public async Task DetachAsync(object entity, CancellationToken cancellationToken = default)
@@ -213,8 +213,8 @@ namespace DraneTia.Data.DataAccess.NHibernateWrapper
 
             ValidateDisposed();
 
-            await _nHibernateSession.EvictAsync(entity, cancellationToken);
             await CascadeDetachAsync(entity, cancellationToken);
+            await _nHibernateSession.EvictAsync(entity, cancellationToken);
         }
 
         /// <summary>
@@ -298,9 +298,10 @@ namespace DraneTia.Data.DataAccess.NHibernateWrapper
             if (_currentTransaction == null)
             {
                 _currentTransaction = _nHibernateSession.BeginTransaction();
-                // Resets the count when a new real transaction starts, in case an earlier nesting
-                // left it out of step.
+                // Resets the count and the rolled-back mark when a new real transaction starts, in
+                // case an earlier nesting left them out of step.
                 _transactionCount = 0;
+                _transactionRolledBack = false;
             }
 
             _transactionCount++;
@@ -583,6 +584,7 @@ namespace DraneTia.Data.DataAccess.NHibernateWrapper
         {
             NHibernateSession _session;
             bool _committed;
+            bool _rolledBack;
             bool _disposed;
 
             public NHibernateTransaction(NHibernateSession session)
@@ -595,10 +597,10 @@ namespace DraneTia.Data.DataAccess.NHibernateWrapper
                 if (_disposed)
                     throw new ObjectDisposedException(GetType().ToString());
 
-                // Marked committed before the call, so Dispose will not roll back even if the
-                // commit throws.
-                _committed = true;
+                // Marked committed only after the call, so Dispose rolls back if the commit
+                // throws.
                 _session.CommitTransaction();
+                _committed = true;
             }
 
             public async Task CommitAsync(CancellationToken cancellationToken = default)
@@ -608,8 +610,8 @@ namespace DraneTia.Data.DataAccess.NHibernateWrapper
                 if (_disposed)
                     throw new ObjectDisposedException(GetType().ToString());
 
-                _committed = true;
                 await _session.CommitTransactionAsync(cancellationToken);
+                _committed = true;
             }
 
             public void Rollback()
@@ -618,6 +620,7 @@ namespace DraneTia.Data.DataAccess.NHibernateWrapper
                     throw new ObjectDisposedException(GetType().ToString());
 
                 _session.RollBackTransaction();
+                _rolledBack = true;
             }
 
             public async Task RollbackAsync(CancellationToken cancellationToken = default)
@@ -628,6 +631,7 @@ namespace DraneTia.Data.DataAccess.NHibernateWrapper
                     throw new ObjectDisposedException(GetType().ToString());
 
                 await _session.RollBackTransactionAsync(cancellationToken);
+                _rolledBack = true;
             }
 
             public void Dispose()
@@ -638,7 +642,7 @@ namespace DraneTia.Data.DataAccess.NHibernateWrapper
                     // handle disposed.
                     try
                     {
-                        if (!_committed)
+                        if (!_committed && !_rolledBack)
                             Rollback();
                     }
                     finally
