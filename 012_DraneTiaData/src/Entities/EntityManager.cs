@@ -172,9 +172,9 @@ namespace DraneTia.Data.Entities
 
             if (componentAttributes.Length == 1)
             {
-                // GetMethod by name alone throws AmbiguousMatchException if the type declares more
-                // than one public Equals overload.
-                if (entityProperty.Type.GetMethod("Equals", BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly) == null)
+                // The declared methods are searched by name, so a type may declare more than one
+                // public Equals overload.
+                if (!entityProperty.Type.GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly).Any(m => m.Name == "Equals"))
                 {
                     throw new InvalidOperationException(string.Format(CultureInfo.CurrentCulture, "Type '{0}' must override the equals method", entityProperty.Type));
                 }
