@@ -104,7 +104,7 @@ namespace DraneTia.Data.Entities
                             // sets are skipped; those details belong to the record being deleted.
                             foreach (IEntityPropertyInfo entityPropertyInfo in _entitiesInfo.GetEntityInfoByType(entityType).EntityProperties)
                             {
-                                if (entityPropertyInfo.DetailSet != null && entityPropertyInfo.EntityType == checkEntityPropertyInfo.Type && entityPropertyInfo.DetailSet.Key == checkEntityPropertyInfo.Name)
+                                if (entityPropertyInfo.DetailSet != null && entityPropertyInfo.Type.GetGenericArguments()[0] == checkEntityPropertyInfo.EntityType && entityPropertyInfo.DetailSet.Key == checkEntityPropertyInfo.Name)
                                 {
                                     deleteItem = true;
                                 }
