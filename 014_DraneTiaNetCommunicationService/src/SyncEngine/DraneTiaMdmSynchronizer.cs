@@ -37,6 +37,11 @@ namespace DraneTia.Net.CommunicationService.SyncEngine
 		private Timer _synchronizationStartTimer;
 
 		/// <summary>
+		/// Ensures only one synchronization runs at a time.
+		/// </summary>
+		private readonly object _synchronizationLock = new object();
+
+		/// <summary>
 		/// Constructs an instance of <see cref="DraneTiaMdmSynchronizer"/>.
 		/// </summary>
 		/// <param name="syncEngineHost">Holds data pertinent to the SyncEngine implementation.</param>
@@ -122,6 +127,7 @@ namespace DraneTia.Net.CommunicationService.SyncEngine
 		{
 			// Runs on a thread-pool thread; an exception escaping here would end the process, so
 			// every failure is logged instead.
+			lock (_synchronizationLock)
 			try
 			{
 				// Ticks that arrive before the engine host is running are skipped, not queued.
