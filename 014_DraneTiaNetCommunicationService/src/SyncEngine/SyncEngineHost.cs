@@ -198,6 +198,18 @@ namespace DraneTia.Net.CommunicationService.SyncEngine
                 }
                 catch (Exception ex)
                 {
+                    if (_syncEngineService != null)
+                    {
+                        _syncEngineService.Dispose();
+                        _syncEngineService = null;
+                    }
+
+                    if (_onPremisesGatewayExternalConnection != null)
+                    {
+                        _onPremisesGatewayExternalConnection.Dispose();
+                        _onPremisesGatewayExternalConnection = null;
+                    }
+
                     MessageLogger.LogWarning(string.Format(CultureInfo.CurrentCulture, Resources.SyncEngineHostCouldNotBeStartedRetryScheduled, ex.Message, Settings.Default.SyncEngineTryStartInterval));
                 }
             }
