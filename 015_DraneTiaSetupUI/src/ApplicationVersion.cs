@@ -47,7 +47,8 @@ namespace DraneTiaSetupUI
             // "9.0.503" gives Major 9, Minor 0, Minor2 "E" and ServicePack 3.
             string[] versionParts = displayVersion.Split('.');
             version.Major = StringToInt(versionParts[0]);
-            // A version with only one or two parts leaves Minor2 null.
+            // A version with only one or two parts has an empty Minor2.
+            version.Minor2 = "";
             if (2 <= versionParts.Length)
             {
                 version.Minor = StringToInt(versionParts[1]);
