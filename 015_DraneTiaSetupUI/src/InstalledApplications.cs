@@ -61,6 +61,8 @@ namespace DraneTiaSetupUI
                                     }
                                 }
                                 catch (FormatException) { }
+                                catch (ArgumentException) { }
+                                catch (OverflowException) { }
                             }
                             else
                                 perProductApps.Add(app);
@@ -83,7 +85,7 @@ namespace DraneTiaSetupUI
             foreach (var product in GetProductsForUpgrade(upgradeCode))
             {
                 IRegistryKey uninstallKey = _registry.OpenLocalMachineSubkey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\" + product.ToString("B"));
-                ApplicationInfo app = GetApplicationInfo(uninstallKey);
+                ApplicationInfo app = uninstallKey != null ? GetApplicationInfo(uninstallKey) : null;
                 if (app != null)
                 {
                     perProductApps.Add(app);
