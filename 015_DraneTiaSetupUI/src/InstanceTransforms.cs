@@ -43,6 +43,10 @@ namespace DraneTiaSetupUI
       byte[] buffer = null;
 
       buffer = GetStringData(newUpgradeCode.ToString("B"), productName);
+      if (buffer.Length > 16512 - 16384)
+      {
+        throw new ArgumentException("The display name is too long for the transform template.", nameof(information));
+      }
       // The string data and its length written at 8696 must describe the same buffer, so both come
       // from this one call.
       buffer.CopyTo(transformBytes, 16384);
