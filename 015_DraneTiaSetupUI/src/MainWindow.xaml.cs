@@ -53,7 +53,14 @@ namespace DraneTiaSetupUI
                         Verb = "runas", // indicates to elevate privileges
                     };
 
-                Process.Start(info);
+                try
+                {
+                    Process.Start(info);
+                }
+                catch (Win32Exception)
+                {
+                    // Elevation was declined; this copy still exits below.
+                }
 
                 // Exit here, before InitializeComponent, so the unelevated copy never shows a
                 // window or talks to the engine.
@@ -111,10 +118,11 @@ namespace DraneTiaSetupUI
                 {
                     PromptCancel();
                     e.Cancel = true;
+                    return;
                 }
             }
 
-            // The instance transform file is removed on every close attempt, even a vetoed one.
+            // The instance transform file is removed only when the close goes ahead.
             // Errors are ignored so they cannot stop the window from closing.
             try
             {
