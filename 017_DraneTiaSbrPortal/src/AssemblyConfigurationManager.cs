@@ -17,7 +17,10 @@ namespace DraneTia.SbrPortal {
 			}
 
 			// obtain specified assembly configuration
-			var config = GetCachedConfiguration(assembly);
+			Configuration config;
+			lock (_assemblyConfigurationsLock) {
+				config = GetCachedConfiguration(assembly);
+			}
 			if (config == null) {
 				lock (_assemblyConfigurationsLock) {
 					// Check again under the lock, because another thread may have loaded the entry
