@@ -193,7 +193,8 @@ namespace DraneTia.SbrPortal
             {
                 // The invariant culture is used so parsing does not depend on the machine's
                 // regional settings. A missing node already throws before this point.
-                parsedDateValue = DateTime.Parse(dateValue, CultureInfo.InvariantCulture);
+                parsedDateValue = DateTime.Parse(dateValue, CultureInfo.InvariantCulture,
+                    DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal);
             }
             catch (Exception ex)
             {

@@ -84,7 +84,7 @@ namespace SoapClients.Tests
             Assert.Equal("Jaarrekening", details.messageType);
             Assert.StartsWith("<xbrli:xbrl", Encoding.UTF8.GetString(Convert.FromBase64String(details.xbrlContent)).Trim());
             Assert.Equal("2024-06-30T00:00:00.000Z", details.expiryDate);
-            Assert.Equal(new DateTime(2023, 1, 1).ToUniversalTime().ToString("yyyy'-'MM'-'dd'T'HH':'mm':'ss'.'fff'Z'"), details.periodStartDate);
+            Assert.Equal("2023-01-01T00:00:00.000Z", details.periodStartDate);
             Assert.True(details.periodEndDateSpecified);
         }
 
