@@ -66,8 +66,13 @@ namespace DraneTia.CustomerPortal.CytaDor.DraneTiaWeb
                 ErrorHandler.HandleError(httpResponseMessage, response, Properties.Resources.DraneTiaWebServiceName);
             }
 
-            // On a 204 with an empty body this throws JsonException; a "null" body returns null
+            // An empty body, as on a 204, yields null; a "null" body also returns null
             // despite the operator.
+            if (string.IsNullOrWhiteSpace(response))
+            {
+                return null!;
+            }
+
             return JsonSerializer.Deserialize<DraneTiaWebEnvironment>(response, _jsonOptions)!;
         }
 
@@ -99,10 +104,15 @@ namespace DraneTia.CustomerPortal.CytaDor.DraneTiaWeb
             var httpResponseMessage = client.Send(request);
             var response = httpResponseMessage.Content.ReadAsStringAsync().GetAwaiter().GetResult();
 
-            // Creation accepts 200 or 204; a 204 with no body throws on deserialization.
+            // Creation accepts 200 or 204; a body that is empty yields null.
             if (httpResponseMessage.StatusCode != HttpStatusCode.OK && httpResponseMessage.StatusCode != HttpStatusCode.NoContent)
             {
                 ErrorHandler.HandleError(httpResponseMessage, response, Properties.Resources.DraneTiaWebServiceName);
+            }
+
+            if (string.IsNullOrWhiteSpace(response))
+            {
+                return null!;
             }
 
             var environmentData = JsonSerializer.Deserialize<NewDraneTiaWebEnvironmentData>(response, _jsonOptions);
