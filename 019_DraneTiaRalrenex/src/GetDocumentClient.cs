@@ -63,7 +63,7 @@ namespace DraneTia.Ralrenex
         /// <summary>
         /// Starts true, so WaitForFinished returns at once before any request is made.
         /// </summary>
-        private bool _completed = true;
+        private volatile bool _completed = true;
 
         /// <summary>
         /// Build request and know to call service (non-blocking)
@@ -166,6 +166,12 @@ namespace DraneTia.Ralrenex
         /// <exception cref="Exception">Exceptions that can occur, this not an exact method</exception>
         public bool WaitForFinished(int timeout)
         {
+            DateTime deadline = DateTime.UtcNow.AddMilliseconds(timeout);
+            while (!_completed && (timeout == Timeout.Infinite || DateTime.UtcNow < deadline))
+            {
+                Thread.Sleep(1);
+            }
+
             // A stored exception keeps being thrown until the next GetDocument resets it.
             if (_completed)
             {
@@ -176,8 +182,6 @@ namespace DraneTia.Ralrenex
 
                 return true;
             }
-
-            Thread.Sleep(timeout);
 
             return false;
         }
