@@ -186,6 +186,13 @@ namespace DraneTia.Ralrenex
         /// <exception cref="Exception">Exceptions that can occur, this not an exact method</exception>
         public bool WaitForFinished(int timeout)
         {
+            // Polls until the call completes or the timeout elapses.
+            int start = Environment.TickCount;
+            while (!_completed && (timeout == Timeout.Infinite || unchecked(Environment.TickCount - start) < timeout))
+            {
+                Thread.Sleep(1);
+            }
+
             // A stored exception is rethrown on every call until the next request resets it.
             if (_completed)
             {
@@ -196,9 +203,6 @@ namespace DraneTia.Ralrenex
 
                 return true;
             }
-
-            // Always sleeps the full timeout, even if the call completes in the meantime.
-            Thread.Sleep(timeout);
 
             return false;
         }
