@@ -171,13 +171,13 @@ namespace DraneTia.Excel.PivotExport
         }
 
         /// <summary>
-        /// Ordinal comparison, so captions that differ only in case stay distinct.
+        /// Case-insensitive comparison, so captions that differ only in case count as repeats.
         /// </summary>
         private static string[] BuildUniqueCaptions(PivotInput input)
         {
             int n = input.Columns.Count;
             var result = new string[n];
-            var used = new HashSet<string>(StringComparer.Ordinal);
+            var used = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
             for (int i = 0; i < n; i++)
             {
