@@ -136,6 +136,11 @@ namespace DraneTia.Net.CommunicationService.Client
                 }
             }
 
+            if (string.IsNullOrEmpty(content))
+            {
+                return null;
+            }
+
             return JsonSerializer.Deserialize<CustomerInformation>(content, JsonOptions);
 		}
 
