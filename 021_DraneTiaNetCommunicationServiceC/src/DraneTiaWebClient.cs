@@ -45,7 +45,11 @@ namespace DraneTia.Net.CommunicationService.Client
             }
 
 			// A 204 response has an empty body, and JsonSerializer.Deserialize throws
-			// JsonException on an empty string, so callers can see that exception on NoContent.
+			// JsonException on an empty string, so NoContent returns null without parsing.
+			if (response.StatusCode == System.Net.HttpStatusCode.NoContent)
+			{
+				return null;
+			}
 			return JsonSerializer.Deserialize<DraneTiaConnectionTestResult>(content, JsonOptions);
 		}
 
