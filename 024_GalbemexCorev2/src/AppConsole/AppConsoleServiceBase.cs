@@ -40,7 +40,7 @@ namespace Galbemex.Core.v2.AppConsole
             if (!string.IsNullOrEmpty(parameter))
                 OnStart(parameter.Split(' '));
             else
-                OnStart(null);
+                OnStart(new string[0]);
         }
 
         void StopHandler(string parameter)
