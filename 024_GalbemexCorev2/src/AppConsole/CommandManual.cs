@@ -206,6 +206,10 @@ namespace Galbemex.Core.v2.AppConsole
 						break;
 
 					default:
+						if (keyInfo.KeyChar == '\0')
+						{
+							break;
+						}
 						// Typing clears the selection but leaves the selected text in place.
 						m_markStartPos = -1;
 						// Overwrite replaces characters only inside the text. At the end, the
@@ -347,8 +351,8 @@ namespace Galbemex.Core.v2.AppConsole
 				if (text.Length < (selectedText.Length + postText.Length))
 				{
 					m_currentCommand += postText.Substring(text.Length - selectedText.Length);
-					CursorPosInCommand = preText.Length + text.Length;
 				}
+				CursorPosInCommand = preText.Length + text.Length;
 			}
 			else
 			{
@@ -439,6 +443,12 @@ namespace Galbemex.Core.v2.AppConsole
             [DllImport("user32.dll")]
             public static extern bool CloseClipboard();
 
+            [DllImport("kernel32.dll")]
+            private static extern IntPtr GlobalLock(IntPtr hMem);
+
+            [DllImport("kernel32.dll")]
+            private static extern bool GlobalUnlock(IntPtr hMem);
+
 
             public ClipboardHandler()
             {
@@ -483,11 +493,16 @@ namespace Galbemex.Core.v2.AppConsole
                 // Opens the clipboard 
                 OpenClipboard(IntPtr.Zero);
 
-                // Gets a pointer to the text in the clipboard
+                // Gets a handle to the text in the clipboard
                 IntPtr ptrData = GetClipboardData(uFormat);
+                IntPtr ptrText = GlobalLock(ptrData);
 
                 // Retrieves the string 
-                string str = Marshal.PtrToStringUni(ptrData);
+                string str = Marshal.PtrToStringUni(ptrText);
+                if (ptrText != IntPtr.Zero)
+                {
+                    GlobalUnlock(ptrData);
+                }
 
                 // The string was already copied out, because the clipboard handle is only
                 // meaningful while the clipboard is open.
