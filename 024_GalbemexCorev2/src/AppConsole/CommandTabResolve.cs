@@ -175,7 +175,7 @@ namespace Galbemex.Core.v2.AppConsole
 							}
 						}
 
-						commands = controlDelegate(parentCommand, parentCommandParameters, autoCompleteText);
+						commands = controlDelegate(parentCommand, parentCommandParameters, autoCompleteText) ?? new List<string>();
 					}
 				}
 			}
