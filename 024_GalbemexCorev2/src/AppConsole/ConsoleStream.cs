@@ -652,10 +652,11 @@ namespace Galbemex.Core.v2.AppConsole
 
                 case "cursor":
                     int cursorPos = GetCurrentPos();
-                    if (int.TryParse(match.Groups[3].Value, out cursorPos))
+                    int cursorOffset;
+                    if (int.TryParse(match.Groups[3].Value, out cursorOffset))
                     {
                         // A number is taken as an offset from where this write began.
-                        cursorPos = state.WriteStartPos + cursorPos;
+                        cursorPos = state.WriteStartPos + cursorOffset;
                     }
                     state.CursorPos = cursorPos;
                     return true;
@@ -757,14 +758,14 @@ namespace Galbemex.Core.v2.AppConsole
 
             if (!formatCode.StartsWith("/"))
             {
-                ConsoleColor color = (ConsoleColor)Enum.Parse(typeof(ConsoleColor), formatCode);
+                ConsoleColor color = (ConsoleColor)Enum.Parse(typeof(ConsoleColor), formatCode, true);
                 state.ColorHistory.Push(state.Color);
                 state.Color = color;
             }
             else
             {
                 formatCode = formatCode.Substring(1);
-                ConsoleColor color = (ConsoleColor)Enum.Parse(typeof(ConsoleColor), formatCode);
+                ConsoleColor color = (ConsoleColor)Enum.Parse(typeof(ConsoleColor), formatCode, true);
                 if (color == state.Color && state.ColorHistory.Count > 0)
                 {
                     state.Color = state.ColorHistory.Pop();
@@ -817,6 +818,7 @@ namespace Galbemex.Core.v2.AppConsole
             {
                 // skip writing and reset variables
                 state.LastWordCausedNewLine = false;
+                InvertColors(state);
                 return;
             }
 
@@ -829,6 +831,7 @@ namespace Galbemex.Core.v2.AppConsole
                 {
                     state.AddExtraLine();
                 }
+                InvertColors(state);
                 return;
             }
 
