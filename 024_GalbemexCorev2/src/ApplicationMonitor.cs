@@ -185,7 +185,7 @@ namespace Galbemex.Core.v2
 		public static void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)
 		{
             string text = string.Format("An unhandled exception occurred. Source is {0}", sender.ToString());
-			m_log.Fatal(text, e);
+			m_log.Fatal(text, e.ExceptionObject as Exception);
 		}
 	}
 }
