@@ -31,7 +31,7 @@ namespace Galbemex.Core.v2.Collections
                         m_entryLookup = new Dictionary<T, string>();
                         foreach (KeyValuePair<string, T> kvp in m_collection)
                         {
-                            m_entryLookup[kvp.Value] = kvp.Key;
+                            if (kvp.Value != null) m_entryLookup[kvp.Value] = kvp.Key;
                         }
                     }
                     else
@@ -92,10 +92,10 @@ namespace Galbemex.Core.v2.Collections
                 m_collection[name] = newObject;
                 if (UseEntryLookup)
                 {
-                    m_entryLookup[newObject] = name;
-                    // The new mapping is written before the old value's is removed, so if old and
-                    // new are equal by Equals the reverse entry is dropped.
+                    // The old value's mapping is removed before the new one is written, so values
+                    // equal by Equals keep their reverse entry.
                     if (oldObject != null) m_entryLookup.Remove(oldObject);
+                    m_entryLookup[newObject] = name;
                 }
 
 
@@ -118,7 +118,7 @@ namespace Galbemex.Core.v2.Collections
                     m_collection[thisName] = DefaultValue();
                 }
 
-                return oldObject;
+                return newObject;
             }
         }
 
@@ -181,11 +181,12 @@ namespace Galbemex.Core.v2.Collections
             });
         }
         /// <summary>
-        /// Returns only the last name segment of each direct child; runs without the lock.
+        /// Returns only the last name segment of each direct child; runs under the lock.
         /// </summary>
         public string[] GetChildNames(string parent)
         {
             List<string> lst = new List<string>();
+            lock (m_lock)
             foreach (string name in m_collection.Keys)
             {
                 if (NameHierarchy.IsChildName(parent, name))
@@ -203,7 +204,7 @@ namespace Galbemex.Core.v2.Collections
         {
             if (path == null) path = "";
             T ret;
-            m_collection.TryGetValue(path, out ret);
+            lock (m_lock) m_collection.TryGetValue(path, out ret);
             return ret;
         }
         /// <summary>
