@@ -85,11 +85,11 @@ namespace Galbemex.Core.v2.Collections
         }
         public bool IsAncestorName(string up, string down)
         {
-            return IsDescendentName(down, up);
+            return IsDescendentName(up, down);
         }
         public bool IsParentName(string up, string down)
         {
-            return IsChildName(down, up);
+            return IsChildName(up, down);
         }
         /// <summary>
         /// A descendant with no further separator after parent plus one character; "a/b" is a child
@@ -101,7 +101,7 @@ namespace Galbemex.Core.v2.Collections
             if (!IsDescendentName(parent, child)) return false;
             // For the root parent "" the search starts at index 1, so a leading separator in "/a"
             // is skipped.
-            if (child.IndexOf(m_separator, parent.Length + 1) >= 0) return false;
+            if (child.IndexOf(m_separator, Math.Min(parent.Length + 1, child.Length)) >= 0) return false;
             return true;
         }
         public bool IsSameName(string parent, string child)
