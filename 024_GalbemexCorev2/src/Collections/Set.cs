@@ -12,6 +12,7 @@ namespace Galbemex.Core.v2.Collections
         Dictionary<T, object> m_dict;
         bool m_throwExceptionsOnAddDuplicate;
         bool m_allowNulls = true;
+        bool m_hasNull;
         public Set() { m_dict = new Dictionary<T, object>(); }
         /// <summary>
         /// These flags are applied after this() but before any item is added.
@@ -55,7 +56,11 @@ namespace Galbemex.Core.v2.Collections
             // Nulls are dropped when not allowed.
             if (m_allowNulls || item != null)
             {
-                if (!m_dict.ContainsKey(item))
+                if (item == null)
+                {
+                    m_hasNull = true;
+                }
+                else if (!m_dict.ContainsKey(item))
                 {
                     m_dict.Add(item, null);
                 }                
@@ -65,21 +70,23 @@ namespace Galbemex.Core.v2.Collections
         public void Clear()
         {
             m_dict.Clear();
+            m_hasNull = false;
         }
 
         public bool Contains(T item)
         {
-            return m_dict.ContainsKey(item);
+            return item == null ? m_hasNull : m_dict.ContainsKey(item);
         }
 
         public void CopyTo(T[] array, int arrayIndex)
         {
             m_dict.Keys.CopyTo(array, arrayIndex);
+            if (m_hasNull) array[arrayIndex + m_dict.Count] = default(T);
         }
 
         public int Count
         {
-            get { return m_dict.Count; }
+            get { return m_dict.Count + (m_hasNull ? 1 : 0); }
         }
 
         public bool IsReadOnly
@@ -89,6 +96,12 @@ namespace Galbemex.Core.v2.Collections
 
         public bool Remove(T item)
         {
+            if (item == null)
+            {
+                bool had = m_hasNull;
+                m_hasNull = false;
+                return had;
+            }
             return m_dict.Remove(item);
         }
 
@@ -98,7 +111,13 @@ namespace Galbemex.Core.v2.Collections
 
         public IEnumerator<T> GetEnumerator()
         {
-            return m_dict.Keys.GetEnumerator();
+            return EnumerateItems();
+        }
+
+        private IEnumerator<T> EnumerateItems()
+        {
+            foreach (T key in m_dict.Keys) yield return key;
+            if (m_hasNull) yield return default(T);
         }
 
         #endregion
@@ -108,6 +127,7 @@ namespace Galbemex.Core.v2.Collections
         public void CopyTo(Array array, int index)
         {
             ((ICollection)m_dict.Keys).CopyTo(array, index);
+            if (m_hasNull) array.SetValue(null, index + m_dict.Count);
         }
 
         public bool IsSynchronized
@@ -126,7 +146,7 @@ namespace Galbemex.Core.v2.Collections
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            return (m_dict.Keys).GetEnumerator();
+            return GetEnumerator();
         }
 
         #endregion
