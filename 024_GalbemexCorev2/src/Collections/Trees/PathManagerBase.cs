@@ -20,7 +20,7 @@ namespace Galbemex.Core.v2.Collections.Trees
     {
       string dir;
       string fn= this.SplitAsNamePath(relativeOrAbsolutePath, out dir);
-      string directory= this.Join(root,dir);
+      string directory= dir==null ? this.Join(root) : this.Join(root,dir);
       fullDir = directory;
       return fn;
     }
