@@ -330,7 +330,7 @@ namespace Galbemex.Core.v2.Configuration
 
     public IConfigurationNode Configuration
     {
-      get { return GetConfiguration( "", true ); }
+      get { return GetLocalNode( "", true ); }
     }
   }
 }
