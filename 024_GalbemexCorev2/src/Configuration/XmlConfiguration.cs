@@ -138,7 +138,19 @@ namespace Galbemex.Core.v2.Configuration
         protected IConfigurationProvider Read()
         {
             IConfigurationProvider newContent = new ConfigurationProviderInMemory("temporary " + m_provider.Name, m_levelSeparator);
-            LoadInto(m_xmlPath, newContent, m_rootNodeName, m_levelSeparator);
+            if (!File.Exists(m_xmlPath)) return newContent;
+            string data;
+            try
+            {
+                data = ReaderWriterLockedFile.ReadTextFile(m_xmlPath);
+                using (XmlReader check = XmlReader.Create(new StringReader(data)))
+                    while (check.Read()) { }
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+            LoadInto(new StringReader(data), newContent, m_rootNodeName, m_levelSeparator);
             return newContent;
         }
 
@@ -155,6 +167,7 @@ namespace Galbemex.Core.v2.Configuration
         public bool Refresh()
         {
             IConfigurationProvider newContent = Read();
+            if (newContent == null) return false;
 
             IConfigurationNode newNode = newContent.Configuration;
             IConfigurationNode oldNode = m_provider.Configuration;
@@ -211,7 +224,7 @@ namespace Galbemex.Core.v2.Configuration
         /// </summary>
         public void Save()
         {
-            XmlConfiguration.Save(m_xmlPath, Provider);
+            XmlConfiguration.Save(m_xmlPath, Provider.Configuration, m_rootNodeName);
         }
 
         #region Saving data from xmlConfiguration
@@ -222,6 +235,11 @@ namespace Galbemex.Core.v2.Configuration
 
         public static void Save(String path, IConfigurationNode coll)
         {
+            Save(path, coll, null);
+        }
+
+        private static void Save(String path, IConfigurationNode coll, string rootNodeName)
+        {
             try
             {
                 path = FilePath.ConvertToFullPath(path);
@@ -229,7 +247,7 @@ namespace Galbemex.Core.v2.Configuration
                 StringWriter sw = new StringWriter(sb);
                 // Builds the whole document in memory first, then writes it in one call under the
                 // file lock.
-                Save(sw, coll, null);
+                Save(sw, coll, rootNodeName);
 
                 ReaderWriterLockedFile.WriteTextFile(path, sb.ToString());
             }
