@@ -300,8 +300,8 @@ namespace Galbemex.Core.v2.Diagnostics.Log.Config
     }
 
     /// <summary>
-    /// If the custom factory cannot be loaded or created, the default factory is used; the custom
-    /// one is returned without SetLoggerConfiguration.
+    /// If the custom factory cannot be loaded or created, the default factory is used; the returned
+    /// factory is given the configuration through SetLoggerConfiguration.
     /// </summary>
     public ILogFactory GetLogFactory()
     {
@@ -312,9 +312,10 @@ namespace Galbemex.Core.v2.Diagnostics.Log.Config
         {
           Assembly a = Assembly.LoadFrom( m_logFactoryAssembly );
           // The 'as' cast gives null when the type is missing or does not implement ILogFactory;
-          // that null is returned to the caller.
+          // the default factory is then used.
           lf = a.CreateInstance( m_logFactoryType ) as ILogFactory;
-          return lf;
+          if( lf == null )
+            lf = new DefaultLogFactory();
         }
         catch( Exception e )
         {
