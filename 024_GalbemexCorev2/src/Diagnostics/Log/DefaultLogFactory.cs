@@ -79,14 +79,14 @@ namespace Galbemex.Core.v2.Diagnostics.Log
 				{
 					// The map key is the text of the node's Name child, not the node's own tag
 					// name. A Logger node without a Name child is skipped.
-					if(!string.IsNullOrEmpty(node.Name) && !m_nameMap.ContainsKey(node.Name))
+					if(!string.IsNullOrEmpty(node.Name))
 					{
 						// looking for the Name element.
 						XmlNode logger = node.FirstChild;
 						// Name may appear at any position among the child nodes, so every sibling
 						// is scanned.
 						while(logger != null && !"Name".Equals(logger.Name)){logger = logger.NextSibling;}
-						if(logger != null && "Name".Equals(logger.Name))
+						if(logger != null && "Name".Equals(logger.Name) && !m_nameMap.ContainsKey(logger.InnerText))
 							m_nameMap.Add(logger.InnerText, node);
 					}
 				}
