@@ -118,8 +118,11 @@ namespace Galbemex.Core.v2.Diagnostics.Log
 						destination.Dispose();
 					}
 				}
-				LogConfigurator.GetInstance().ConfigurationContentChangedEvent -=
-					m_configurationContentChanged;
+				if(LogConfigurator.GetInstance() != null)
+				{
+					LogConfigurator.GetInstance().ConfigurationContentChangedEvent -=
+						m_configurationContentChanged;
+				}
 				disposed = true;
 			}
 		}
