@@ -121,7 +121,7 @@ namespace Galbemex.Core.v2.Diagnostics.Log.Destinations
         /// </summary>
         protected void initialize()
         {
-            m_QueueLog = new Queue();
+            m_QueueLog = Queue.Synchronized(new Queue());
             ThreadPool.QueueUserWorkItem(new WaitCallback(_QueueProcessor));
         }
 
@@ -141,7 +141,8 @@ namespace Galbemex.Core.v2.Diagnostics.Log.Destinations
                         LogEntry entry = (LogEntry)m_QueueLog.Dequeue();
                         Log(entry);
                     }
-                    Monitor.Wait(m_QueueLog);
+                    if (!disposed)
+                        Monitor.Wait(m_QueueLog);
                 }
                 catch (ThreadAbortException exc)
                 {
@@ -188,7 +189,11 @@ namespace Galbemex.Core.v2.Diagnostics.Log.Destinations
         {
             if (!disposed)
             {
-                disposed = true;
+                lock (m_QueueLog)
+                {
+                    disposed = true;
+                    Monitor.PulseAll(m_QueueLog);
+                }
             }
         }
 
