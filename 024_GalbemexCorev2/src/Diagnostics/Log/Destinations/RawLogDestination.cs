@@ -139,7 +139,7 @@ namespace Galbemex.Core.v2.Diagnostics.Log.Destinations
                             {
                                 // A leading '/' is treated as a relative separator here, and
                                 // "/Archive" resolves under the root.
-                                m_archivePath = new DirectoryInfo(Path.Combine(rootPath, value.Replace('/', Path.DirectorySeparatorChar)));
+                                m_archivePath = new DirectoryInfo(Path.Combine(rootPath, value.Replace('/', Path.DirectorySeparatorChar).TrimStart(Path.DirectorySeparatorChar)));
                             }
                             Directory.CreateDirectory(m_archivePath.FullName);
                         }
@@ -172,15 +172,16 @@ namespace Galbemex.Core.v2.Diagnostics.Log.Destinations
                         try
                         {
                             // Rooted paths are lowercased and relative ones are not; on
-                            // case-sensitive file systems this changes which file is used.
-                            if (Path.IsPathRooted(value))
+                            // case-sensitive file systems this changes which file is used. Where
+                            // '/' is not the separator, a leading '/' is relative to the root.
+                            if (Path.IsPathRooted(value) && (Path.DirectorySeparatorChar == '/' || !value.StartsWith("/", StringComparison.Ordinal)))
                             {
                                 m_file = new FileInfo(value.ToLower());
                             }
                             else
                             {
                                 string rootPath = GetRootLogPath();
-                                string path = Path.Combine(rootPath, value.Replace('/', Path.DirectorySeparatorChar));
+                                string path = Path.Combine(rootPath, value.Replace('/', Path.DirectorySeparatorChar).TrimStart(Path.DirectorySeparatorChar));
                                 m_file = new FileInfo(path);
                             }
                         }
