@@ -65,14 +65,14 @@ namespace Galbemex.Core.v2.Diagnostics.Log.Destinations
         {
           w = ( StreamWriter ) m_writerTable[ filepath ];
         }
-      }
 
-      // Per-writer lock so threads writing to different files do not block each other; Flush puts
-      // each message on disk at once.
-      lock( w )
-      {
-        w.Write( message );
-        w.Flush();
+        // Written while the table lock is held so a close or archive cannot close the writer in
+        // between; Flush puts each message on disk at once.
+        lock( w )
+        {
+          w.Write( message );
+          w.Flush();
+        }
       }
     }
 
@@ -232,7 +232,7 @@ namespace Galbemex.Core.v2.Diagnostics.Log.Destinations
                 tempFile = logfile;
               }
 
-              using( tempFile.Open( FileMode.Create
+              using( tempFile.Open( archive ? FileMode.OpenOrCreate : FileMode.Create
                                     , FileAccess.Write
                                     , FileShare.Read ) )
               {
