@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 using System.Text;
 using System.Globalization;
 
@@ -31,7 +32,7 @@ namespace Galbemex.Core.v2.Diagnostics.Log.Format
                 {
                     if (helper.Format == Formatting.Html)
                     {
-                        sb.AppendFormat(CultureInfo.InvariantCulture, "{1}Message:<B> {0}</B>\n", exc.Message, padder);
+                        sb.AppendFormat(CultureInfo.InvariantCulture, "{1}Message:<B> {0}</B>\n", WebUtility.HtmlEncode(exc.Message), padder);
                     }
                     else
                     {
