@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Globalization;
+using System.Net;
 using System.Text;
 
 
@@ -25,7 +26,7 @@ namespace Galbemex.Core.v2.Diagnostics.Log.Format
                 if (helper.Format == Formatting.Html)
                 {
                     // The Html format only bolds the first line; the other values are not escaped.
-                    builder.AppendFormat(CultureInfo.InvariantCulture, "Message: <B>{0} Number: {1} Line: {2}</B>\n", sqlException.Message, sqlException.Number, sqlException.LineNumber);
+                    builder.AppendFormat(CultureInfo.InvariantCulture, "Message: <B>{0} Number: {1} Line: {2}</B>\n", WebUtility.HtmlEncode(sqlException.Message), sqlException.Number, sqlException.LineNumber);
                 }
                 else
                 {
