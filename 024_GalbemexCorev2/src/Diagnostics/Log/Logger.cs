@@ -66,17 +66,17 @@ namespace Galbemex.Core.v2.Diagnostics.Log
 		#region Log
 		#region Define Levels
 		/// <summary>
-		/// A skip of 3 is used here, while other overloads use 2. This changes which caller frame
-		/// is recorded in CallingMethodInfo.
+		/// A skip of 2 is used here, as in the other overloads, so the caller frame is the one
+		/// recorded in CallingMethodInfo.
 		/// </summary>
 		public void Log(Level level, String message) 
 		{
-			if (IsEnabledForLevel(level)) this.Log(GetLogEntry(level, message, null, null, null, 3));
+			if (IsEnabledForLevel(level)) this.Log(GetLogEntry(level, message, null, null, null, 2));
 		}
 
 		public void Log(Level level, String message, Object messagedetail) 
 		{
-			if (IsEnabledForLevel(level)) this.Log(GetLogEntry(level, message, messagedetail, null, null, 3));
+			if (IsEnabledForLevel(level)) this.Log(GetLogEntry(level, message, messagedetail, null, null, 2));
 		}
 
 		public void Log(Level level, String message, Object messagedetail, Exception ex) 
