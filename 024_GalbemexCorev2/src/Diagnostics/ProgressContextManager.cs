@@ -19,6 +19,7 @@ namespace Galbemex.Core.v2.Diagnostics
 			get
 			{
 				List<RootProgressContext> instances = new List<RootProgressContext>();
+				lock (s_weakReferences)
 				foreach (WeakReference refer in s_weakReferences)
 				{
 					RootProgressContext rpc = (RootProgressContext)refer.Target;
@@ -42,12 +43,15 @@ namespace Galbemex.Core.v2.Diagnostics
 		}
 
 		/// <summary>
-		/// Runs from PerThreadInstance on any thread, yet the shared list is not locked.
+		/// Runs from PerThreadInstance on any thread, so the shared list is locked.
 		/// </summary>
 		internal static void Register(RootProgressContext rpc)
 		{
-			CleanUpReferences();
-			s_weakReferences.Add(new WeakReference(rpc));
+			lock (s_weakReferences)
+			{
+				CleanUpReferences();
+				s_weakReferences.Add(new WeakReference(rpc));
+			}
 
 		}
 		public ProgressContextManager() : base()
