@@ -9,7 +9,7 @@ namespace Galbemex.Core.v2.Diagnostics
     public class ProgressContextMonitorTextWriter
     {
         TextWriter m_writer;
-        public ProgressContextMonitorTextWriter (string path) : this (new StreamWriter (path))
+        public ProgressContextMonitorTextWriter (string path) : this (new StreamWriter (path) { AutoFlush = true })
         {
         }
         public ProgressContextMonitorTextWriter() : this (Console.Out)
