@@ -61,7 +61,9 @@ namespace Galbemex.Core.v2.Diagnostics
 			// Join returns false each time the 1000 ms period passes with the thread still
 			// running, so the loop only ends once the thread has finished.
 			while(!m_executer.Join(m_isAlivePeriod))
-			{}
+			{
+				m_isAlive();
+			}
 		}
 
 		public void Abort()
