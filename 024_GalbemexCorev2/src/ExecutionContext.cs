@@ -234,13 +234,11 @@ namespace Galbemex.Core.v2
 				string appName = null;
                 Assembly assembly = Assembly.GetEntryAssembly();
                 string baseDir = AppDomain.CurrentDomain.BaseDirectory;
-				// Fallback order: base directory first, then process name when there is no entry
-				// assembly, then the assembly name. The leading slash is stripped from Unix-style
-				// base paths.
+				// Fallback order: a Unix-style base directory first, with its leading slash stripped,
+				// then process name when there is no entry assembly, then the assembly name. A
+				// Windows base path is not used, as its drive colon cannot stand inside a path.
 				if (!string.IsNullOrWhiteSpace(baseDir) && baseDir.StartsWith("/"))
 					appName = baseDir.Substring(1);		// mono
-				else if (!string.IsNullOrWhiteSpace(baseDir))
-					appName = baseDir;
 
                 if (appName == null)
                 {
