@@ -81,6 +81,7 @@ namespace Galbemex.Core.v2.IO
         public static Result Compare(Stream stream1, Stream stream2, bool findDifferencePosition)
         {
             Result result = new Result();
+            result.IdenticalSize = stream1.Length == stream2.Length;
             if (stream1.Length != stream2.Length)
             {
                 result.IdenticalContent = false;
