@@ -102,8 +102,6 @@ namespace Galbemex.Core.v2
         {
             string configFileName = XmlConfiguration.AppConfigFile;
             XmlConfiguration xmlConfiguration = XmlConfiguration.Load(configFileName);
-            // Unlike DefaultContextSetup, this does not check for null, so a missing configuration
-            // file throws here.
             xmlConfiguration.AutoRefresh = true;
             // The application's own file must come first so that it takes precedence over files
             // listed under "providers".
