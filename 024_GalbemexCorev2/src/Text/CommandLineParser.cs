@@ -204,7 +204,7 @@ namespace Galbemex.Core.v2.Text
 
                 // The text between the previous match and this one becomes an "incorrect format"
                 // problem unless it is only whitespace.
-                string unMatched = args.Substring(expectedStart, m.Index - expectedStart);
+                string unMatched = args.Substring(Math.Min(expectedStart, m.Index), Math.Max(0, m.Index - expectedStart));
                 AddUnMatched(expectedStart, unMatched);
 
                 // The +1 skips the separator expected after each match. If the match ends the
