@@ -98,7 +98,7 @@ namespace Galbemex.Core.v2.Text.Properties
             // The comparison ignores case, so "XML" and "Xml" also count. A missing attribute
             // yields "" and reads as false.
             get { return string.Compare(GetAttribute("type", ""), "xml", true)==0; }
-            set { Attributes["type"] = "xml"; }
+            set { if (value) Attributes["type"] = "xml"; else if (ValueIsXml) Attributes.Remove("type"); }
         }
         #endregion public methods
 
