@@ -18,7 +18,7 @@ namespace Galbemex.Core.v2.Text.Properties
         #region readonly members
         /// <summary>
         /// Shared by every locking member and by lockMe/unLockMe, so another set can hold this lock
-        /// across a merge.
+        /// while it copies this set for a merge.
         /// </summary>
         protected object m_lock = new object();
         #endregion
@@ -132,22 +132,25 @@ namespace Galbemex.Core.v2.Text.Properties
 
 
         /// <summary>
-        /// Takes the lock of ps first and then this set's lock inside the IEnumerable overload.
+        /// Copies the properties of ps under its lock, releases it, and then merges the copy under
+        /// this set's lock, so the two locks are never held together.
         /// </summary>
         public void Merge(PropertySet ps)
         {
             Debug.Assert( ps != null );
             if (ps == null)
                 return;
+            List<Property> items;
             try
             {
                 ps.lockMe();
-                this.Merge((IEnumerable<Property>)ps);
+                items = new List<Property>(ps.Properties);
             }
             finally
             {
                 ps.unLockMe();
             }
+            this.Merge(items);
         }
 
 
