@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.Serialization;
 using System.Security;
 using System.Security.Cryptography;
@@ -284,8 +285,10 @@ namespace DraneTia.Net.CommunicationService.Core
 			/// <inheritdoc/>
 			public override Type BindToType(string assemblyName, string typeName)
 			{
-				var type = Type.GetType(string.Format(CultureInfo.InvariantCulture, "{0}, {1}", typeName, assemblyName), false);
-				if (type != null && (typeof(Exception).IsAssignableFrom(type) || AllowedTypes.Contains(type.FullName)))
+				string simpleName = new AssemblyName(assemblyName).Name;
+				bool isLoaded = AppDomain.CurrentDomain.GetAssemblies().Any(a => string.Equals(a.GetName().Name, simpleName, StringComparison.OrdinalIgnoreCase));
+				var type = isLoaded ? Type.GetType(string.Format(CultureInfo.InvariantCulture, "{0}, {1}", typeName, assemblyName), false) : null;
+				if (type != null && ((typeof(Exception).IsAssignableFrom(type) && type.IsSerializable) || (AllowedTypes.Contains(type.FullName) && type.Assembly == typeof(Exception).Assembly)))
 				{
 					return type;
 				}
