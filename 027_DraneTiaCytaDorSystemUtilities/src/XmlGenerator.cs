@@ -239,7 +239,7 @@ namespace DraneTia.CytaDor.SystemUtilities
 
             // Decoded with the same encoding the writer used, so the declaration and the text
             // agree.
-            return _encoding.GetString(result);
+            return _encoding.GetString(result).TrimStart('\uFEFF');
         }
 
         /// <summary>
