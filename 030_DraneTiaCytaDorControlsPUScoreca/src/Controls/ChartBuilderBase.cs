@@ -42,6 +42,7 @@ namespace DraneTia.CytaDor.Controls.PUScorecard.Controls
 			area.AxisY.IsStartedFromZero = false;
 
 			Series series = new Series(definition.KpiId);
+			series.ChartArea = area.Name;
 			chart.Series.Add(series);
 			series.BorderWidth = 3;
 			// The subclass styles the series after the shared defaults, so its settings win.
