@@ -139,6 +139,7 @@ public sealed class DashboardPanel : Panel
 		_infoTextLabel.Font = new Font("Arial", 10, FontStyle.Bold);
 		Controls.Add(_infoTextLabel);
 
+		_mode = panelRoot.HasCharts() ? WindowMode.Chart : WindowMode.Kpi;
 		if (!panelRoot.HasCharts())
 			ShowKpiPanel(panelRoot);
 		else
@@ -361,7 +362,9 @@ public sealed class DashboardPanel : Panel
 		foreach (var chart in charts.Where(c => c.Visible))
 			CreatePanel(chart, panel);
 
-		AddBackButton(_panel);
+		// The back button is shown only when there is an earlier page on the stack to return to.
+		if (_history.Count > 1)
+			AddBackButton(_panel);
 		UpdateInfoText();
 		// The settings button is offered when the definition has any charts, even if none are
 		// visible.
