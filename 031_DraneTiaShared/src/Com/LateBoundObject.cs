@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Globalization;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Security.Permissions;
 
 namespace DraneTia.Shared.Com;
@@ -84,9 +85,9 @@ public class LateBoundObject
         // "Rows.Item" with index 3 reads Rows without arguments and then Item(3). GetProperty
         // together with InvokeMethod lets one call reach either a COM property or a COM method.
         objectValue = _comType.InvokeMember(propertyName, BindingFlags.InvokeMethod | BindingFlags.GetProperty, null, _comObject, isCompound ? null : index, CultureInfo.InvariantCulture)!;
-        propertyType = objectValue.GetType();
+        propertyType = objectValue?.GetType() ?? typeof(object);
       }
-      catch (TargetException)
+      catch (Exception ex) when (ex is TargetException or MissingMemberException || (ex is COMException com && com.ErrorCode == unchecked((int)0x80020006)))
       {
         throw new LateBoundException(string.Format(CultureInfo.CurrentCulture, Resources.ObjectDoesNotExist, propertyName));
       }
