@@ -250,9 +250,10 @@ namespace DraneTia.Shared.Communication
 			{
 				var instanceContext = (InstanceContext)sender;
 
-				var args = new WcfInstanceEventArgs(_instanceState, instanceContext);
+				WcfInstanceState instanceState = WcfInstanceState.GetCurrent(instanceContext);
+				var args = new WcfInstanceEventArgs(instanceState, instanceContext);
 				// Raised on Closing, so handlers run before the context has closed.
-				_instanceState.OnInstanceClosing(args);
+				instanceState.OnInstanceClosing(args);
 			}
 
 			private void InitializeInstanceState(InstanceContext instanceContext)
