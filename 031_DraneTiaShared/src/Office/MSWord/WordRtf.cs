@@ -249,7 +249,7 @@ namespace DraneTia.Shared.Office.MSWord
             temp.Append("{\\f9999 _unused;}");
             temp.Append("}");
             temp.Append("{\\stylesheet \\f9999\\fs0\\lang1043 Normal}");
-            int lenIndex = index + 1;
+            int lenIndex = index;
             temp.Append(rtfText.Substring(lenIndex));
 
             return temp.ToString();
