@@ -43,6 +43,7 @@ namespace DraneTia.Shared.Service
                     // This happens when Dispose is called and channel is in faulted state.
                     if (invocation.Method.Name != "Dispose")
                         throw;
+                    (invocation.InvocationTarget as ICommunicationObject)?.Abort();
                 }
 			}
 			catch (FaultException ex)
