@@ -162,8 +162,9 @@ namespace DraneTia.Shared.Utility.Collections
         /// </summary>
         public void Add(TKey key, TValue value)
         {
-            // Add never checks for an existing key, so a duplicate key is appended as a second
-            // entry and FindEntry then only ever reaches the first one.
+            // A key that is already present is rejected, as the IDictionary contract requires.
+            if (FindEntry(key) != null)
+                throw new ArgumentException("An item with the same key has already been added.", "key");
             var newItem = new ListItem(key, value, this);
 
             // Links the new item at the tail, so enumeration order is insertion order.
