@@ -731,8 +731,16 @@ namespace DraneTia.Shared.Utility.DependencyInjection
                 throw new ArgumentNullException("action");
             }
 
-            // Same nesting rule as the synchronous overload. The finally block runs as soon as the
-            // action returns its Task, not when that Task completes.
+            return ScopeCore(action);
+        }
+
+        /// <summary>
+        /// Runs the action inside a new operation context and raises Finished once its Task completes.
+        /// </summary>
+        private static async Task ScopeCore(Func<Task> action)
+        {
+            // Same nesting rule as the synchronous overload. The finally block runs when the Task
+            // returned by the action completes.
             var previous = _current;
             _current = new OperationContext();
 
@@ -740,7 +748,7 @@ namespace DraneTia.Shared.Utility.DependencyInjection
             // goes through the finally block below.
             try
             {
-                return action();
+                await action();
             }
             finally
             {
@@ -1720,6 +1728,8 @@ namespace DraneTia.Shared.Utility.DependencyInjection
 
         private IDependencyContainer _container;
 
+        private volatile bool _registered;
+
         /// <summary>
         /// A private lock object, so outside code cannot lock on it and block the lazy
         /// initialisation.
@@ -1822,10 +1832,10 @@ namespace DraneTia.Shared.Utility.DependencyInjection
         /// </summary>
         private void EnsureServiceRegistration()
         {
-            // Fast path without a lock once the container exists. Every public member passes
+            // Fast path without a lock once registration is done. Every public member passes
             // through here first, so the registry is read on first use rather than at
             // construction.
-            if (_container != null)
+            if (_registered)
             {
                 return;
             }
@@ -1834,13 +1844,14 @@ namespace DraneTia.Shared.Utility.DependencyInjection
             // the services only once.
             lock (_registrationlock)
             {
-                if (_container != null)
+                if (_registered)
                 {
                     return;
                 }
 
                 _container = new DependencyContainer();
                 RegisterServices();
+                _registered = true;
             }
         }
 
@@ -1887,6 +1898,7 @@ namespace DraneTia.Shared.Utility.DependencyInjection
             // new container.
             if (_container != null)
             {
+                _registered = false;
                 _container.Dispose();
                 _container = null;
             }
