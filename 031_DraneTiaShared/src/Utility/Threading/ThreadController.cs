@@ -349,7 +349,9 @@ namespace DraneTia.Shared.Utility.Threading
         [DebuggerNonUserCode]
         public bool WaitForFinished(int millisecondsTimeout)
         {
-            bool result = _finishedEvent.WaitOne(millisecondsTimeout, false);
+            var finishedEvent = _finishedEvent;
+            // After Dispose the event is null and the task counts as finished.
+            bool result = finishedEvent == null || finishedEvent.WaitOne(millisecondsTimeout, false);
             // Runs even after a timeout, so a queued exception is thrown whether or not the wait
             // succeeded.
             CheckExceptionState();
@@ -385,11 +387,16 @@ namespace DraneTia.Shared.Utility.Threading
                 throw new ArgumentNullException("controllers");
             }
 
-            WaitHandle[] events = new WaitHandle[controllers.Length];
+            var events = new List<WaitHandle>(controllers.Length);
 
             for (int i = 0; i < controllers.Length; i++)
             {
-                events[i] = controllers[i]._finishedEvent;
+                // Disposed controllers have no event and count as finished.
+                var finishedEvent = controllers[i]._finishedEvent;
+                if (finishedEvent != null)
+                {
+                    events.Add(finishedEvent);
+                }
             }
 
             bool result = false;
@@ -398,7 +405,7 @@ namespace DraneTia.Shared.Utility.Threading
             if (Thread.CurrentThread.GetApartmentState() == ApartmentState.MTA)
             {
                 // WaitAll also accepts at most 64 handles.
-                result = WaitHandle.WaitAll(events, millisecondsTimeout);
+                result = events.Count == 0 || WaitHandle.WaitAll(events.ToArray(), millisecondsTimeout);
             }
             else //For STA threads
             {
@@ -408,7 +415,7 @@ namespace DraneTia.Shared.Utility.Threading
                 while (result == false && (DateTime.Now < time || millisecondsTimeout == -1))
                 {
                     result = true;
-                    for (int i = 0; i < events.Length; i++)
+                    for (int i = 0; i < events.Count; i++)
                     {
                         if (!events[i].WaitOne(10))
                         {
@@ -442,6 +449,7 @@ namespace DraneTia.Shared.Utility.Threading
         [DebuggerNonUserCode]
         public void Abort()
         {
+            Thread thread = null;
             try
             {
                 lock (_controllerLock)
@@ -454,10 +462,11 @@ namespace DraneTia.Shared.Utility.Threading
                     }
 
                     State = ThreadControllerState.Aborting;
-                    if (_thread != null)
-                    {
-                        _thread.Abort();
-                    }
+                    thread = _thread;
+                }
+                if (thread != null)
+                {
+                    thread.Abort();
                 }
             }
             finally
@@ -721,8 +730,11 @@ namespace DraneTia.Shared.Utility.Threading
                         {
                             // Closed under the lock so the Finished getter never waits on a closed
                             // handle.
-                            _finishedEvent.Close();
-                            _finishedEvent = null;
+                            if (_finishedEvent != null)
+                            {
+                                _finishedEvent.Close();
+                                _finishedEvent = null;
+                            }
                         }
                     }
                 }
