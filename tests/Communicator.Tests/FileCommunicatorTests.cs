@@ -113,6 +113,29 @@ namespace Communicator.Tests
         }
 
         [Fact]
+        public void ResponseWrittenInStagesIsReadOnceItsMarkerIsThere()
+        {
+            string staged = Path.Combine(_folder, "staged");
+            Directory.CreateDirectory(Path.Combine(staged, "Response"));
+            var communicator = new FileCommunicator(new FileCommunicatorConfiguration { ScriptPath = staged, Timeout = 10000 });
+            Thread server = null;
+            communicator.RequestFileCreated += (s, e) =>
+            {
+                // a server that writes the response in two stages and then the ".Done" marker
+                File.WriteAllText(e.ResponseFileName, "<AVXML>");
+                server = new Thread(() =>
+                {
+                    Thread.Sleep(1500);
+                    File.AppendAllText(e.ResponseFileName, "<EBUSSTATRS /></AVXML>");
+                    File.WriteAllText(e.ResponseFileName + ".Done", string.Empty);
+                });
+                server.Start();
+            };
+            Assert.Equal("<AVXML><EBUSSTATRS /></AVXML>", communicator.Execute("<AVXML><EBUSSTATRQ /></AVXML>"));
+            server.Join();
+        }
+
+        [Fact]
         public void ErrorResponsesRaiseTheBosExceptions()
         {
             BusinessQueryRequest unknown = Query(null);
