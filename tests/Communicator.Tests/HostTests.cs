@@ -77,6 +77,32 @@ namespace Communicator.Tests
         }
 
         [Fact]
+        public void EventWatcherHandsFilesAlreadyWaitingToItsHandler()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "bos-events-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                File.WriteAllText(Path.Combine(folder, "orders.evt"), "order 18 changed");
+                var received = new System.Collections.Concurrent.ConcurrentQueue<string>();
+                using (var watcher = new FileEventWatcher(folder, "orders"))
+                {
+                    watcher.EventReceived += (s, e) => received.Enqueue(new StreamReader(e.EventContents).ReadToEnd());
+                    for (int i = 0; i < 50 && received.IsEmpty; i++)
+                    {
+                        Thread.Sleep(100);
+                    }
+                }
+                Assert.Equal(new[] { "order 18 changed" }, received);
+                Assert.False(File.Exists(Path.Combine(folder, "orders.evt")));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
         public void SignedRequestIsVerifiedWithTheCertificate()
         {
             string folder = Path.Combine(Path.GetTempPath(), "bos-" + Guid.NewGuid().ToString("N"));
