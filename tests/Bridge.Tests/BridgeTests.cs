@@ -118,6 +118,19 @@ namespace Bridge.Tests
             Assert.Throws<ArgumentException>(() => new EventBinder(bar, "NoSuchEvent", handler, "x"));
         }
 
+        [Fact]
+        public void ReadsItemsOfACollectionWithSeveralIndexersAndANumberTag()
+        {
+            using (var form = new Form())
+            {
+                // ControlCollection has an int and a string indexer
+                form.Controls.Add(new Button { Name = "ok", Tag = 5 });
+                var button = Assert.IsType<ControlProxy>(new ControlProxy(form.Controls).Item(0));
+                Assert.Equal("ok", button.Name);
+                Assert.Equal("5", button.Tag);
+            }
+        }
+
         private static void Click(ControlProxy tab)
         {
             typeof(Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
