@@ -99,6 +99,20 @@ namespace Controls.Tests
         }
 
         [Fact]
+        public void LookupLaidOutBeforeItsFormIsShownKeepsItsDescription()
+        {
+            using (var form = new Form())
+            {
+                var lookup = new Lookup();
+                form.Controls.Add(lookup);
+                lookup.InputWidth = 150;
+                Assert.True(lookup.DescriptionVisible);
+                Assert.Equal(300, lookup.Width);
+                Assert.Equal(175, lookup.Controls[2].Left);   // textbox 150, 1, button 23, 1
+            }
+        }
+
+        [Fact]
         public void ProgressWindowShowsProgressAtItsWidth()
         {
             // ProgressBarStarter parents this form into the host's window through user32 (Windows
