@@ -99,6 +99,19 @@ namespace Controls.Tests
         }
 
         [Fact]
+        public void DashboardLeavesTabToFocusNavigation()
+        {
+            var dashboard = new DraneTia.CytaDor.Controls.Dashboard.Dashboard();
+            var tab = new PreviewKeyDownEventArgs(Keys.Tab | Keys.Shift);
+            var down = new PreviewKeyDownEventArgs(Keys.Down);
+            Ui.Call(dashboard, "OnPreviewKeyDown", tab);
+            Ui.Call(dashboard, "OnPreviewKeyDown", down);
+            Assert.False(tab.IsInputKey);
+            Assert.True(down.IsInputKey);
+            dashboard.Dispose();
+        }
+
+        [Fact]
         public void LookupLaidOutBeforeItsFormIsShownKeepsItsDescription()
         {
             using (var form = new Form())
