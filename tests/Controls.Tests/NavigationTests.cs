@@ -158,6 +158,29 @@ namespace Controls.Tests
         }
 
         [Fact]
+        public void ColorManagerFollowsAThemeChangeAndWindowsButtonsKeepTheirColours()
+        {
+            Func<Color, int> bgr = c => c.R + c.G * 0x100 + c.B * 0x10000;
+            var manager = new ColorManager((int)NavigationTheme.LightMode);
+            try
+            {
+                int light = manager.GetColor("navigation", "Button");
+                ColorManager.Theme = NavigationTheme.DarkMode;
+                int dark = manager.GetColor("navigation", "Button");
+                Assert.NotEqual(light, dark);
+                Assert.Equal(bgr(NavigationColors.Button), dark);
+
+                ColorManager.Theme = NavigationTheme.WindowsColor;
+                Assert.Equal(bgr(SystemColors.Control), manager.GetColor("navigation", "Button"));
+                Assert.Equal(bgr(SystemColors.ControlText), manager.GetColor("navigation", "ButtonForeColor"));
+            }
+            finally
+            {
+                ColorManager.Theme = NavigationTheme.LightMode;
+            }
+        }
+
+        [Fact]
         public void ColorManagerGivesThemeColoursAsBgrAndLineTakesColours()
         {
             var manager = new ColorManager(0, "FF8000", 1);
