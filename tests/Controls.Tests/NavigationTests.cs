@@ -33,6 +33,37 @@ namespace Controls.Tests
         }
 
         [Fact]
+        public void ModernTabStripSlidesTheUnderlineFromTheOldTabToTheNewOne()
+        {
+            var strip = new ModernTabStrip();
+            Func<int[]> underline = () =>
+            {
+                using (var bitmap = new Bitmap(strip.Width, strip.Height))
+                {
+                    strip.DrawToBitmap(bitmap, new Rectangle(0, 0, strip.Width, strip.Height));
+                    return Enumerable.Range(0, strip.Width).Where(x => bitmap.GetPixel(x, strip.Height - 1).ToArgb() == NavigationColors.AccentColor.ToArgb()).ToArray();
+                }
+            };
+            Ui.InForm(strip, () =>
+            {
+                strip.SyncTabs("1\u0001Invoices\u00022\u0001Orders\u00023\u0001Stock");
+                strip.ActivePageOrder = 3;
+                int[] third = underline();
+                strip.ActivePageOrder = 1;
+                Assert.Equal(third, underline());     // the slide starts under the old tab
+                DateTime end = DateTime.UtcNow.AddMilliseconds(500);
+                while (DateTime.UtcNow < end)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(10);
+                }
+                int[] first = underline();
+                Assert.NotEmpty(first);
+                Assert.True(first.Last() < third.First());
+            });
+        }
+
+        [Fact]
         public void TabBarAddsActivatesReordersAndCloses()
         {
             var bar = new TabBar();
