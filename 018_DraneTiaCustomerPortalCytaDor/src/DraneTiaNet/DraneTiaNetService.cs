@@ -62,8 +62,12 @@ namespace DraneTia.CustomerPortal.CytaDor.DraneTiaNet
                 ErrorHandler.HandleError(response, ret, Resources.DraneTiaNetServiceName);
             }
 
-            // A 204 gives an empty body, which JsonSerializer rejects with a JsonException rather
-            // than returning null.
+            // An empty body, as on a 204, yields null.
+            if (string.IsNullOrWhiteSpace(ret))
+            {
+                return null;
+            }
+
             return JsonSerializer.Deserialize<DraneTiaNetEnvironment>(ret, _jsonOptions);
         }
 
@@ -128,6 +132,11 @@ namespace DraneTia.CustomerPortal.CytaDor.DraneTiaNet
             if (response.StatusCode != HttpStatusCode.OK && response.StatusCode != HttpStatusCode.NoContent)
             {
                 ErrorHandler.HandleError(response, ret, Resources.DraneTiaNetServiceName);
+            }
+
+            if (string.IsNullOrWhiteSpace(ret))
+            {
+                return null;
             }
 
             return JsonSerializer.Deserialize<NewDraneTiaNetEnvironmentData>(ret, _jsonOptions);
