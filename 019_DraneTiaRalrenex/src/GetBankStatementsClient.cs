@@ -188,6 +188,13 @@ namespace DraneTia.Ralrenex
         /// <exception cref="Exception">Exceptions that can occur, this not an exact method</exception>
         public bool WaitForFinished(int timeout)
         {
+            // Polls until the call completes or the timeout elapses.
+            int start = Environment.TickCount;
+            while (!_completed && (timeout == Timeout.Infinite || unchecked(Environment.TickCount - start) < timeout))
+            {
+                Thread.Sleep(1);
+            }
+
             // A stored exception is thrown again on every call until a new request resets it.
             if (_completed)
             {
@@ -198,9 +205,6 @@ namespace DraneTia.Ralrenex
 
                 return true;
             }
-
-            // Sleeps for the full timeout even if the call completes sooner.
-            Thread.Sleep(timeout);
 
             return false;
         }
