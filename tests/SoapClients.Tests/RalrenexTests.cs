@@ -70,6 +70,22 @@ namespace SoapClients.Tests
         }
 
         [Fact]
+        public void WaitForFinishedReturnsTrueOnceTheReplyArrivesWithinTheTimeout()
+        {
+            var transactions = new GetTransactionsClient(_service.Address, "api-key");
+            transactions.GetTransactionDetails("12345678", false);
+            Assert.True(transactions.WaitForFinished(10000));
+
+            var document = new GetDocumentClient(_service.Address, "api-key");
+            document.GetDocument("501");
+            Assert.True(document.WaitForFinished(10000));
+
+            var statements = new GetBankStatementsClient(_service.Address, "api-key");
+            statements.GetBankStatements("12345678", false);
+            Assert.True(statements.WaitForFinished(10000));
+        }
+
+        [Fact]
         public void ARefusedCallIsRethrownByWaitForFinished()
         {
             var client = new GetTransactionsClient(_service.Address, "");
