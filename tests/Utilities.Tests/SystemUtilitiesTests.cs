@@ -57,6 +57,15 @@ namespace Utilities.Tests
         }
 
         [Fact]
+        public void XmlContentStartsWithoutAByteOrderMarkAfterSetEncoding()
+        {
+            var xml = new XmlGenerator { Indent = false };
+            xml.NewXml("Factuur");
+            xml.SetEncoding("UTF-8");
+            Assert.StartsWith("<?xml version=\"1.0\" encoding=\"utf-8\"?><Factuur", xml.GetContent(false), StringComparison.Ordinal);
+        }
+
+        [Fact]
         public void DataSetXmlKeepsEmptyVfpDatesAndWritesTablesAlone()
         {
             const string vfp = "<VFPDataSet xml:space=\"preserve\"><klant><code>K1</code><sinds>    -  -  </sinds><plaats>Delft</plaats></klant>"
