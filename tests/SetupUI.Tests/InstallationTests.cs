@@ -128,5 +128,13 @@ namespace SetupUI.Tests
             Assert.True(installing.IsIdenticalRevisionVersion(ApplicationVersion.FromDisplayVersion("9.0.501")));
             Assert.Equal("9.0E Service Pack C", installing.ToString());
         }
+
+        [Fact]
+        public void TwoPartVersionsCompareWithoutALetter()
+        {
+            var version = ApplicationVersion.FromDisplayVersion("24.1");
+            Assert.True(version.Equals(ApplicationVersion.FromDisplayVersion("24.1")));
+            Assert.True(version < ApplicationVersion.FromDisplayVersion("24.1.203"));
+        }
     }
 }
