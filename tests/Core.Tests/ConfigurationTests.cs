@@ -48,6 +48,37 @@ namespace Core.Tests
         }
 
         [Fact]
+        public void XmlConfiguration_SavesAndReloadsUnderACustomRootName()
+        {
+            string path = Path.Combine(_dir, "custom.config");
+            using (var config = XmlConfiguration.Load(path, "appSettings", '.'))
+            {
+                config.Provider.GetConfiguration("db", true).SetString("host", "127.0.0.1");
+                config.Save();
+            }
+
+            using (var loaded = XmlConfiguration.Load(path, "appSettings", '.'))
+            {
+                Assert.Equal("127.0.0.1", loaded.Provider.GetConfiguration("db").GetString("host"));
+            }
+        }
+
+        [Fact]
+        public void XmlConfiguration_RefreshKeepsTheSettingsWhenTheFileIsHalfWritten()
+        {
+            string path = Path.Combine(_dir, "watched.config");
+            using (var config = new XmlConfiguration(path))
+            {
+                config.Provider.GetConfiguration("db", true).SetString("host", "127.0.0.1");
+                config.Save();
+                File.WriteAllText(path, "<galbemexSettings><node name=\"db\"><setting name=\"host\">10.0.");
+
+                Assert.False(config.Refresh());
+                Assert.Equal("127.0.0.1", config.Provider.GetConfiguration("db").GetString("host"));
+            }
+        }
+
+        [Fact]
         public void CombinedProvider_ReadsBackendsInOrderAndWritesToItsWriter()
         {
             var first = XmlConfiguration.FromString("<galbemexSettings><node name=\"a\"><setting name=\"k\">first</setting></node></galbemexSettings>");
