@@ -98,6 +98,15 @@ namespace Core.Tests
         }
 
         [Fact]
+        public void CommandLineParser_ReadsAQuotedValueFollowedDirectlyByTheNextCommand()
+        {
+            var parser = new CommandLineParser("app.exe -out:\"a b\"/verbose", true, true);
+
+            Assert.Equal("\"a b\"", parser["out"]);
+            Assert.True(parser.ContainsKey("verbose"));
+        }
+
+        [Fact]
         public void StringSet_UnionIntersectionAndSubset()
         {
             var a = StringSet.CreateCaseInsensitive();
