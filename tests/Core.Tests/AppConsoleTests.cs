@@ -81,6 +81,17 @@ namespace Core.Tests
         }
 
         [Fact]
+        public void Console_WritesColourTagsInLowerCase()
+        {
+            using (var terminal = new Terminal(""))
+            {
+                terminal.Type("", "Type 'help' for help");
+                terminal.Type("greet <green>world</green>\r", "Hello world!");
+                terminal.Type("quit\r", "Stopped.");
+            }
+        }
+
+        [Fact]
         public void SavedBufferKeepsTheTextsSpacesAndLineBreaksWithoutTheMarkup()
         {
             string file = Path.GetTempFileName();
