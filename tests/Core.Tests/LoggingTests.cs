@@ -63,6 +63,76 @@ namespace Core.Tests
         }
 
         [Fact]
+        public void Logger_RecordsTheCallSiteOfTheShortLogOverload()
+        {
+            var lines = new StringWriter();
+            var listener = new TextWriterTraceListener(lines);
+            Trace.Listeners.Add(listener);
+            try
+            {
+                var logger = new DefaultLoggerImpl("logging.callsite");
+                var trace = TraceDestination.CreateDefault();
+                trace.LogPattern = "{callmethod}";
+                logger.Destinations.Add(trace);
+
+                logger.Log(Level.Info, "here");
+
+                Assert.Contains(nameof(Logger_RecordsTheCallSiteOfTheShortLogOverload), lines.ToString());
+            }
+            finally
+            {
+                Trace.Listeners.Remove(listener);
+            }
+        }
+
+        [Fact]
+        public void RawLogDestination_KeepsEntriesWhenTheArchiveMoveFails()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "core-log-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                var raw = new RawLogDestination { Synchronization = true, RootLogPath = dir, ArchivePath = "Archive", File = "archive.log", ArchiveSize = 1, LogPattern = "{message}{newline}" };
+                raw.DoWrite(new LogEntry(Level.Info, "first", null, null, null));
+                // The archive folder is gone, so the rollover cannot move the full file away.
+                Directory.Delete(Path.Combine(dir, "Archive"));
+                raw.DoWrite(new LogEntry(Level.Info, "second", null, null, null));
+
+                string written = File.ReadAllText(Directory.GetFiles(dir, "archive*.log")[0]);
+                Assert.Contains("first", written);
+                Assert.Contains("second", written);
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void DefaultLogFactory_ReadsAConfigurationThatNamesALoggerTwice()
+        {
+            var config = new System.Xml.XmlDocument();
+            config.LoadXml("<logging>"
+                + "<Logger xmlns=\"http://www.galbemex.com\"><Name>root</Name><SeverityLevel>Error</SeverityLevel></Logger>"
+                + "<Logger xmlns=\"http://www.galbemex.com\"><Name>logging.twice</Name><SeverityLevel>Off</SeverityLevel></Logger>"
+                + "<Logger xmlns=\"http://www.galbemex.com\"><Name>logging.twice</Name><SeverityLevel>Warning</SeverityLevel></Logger>"
+                + "</logging>");
+            var factory = new DefaultLogFactory();
+            try
+            {
+                factory.SetLoggerConfiguration(config.DocumentElement);
+
+                Assert.Equal(Level.Off, factory.CreateLogger("logging.twice").SeverityLevel);
+            }
+            finally
+            {
+                // The factory's map is shared: put the test directory's configuration back.
+                var original = new System.Xml.XmlDocument();
+                original.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "logging.config"));
+                factory.SetLoggerConfiguration(original.DocumentElement);
+            }
+        }
+
+        [Fact]
         public void Destination_DropsEntriesOutsideItsLevelRange()
         {
             var lines = new StringWriter();
