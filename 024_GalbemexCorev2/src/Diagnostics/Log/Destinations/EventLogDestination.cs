@@ -53,6 +53,7 @@ namespace Galbemex.Core.v2.Diagnostics.Log.Destinations
                 }
                 disposed = true;
             }
+            base.Dispose(disposing);
         }
 
         /// <summary>
