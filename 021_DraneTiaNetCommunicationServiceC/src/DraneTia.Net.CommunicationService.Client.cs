@@ -592,7 +592,11 @@ namespace DraneTia.Net.CommunicationService.Client
                 HandleError(response, apiResponse);
             }
 
-            // The version reply is deserialized even on 204, which needs a JSON body.
+            // A 204 reply has an empty body, which the deserializer rejects, so it returns null.
+            if (response.StatusCode == HttpStatusCode.NoContent)
+            {
+                return null;
+            }
             return JsonSerializer.Deserialize<DraneTiaConnectionTestResult>(apiResponse, JsonOptions);
         }
 
