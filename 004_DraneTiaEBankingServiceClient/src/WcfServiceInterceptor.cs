@@ -37,10 +37,11 @@ namespace DraneTia.EBanking.ServiceClient
                 {
                     // This exception gets thrown regardless of whether the operation succeeded.
                     // To avoid situations where the WCF channel is not being disposed of
-                    // and causes the client application to hang, we just ignore it if the interface
-                    // being called is Dispose.
+                    // and causes the client application to hang, it is aborted instead if the
+                    // interface being called is Dispose.
                     if (invocation.Method.Name != "Dispose")
                         throw;
+                    (invocation.InvocationTarget as ICommunicationObject)?.Abort();
                 }
             }
             catch (FaultException<WebServices.Contracts_2019_05.ServiceException> ex)
