@@ -18,9 +18,9 @@ namespace DraneTia.Data.Tests
     {
         readonly List<DataAccessConfiguration> _configurations = new List<DataAccessConfiguration>();
 
-        ISessionFactory Factory(Action<DataAccessConfiguration> setUp = null)
+        ISessionFactory Factory(Action<DataAccessConfiguration> setUp = null, params Type[] moreEntities)
         {
-            var configuration = new DataAccessConfiguration(new EntityManager(new TypeList(typeof(Customer), typeof(Invoice), typeof(InvoiceLine))));
+            var configuration = new DataAccessConfiguration(new EntityManager(new TypeList(new[] { typeof(Customer), typeof(Invoice), typeof(InvoiceLine) }.Concat(moreEntities).ToArray())));
             _configurations.Add(configuration);
             configuration.SelectSessionFactory(typeof(TestSessionFactory));
             configuration.SelectEntityFactory(typeof(NHibernateEntityFactory));
@@ -143,6 +143,23 @@ namespace DraneTia.Data.Tests
 
             using (var session = factory.CreateSession())
                 Assert.Empty(session.Query<Customer>().ToList());
+        }
+
+        [Fact]
+        public void RefusesToDeleteAnInvoiceThatAnotherEntityStillUses()
+        {
+            var factory = Factory(null, typeof(Reminder));
+            var invoice = new Invoice { Customer = new Customer { Name = "Used", Notes = new Memo("") }, Total = new Amount(1m), Lines = new List<InvoiceLine> { new InvoiceLine { Text = "x" } } };
+            using (var session = factory.BeginTransaction())
+            {
+                session.Add(invoice.Customer);
+                session.Add(invoice);
+                session.Add(new Reminder { Invoice = invoice });
+                session.Commit();
+            }
+
+            using (var session = factory.BeginTransaction())
+                Assert.Throws<EntityInUseException>(() => session.Remove(session.Get<Invoice>(invoice.Id)));
         }
 
         [Fact]

@@ -40,6 +40,13 @@ namespace DraneTia.Data.Tests
         [Persist, NotEmpty] public virtual string Text { get; set; }
     }
 
+    [Entity]
+    public class Reminder
+    {
+        [Persist, PrimaryKey] public virtual Guid Id { get; set; }
+        [Persist] public virtual Invoice Invoice { get; set; }
+    }
+
     [Entity(CacheUsage = DataAccess.NHibernateWrapper.Mapping.EntityCacheUsage.ReadWrite)]
     public class Country
     {
