@@ -163,6 +163,29 @@ namespace DraneTia.Data.Tests
         }
 
         [Fact]
+        public void CommitsAgainAfterAFailedCommitOnTheSameSession()
+        {
+            var factory = Factory();
+            using (var session = factory.CreateSession())
+            {
+                using (var transaction = session.BeginTransaction())
+                {
+                    session.Add(new Customer { Notes = new Memo("") });
+                    Assert.Throws<ValidationException>(() => transaction.Commit());
+                }
+                session.Reset();
+                using (var transaction = session.BeginTransaction())
+                {
+                    session.Add(new Customer { Name = "Later", Notes = new Memo("") });
+                    transaction.Commit();
+                }
+            }
+
+            using (var session = factory.CreateSession())
+                Assert.Equal("Later", session.Query<Customer>().Single().Name);
+        }
+
+        [Fact]
         public void SharesOneSessionPerThread()
         {
             var factory = Factory();
