@@ -1,5 +1,6 @@
 using System;
 using System.Threading;
+using System.Threading.Tasks;
 using DraneTia.Shared.Utility.DependencyInjection;
 using DraneTia.Shared.Utility.Threading;
 using Xunit;
@@ -104,6 +105,24 @@ namespace DraneTia.Shared.Tests
                 Tracked second = null;
                 OperationContext.Scope(() => second = container.Resolve<Tracked>());
                 Assert.NotSame(first, second);
+            }
+        }
+
+        [Fact]
+        public async Task PerRequestInstanceLivesUntilAnAsyncScopeCompletes()
+        {
+            using (var container = new DependencyContainer())
+            {
+                container.AddComponent("tracked", typeof(Tracked), LifestyleType.PerRequest);
+                Tracked first = null;
+                await OperationContext.Scope(async () =>
+                {
+                    await Task.Delay(10);
+                    first = container.Resolve<Tracked>();
+                    Assert.False(first.Disposed);
+                    Assert.Same(first, container.Resolve<Tracked>());
+                });
+                Assert.True(first.Disposed);
             }
         }
 
