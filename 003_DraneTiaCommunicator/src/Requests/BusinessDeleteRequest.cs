@@ -77,8 +77,8 @@ namespace DraneTia.Communicator.Requests
 				writer.WriteElementString("TRNUID", transaction.TransactionId.ToString());
 
 				writer.WriteStartElement("BUSOBJ");
-				// Key is never set for a delete transaction, so it is null here and dereferencing
-				// it throws NullReferenceException.
+				// Key is never set for a delete transaction; ObjectKey is a struct, so its parts are
+				// null here and no key attributes are written.
 				if (!string.IsNullOrEmpty(transaction.Key.Key))
 					writer.WriteAttributeString("KEY", transaction.Key.Key);
 				if (!string.IsNullOrEmpty(transaction.Key.Expression))

@@ -157,8 +157,8 @@ namespace DraneTia.CytaDor.SystemUtilities.Security
                 var hashHexString = BitConverter.ToString(hashHex).Replace("-", "").ToLower();
                 convertedEntries.Add("0:" + hashHexString);
 
-                // Entries share their markers: the closing marker of one entry is the opening
-                // marker of the next.
+                // Each entry has its own opening and closing marker, so the scan goes on after
+                // this entry's closing marker.
                 index = nextMarkerPos + entryMarker.Length;
             }
 

@@ -39,7 +39,8 @@ namespace DraneTia.CytaDor.Controls.PUScorecard.Data
 
 			// Scales until |value / factor| lies between maxValue / 10 (integer division) and
 			// maxValue. With the default limit of 31 that is 3 to 30, so 470 gives factor 100. A
-			// value of 0 never reaches the range and this never ends.
+			// value of 0 never reaches the range: the factor shrinks until it underflows to 0, and
+			// 0 / 0 gives NaN, which ends the loop with factor 0.
 			while (absValue >= maxValue || absValue < maxValue / 10)
 			{
 				if (absValue >= maxValue)
