@@ -4,7 +4,7 @@ namespace DraneTia.Data.DataAccess.NHibernateWrapper.Mapping
 {
     /// <summary>
     /// SQLite keeps the base type mappings; the type exists so Create can return a dialect for
-    /// SQLite (its index naming is in SQLiteMappingDialect.2.cs).
+    /// SQLite (its index naming is in SQLiteMappingDialect.IndexNaming.cs).
     /// </summary>
     public partial class SQLiteMappingDialect : MappingDialectBase
     {
