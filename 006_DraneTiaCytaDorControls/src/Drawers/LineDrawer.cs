@@ -21,11 +21,11 @@ namespace DraneTia.CytaDor.Controls.Drawers
             {
                 throw new ArgumentNullException("g");
             }
-            int num = 5;
-            int num2 = 2;
+            int horizontalInset = 5;
+            int lineY = 2;
             using (Pen pen = new Pen(foreColor, 1f))
             {
-                g.DrawLine(pen, num, num2, target.Width - num, num2);
+                g.DrawLine(pen, horizontalInset, lineY, target.Width - horizontalInset, lineY);
             }
         }
 
@@ -38,13 +38,13 @@ namespace DraneTia.CytaDor.Controls.Drawers
             {
                 throw new ArgumentNullException("g");
             }
-            int num = 5;
-            int num2 = 6;
-            int num3 = 4;
+            int horizontalInset = 5;
+            int upperRuleOffset = 6;
+            int lowerRuleOffset = 4;
             using (Pen pen = new Pen(foreColor, 1f))
             {
-                g.DrawLine(pen, num, target.Height - num2, target.Width - num, target.Height - num2);
-                g.DrawLine(pen, num, target.Height - num3, target.Width - num, target.Height - num3);
+                g.DrawLine(pen, horizontalInset, target.Height - upperRuleOffset, target.Width - horizontalInset, target.Height - upperRuleOffset);
+                g.DrawLine(pen, horizontalInset, target.Height - lowerRuleOffset, target.Width - horizontalInset, target.Height - lowerRuleOffset);
             }
         }
 
@@ -54,10 +54,10 @@ namespace DraneTia.CytaDor.Controls.Drawers
             {
                 throw new ArgumentNullException("g");
             }
-            int num = 1;
+            int bottomOffset = 1;
             using (Pen pen = new Pen(foreColor, 1f))
             {
-                g.DrawLine(pen, 0f, target.Height - num, target.Width, target.Height - num);
+                g.DrawLine(pen, 0f, target.Height - bottomOffset, target.Width, target.Height - bottomOffset);
             }
         }
 
@@ -74,12 +74,12 @@ namespace DraneTia.CytaDor.Controls.Drawers
             {
                 throw new ArgumentNullException("g");
             }
-            int num = checked(target.Height - bottomMargin);
-            using (Pen pen = new Pen(backColor, (float)checked(bottomMargin + 1)))
+            int marginTop = checked(target.Height - bottomMargin);
+            using (Pen pen = new Pen(backColor, checked(bottomMargin + 1)))
             {
                 checked
                 {
-                    g.DrawLine(pen, -1f, (float)(num + bottomMargin / 2 - 1), target.Width + 1, (float)(num + bottomMargin / 2 - 1));
+                    g.DrawLine(pen, -1f, marginTop + bottomMargin / 2 - 1, target.Width + 1, marginTop + bottomMargin / 2 - 1);
                 }
             }
         }

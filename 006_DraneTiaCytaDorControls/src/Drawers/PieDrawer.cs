@@ -23,15 +23,15 @@ namespace DraneTia.CytaDor.Controls.Drawers
             {
                 throw new ArgumentNullException("g");
             }
-            int num = Math.Min(target.Width, target.Height);
-            float num2 = (float)percentage * 3.59999990463257F;
+            int side = Math.Min(target.Width, target.Height);
+            float sweepAngle = percentage * 3.6f;
             // The gradient runs diagonally across the square that fits inside the cell, and the
             // pie is inset 1 pixel, 3 pixels smaller than that square.
-            using (LinearGradientBrush brush = new LinearGradientBrush(new Point(0, 0), new Point(num, num), color1, color2))
+            using (LinearGradientBrush brush = new LinearGradientBrush(new Point(0, 0), new Point(side, side), color1, color2))
             {
-                g.FillPie(brush, 1, 1, num - 3, num - 3, startAngle - 90f, num2);
+                g.FillPie(brush, 1, 1, side - 3, side - 3, startAngle - 90f, sweepAngle);
             }
-            return startAngle + num2;
+            return startAngle + sweepAngle;
         }
 
         /// <summary>
@@ -43,10 +43,10 @@ namespace DraneTia.CytaDor.Controls.Drawers
             {
                 throw new ArgumentNullException("g");
             }
-            int num = Math.Min(target.Width, target.Height);
-            using (LinearGradientBrush brush = new LinearGradientBrush(new Point(0, 0), new Point(num, num), color1, color2))
+            int side = Math.Min(target.Width, target.Height);
+            using (LinearGradientBrush brush = new LinearGradientBrush(new Point(0, 0), new Point(side, side), color1, color2))
             {
-                g.FillEllipse(brush, 1, 1, num - 3, num - 3);
+                g.FillEllipse(brush, 1, 1, side - 3, side - 3);
             }
         }
 

@@ -38,10 +38,10 @@ namespace DraneTia.CytaDor.Controls.Drawers
             {
                 throw new ArgumentNullException("format");
             }
-            float num = 2.5f;
-            float x = num + checked(left * 16);
+            float horizontalPadding = 2.5f;
+            float x = horizontalPadding + checked(left * 16);
             float y = top;
-            float width = (float)(checked(target.Width) - 2f * num);
+            float width = target.Width - 2f * horizontalPadding;
             float height = target.Height;
             RectangleF layoutRectangle = new RectangleF(x, y, width, height);
             using (Brush brush = new SolidBrush(foreColor))

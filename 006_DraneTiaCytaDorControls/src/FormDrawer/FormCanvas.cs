@@ -55,10 +55,10 @@ namespace DraneTia.CytaDor.Controls.FormDrawer
             // Colors come in as 0xRRGGBB integers. ORing in 0xFF000000 forces full opacity, e.g.
             // 0x336699 becomes 0xFF336699. Without it, Color.FromArgb would read a zero alpha and
             // draw nothing.
-            int num = (int)((long)textColor | 4278190080L);
+            int argb = textColor | unchecked((int)0xFF000000);
             using (Font font = new Font(fontName, fontSize, FontStyle.Regular, GraphicsUnit.Pixel))
             {
-                using (SolidBrush brush = new SolidBrush(Color.FromArgb(num)))
+                using (SolidBrush brush = new SolidBrush(Color.FromArgb(argb)))
                 {
                     foreach (TextInfo text in texts)
                     {
@@ -82,10 +82,10 @@ namespace DraneTia.CytaDor.Controls.FormDrawer
             {
                 throw new ArgumentNullException("fontName");
             }
-            int num = (int)((long)fontColor | 4278190080L);
+            int argb = fontColor | unchecked((int)0xFF000000);
             using (Font font = new Font(fontName, fontSize, FontStyle.Regular, GraphicsUnit.Pixel))
             {
-                using (SolidBrush brush = new SolidBrush(Color.FromArgb(num)))
+                using (SolidBrush brush = new SolidBrush(Color.FromArgb(argb)))
                 {
                     foreach (FormattedTextInfo formattedText in texts)
                     {
@@ -110,12 +110,12 @@ namespace DraneTia.CytaDor.Controls.FormDrawer
         /// </summary>
         public void DrawRectangles(ArrayList rectangles, int rectanglesColor, int lineThickness)
         {
-            int num = (int)((long)rectanglesColor | 4278190080L);
+            int argb = rectanglesColor | unchecked((int)0xFF000000);
             if (rectangles == null)
             {
                 throw new ArgumentNullException("rectangles");
             }
-            using (Pen pen = new Pen(Color.FromArgb(num), lineThickness))
+            using (Pen pen = new Pen(Color.FromArgb(argb), lineThickness))
             {
                 foreach (RectangleInfo rectangle in rectangles)
                 {
@@ -126,12 +126,12 @@ namespace DraneTia.CytaDor.Controls.FormDrawer
 
         public void FillRectangles(ArrayList rectangles, int fillColor)
         {
-            int num = (int)((long)fillColor | 4278190080L);
+            int argb = fillColor | unchecked((int)0xFF000000);
             if (rectangles == null)
             {
                 throw new ArgumentNullException("rectangles");
             }
-            using (SolidBrush brush = new SolidBrush(Color.FromArgb(num)))
+            using (SolidBrush brush = new SolidBrush(Color.FromArgb(argb)))
             {
                 foreach (RectangleInfo rectangle in rectangles)
                 {
@@ -153,7 +153,7 @@ namespace DraneTia.CytaDor.Controls.FormDrawer
             {
                 throw new ArgumentNullException("lines");
             }
-            using (Pen pen = new Pen(Color.FromArgb((int)((long)linesColor | 4278190080L)), lineThickness))
+            using (Pen pen = new Pen(Color.FromArgb(linesColor | unchecked((int)0xFF000000)), lineThickness))
             {
                 foreach (LineInfo line in lines)
                 {
