@@ -83,7 +83,7 @@ namespace DraneTia.CytaDor.Controls.Navigation
                 Message message = m;
                 // Reposts a copy as the delayed message id so the check runs after queued messages
                 // are handled.
-                message.Msg += 0x2000;
+                message.Msg = (int)WindowsMessage.DELAYEDSYSCOLORCHANGE;
                 SystemEvents.PostMessage(ref message);
             }
 

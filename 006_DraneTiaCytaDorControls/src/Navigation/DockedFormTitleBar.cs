@@ -354,13 +354,13 @@ namespace DraneTia.CytaDor.Controls.Navigation
             }
 
             Color color = this.Active ? NavigationColors.SelectColor : NavigationColors.Surface2;
-// Clamped at zero so a bar shorter than the divider does not give a negative height.
-var poopInt = Math.Max(0, this.Height - DividerHeight);
+            // Clamped at zero so a bar shorter than the divider does not give a negative height.
+            var bodyHeight = Math.Max(0, this.Height - DividerHeight);
             using (Brush centerBrush = new SolidBrush(color))
             {
                 e.Graphics.FillRectangle(
                     centerBrush,
-                    new Rectangle(0, 2, this.Width, poopInt));
+                    new Rectangle(0, DividerHeight, this.Width, bodyHeight));
             }
         }
 
@@ -438,9 +438,9 @@ var poopInt = Math.Max(0, this.Height - DividerHeight);
                 }
             }
 
-        var poopInt = Math.Max(0, Height - DividerHeight);
+            var bodyHeight = Math.Max(0, Height - DividerHeight);
             RectangleF rectangle = new RectangleF(
-                0, DividerHeight, right, poopInt);
+                0, DividerHeight, right, bodyHeight);
             return rectangle;
         }
         #endregion
@@ -532,11 +532,11 @@ var poopInt = Math.Max(0, this.Height - DividerHeight);
         {
             if (this.Orientation == Orientation.Horizontal)
             {
-                int poopInt = Math.Max(0, this.Height - DividerHeight);
+                int bodyHeight = Math.Max(0, this.Height - DividerHeight);
                 // Centres buttons in the area below the divider, e.g. height 30 gives 2 + (28 -
                 // 22) / 2 = 5.
                 int buttonTop = DividerHeight + Math.Max(
-                    0, (poopInt - this._closeButton.Height) / 2);
+                    0, (bodyHeight - this._closeButton.Height) / 2);
                 // Horizontal layout stacks buttons leftwards from the right edge: close, max/min,
                 // orientation, zoom, step back.
                 this._closeButton.Left = this.Width - this._closeButton.Width - 3;
