@@ -311,14 +311,14 @@ namespace DraneTia.Data.DataAccess.NHibernateWrapper
 
         public bool HasChanges()
         {
-            bool tmpflag;
+            bool previousBlockPreFlush;
             bool result;
 
             ValidateDisposed();
 
             // IsDirty can flush-check entities, so pre-flush handling is blocked during the check.
             // The earlier value is restored in finally so nested calls keep the outer setting.
-            tmpflag = BlockPreFlush;
+            previousBlockPreFlush = BlockPreFlush;
             BlockPreFlush = true;
             try
             {
@@ -326,7 +326,7 @@ namespace DraneTia.Data.DataAccess.NHibernateWrapper
             }
             finally
             {
-                BlockPreFlush = tmpflag;
+                BlockPreFlush = previousBlockPreFlush;
             }
 
             return result;
@@ -338,7 +338,7 @@ namespace DraneTia.Data.DataAccess.NHibernateWrapper
 
             ValidateDisposed();
 
-            bool tmpflag = BlockPreFlush;
+            bool previousBlockPreFlush = BlockPreFlush;
             BlockPreFlush = true;
             try
             {
@@ -346,7 +346,7 @@ namespace DraneTia.Data.DataAccess.NHibernateWrapper
             }
             finally
             {
-                BlockPreFlush = tmpflag;
+                BlockPreFlush = previousBlockPreFlush;
             }
         }
 
