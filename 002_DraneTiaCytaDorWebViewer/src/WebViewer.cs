@@ -107,7 +107,7 @@ namespace DraneTia.CytaDor.WebViewer
     /// </summary>
     protected override void WndProc( ref Message aMessage )
     {
-      switch( (int)aMessage.Msg )
+      switch( aMessage.Msg )
       {
         case( 1326 ):
           if( _dummyMode == false )

@@ -155,7 +155,7 @@ namespace DraneTia.CytaDor.Controls.PUScorecard.Controls
                 double end = ValueToAngle(range.EndValue + 0.001);
 
                 using (var b = new LinearGradientBrush(GetPoint(start, 1.0F), GetPoint(end, 1.0F), range.StartColor, range.EndColor))
-                using (var p = new Pen(b, (float)4 * this._scale))
+                using (var p = new Pen(b, 4f * this._scale))
                 {
                     _graphics.DrawArc(p, GetBounds(1.0F, -4.0f * this._scale), RadianToDegree(start), RadianToDegree(end - start));
                 }
