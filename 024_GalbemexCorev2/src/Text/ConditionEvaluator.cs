@@ -125,8 +125,8 @@ An empty expression, indicated with <empty> above, evaluates to true";
         }
 
         /// <summary>
-        /// Expected outcomes used by the self-test; the int values are what Assert2 compares
-        /// against.
+        /// Expected outcomes used by the self-test; the int values are what MatchesExpectation
+        /// compares against.
         /// </summary>
         enum Expect
         {
@@ -136,7 +136,7 @@ An empty expression, indicated with <empty> above, evaluates to true";
         }
         static void Assert(string expr, int iRes)
         {
-            string bRes = Assert2(expr, iRes) ? "Success" : "Failed";
+            string bRes = MatchesExpectation(expr, iRes) ? "Success" : "Failed";
             string eRes =
                 (iRes > 0) ? "true" :
                 (iRes < 0) ? "exception" : "false";
@@ -147,7 +147,7 @@ An empty expression, indicated with <empty> above, evaluates to true";
         /// Passes when the result matches the expectation: &gt;0 means true, 0 means false, -1
         /// means an exception.
         /// </summary>
-        static bool Assert2(string expr, int res)
+        static bool MatchesExpectation(string expr, int res)
         {
             try
             {
