@@ -1,7 +1,7 @@
 using System.Xml.Serialization;
 
-// The fault details the SBR gateway's services declare (the part of each generated Reference.cs that
-// was cut): one set per service namespace, each carrying the gateway's message.
+// The fault details the SBR gateway's services declare: one set per service namespace, each carrying
+// the gateway's message.
 namespace DraneTia.SbrPortal
 {
     [XmlType(Namespace = "http://impl.services.sbr.yob.tms.com")]

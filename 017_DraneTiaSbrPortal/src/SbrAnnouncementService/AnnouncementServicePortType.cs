@@ -1,7 +1,7 @@
 namespace DraneTia.SbrPortal.SbrAnnouncementService {
 
-    // The service contract and channel of the announcement service (the part of the generated
-    // Reference.cs that was cut), in the form of the status and upload services.
+    // The service contract and channel of the announcement service, in the form of the status and
+    // upload services.
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(Namespace="http://impl.services.sbr.yob.tms.com", ConfigurationName="SbrAnnouncementService.AnnouncementServicePortType")]
     public interface AnnouncementServicePortType {

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 
-// The completed-event arguments of the generated proxy's event-based calls (the part that was cut).
+// The completed-event arguments of the generated proxy's event-based calls.
 namespace DraneTia.Ralrenex.RalrenexWebService
 {
     public abstract class ServiceCompletedEventArgs<T> : AsyncCompletedEventArgs

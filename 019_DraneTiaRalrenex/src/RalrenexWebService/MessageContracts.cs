@@ -1,7 +1,7 @@
 using System;
 using System.ServiceModel;
 
-// The wrapped message contracts of the document service (the part of the generated proxy that was cut).
+// The wrapped message contracts of the document service's generated proxy.
 namespace DraneTia.Ralrenex.RalrenexWebService
 {
     [MessageContract(WrapperName = "getBankStatement", WrapperNamespace = Ns.Impl, IsWrapped = true)]

@@ -1,8 +1,8 @@
 using System;
 using System.Xml.Serialization;
 
-// The request, result and value-object types of the document service (the part of the generated
-// proxy that was cut), with the members the clients use.
+// The request, result and value-object types of the document service's generated proxy, with the
+// members the clients use.
 namespace DraneTia.Ralrenex.RalrenexWebService
 {
     [XmlType(Namespace = Ns.Rqrs)]
