@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.ServiceModel;
+using System.Threading;
 using DraneTia.Ralrenex.Properties;
 
 namespace DraneTia.Ralrenex
@@ -32,6 +33,19 @@ namespace DraneTia.Ralrenex
                 // Timeouts are turned into CommunicationException so callers need to handle one
                 // type fewer.
                 throw new CommunicationException(Resources.ExceptionWebServiceRequestTimeout, exception);
+            }
+        }
+
+        /// <summary>
+        /// Polls until the asynchronous call has completed or the timeout (in milliseconds, or
+        /// Timeout.Infinite) has elapsed.
+        /// </summary>
+        internal static void WaitForCompletion(Func<bool> completed, int timeout)
+        {
+            int start = Environment.TickCount;
+            while (!completed() && (timeout == Timeout.Infinite || unchecked(Environment.TickCount - start) < timeout))
+            {
+                Thread.Sleep(1);
             }
         }
     }

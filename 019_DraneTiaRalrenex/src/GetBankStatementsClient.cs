@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using System.Threading;
 using DraneTia.Ralrenex.DataEntities;
 using DraneTia.Ralrenex.RalrenexWebService;
 
@@ -188,12 +187,7 @@ namespace DraneTia.Ralrenex
         /// <exception cref="Exception">Exceptions that can occur, this not an exact method</exception>
         public bool WaitForFinished(int timeout)
         {
-            // Polls until the call completes or the timeout elapses.
-            int start = Environment.TickCount;
-            while (!_completed && (timeout == Timeout.Infinite || unchecked(Environment.TickCount - start) < timeout))
-            {
-                Thread.Sleep(1);
-            }
+            ClientExecuter.WaitForCompletion(() => _completed, timeout);
 
             // A stored exception is thrown again on every call until a new request resets it.
             if (_completed)

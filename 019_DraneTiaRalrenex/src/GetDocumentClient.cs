@@ -1,5 +1,4 @@
 using System;
-using System.Threading;
 using DraneTia.Ralrenex.RalrenexWebService;
 
 namespace DraneTia.Ralrenex
@@ -166,11 +165,7 @@ namespace DraneTia.Ralrenex
         /// <exception cref="Exception">Exceptions that can occur, this not an exact method</exception>
         public bool WaitForFinished(int timeout)
         {
-            DateTime deadline = DateTime.UtcNow.AddMilliseconds(timeout);
-            while (!_completed && (timeout == Timeout.Infinite || DateTime.UtcNow < deadline))
-            {
-                Thread.Sleep(1);
-            }
+            ClientExecuter.WaitForCompletion(() => _completed, timeout);
 
             // A stored exception keeps being thrown until the next GetDocument resets it.
             if (_completed)

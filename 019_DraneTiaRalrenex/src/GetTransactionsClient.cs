@@ -1,5 +1,4 @@
 using System;
-using System.Threading;
 using DraneTia.Ralrenex.DataEntities;
 using DraneTia.Ralrenex.RalrenexWebService;
 
@@ -186,12 +185,7 @@ namespace DraneTia.Ralrenex
         /// <exception cref="Exception">Exceptions that can occur, this not an exact method</exception>
         public bool WaitForFinished(int timeout)
         {
-            // Polls until the call completes or the timeout elapses.
-            int start = Environment.TickCount;
-            while (!_completed && (timeout == Timeout.Infinite || unchecked(Environment.TickCount - start) < timeout))
-            {
-                Thread.Sleep(1);
-            }
+            ClientExecuter.WaitForCompletion(() => _completed, timeout);
 
             // A stored exception is rethrown on every call until the next request resets it.
             if (_completed)
