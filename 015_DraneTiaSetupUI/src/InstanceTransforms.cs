@@ -167,9 +167,9 @@ namespace DraneTiaSetupUI
       {
         this.Type = 30u;
 
-        // The count in the prefix is the character count plus the terminator, while the payload is
-        // UTF-8 bytes. The two agree only for ASCII text.
-        byte[] stringData = padTo4Boundary(System.Text.Encoding.UTF8.GetBytes(stringValue + "\0"));
+        // The count in the prefix is the character count plus the terminator, and the payload is
+        // in code page 1252, one byte a character, as the summary's code page property says.
+        byte[] stringData = padTo4Boundary(System.Text.Encoding.GetEncoding(1252).GetBytes(stringValue + "\0"));
         byte[] lengthData = padTo4Boundary(BitConverter.GetBytes(stringValue.Length + 1));
 
         this.Data = new byte[stringData.Length + lengthData.Length];
@@ -205,9 +205,10 @@ namespace DraneTiaSetupUI
       byte[] buffer = null;
       using (MemoryStream ms = new MemoryStream())
       {
-        // Disposing the writer flushes it before ms.ToArray() is called. It also disposes ms, and
+        // Code page 1252, as the string pool's header says, so that each character is one byte and
+        // the pool's lengths match. Disposing the writer flushes it before ms.ToArray() is called. It also disposes ms, and
         // ToArray still works on a disposed MemoryStream.
-        using (StreamWriter sw = new StreamWriter(ms))
+        using (StreamWriter sw = new StreamWriter(ms, System.Text.Encoding.GetEncoding(1252)))
         {
           sw.Write("ProductCode");   // Id
           sw.Write(productCode);     // Data

@@ -68,10 +68,12 @@ namespace SetupUI.Tests
             Assert.Equal(code, DraneTiaSetupUI.Registry.ConvertFromRegistryFormat("F43B8F8DC56AB2B40AA103B923FEFCC4"));
         }
 
-        [Fact]
-        public void TheInstanceTransformRenamesTheProductForANewInstance()
+        [Theory]
+        [InlineData("DraneTia")]
+        [InlineData("Dränetia")]
+        public void TheInstanceTransformRenamesTheProductForANewInstance(string displayName)
         {
-            var package = new PackageInformation { DisplayName = "DraneTia", ProductCode = "{11111111-2222-3333-4444-555555555555}", UpgradeCode = "{AAAAAAAA-2222-3333-4444-555555555555}", Version = "10.1.203" };
+            var package = new PackageInformation { DisplayName = displayName, ProductCode = "{11111111-2222-3333-4444-555555555555}", UpgradeCode = "{AAAAAAAA-2222-3333-4444-555555555555}", Version = "10.1.203" };
             var newCode = new Guid("{99999999-2222-3333-4444-555555555555}");
             long fileTime = new DateTime(2024, 5, 1, 12, 0, 0, DateTimeKind.Utc).ToFileTime();
 
@@ -81,12 +83,16 @@ namespace SetupUI.Tests
                 using (var root = RootStorage.OpenRead(path))
                 {
                     var names = root.EnumerateEntries().Select(e => e.Name).ToList();
-                    string stringData = Encoding.UTF8.GetString(Read(root, names.Single(n => n.Length == 7 && ReadLength(root, n) > 20)));
-                    Assert.Equal("ProductCode{99999999-2222-3333-4444-555555555555}ProductNameDraneTia (2)", stringData);
+                    // Code page 1252, as the string pool's header says; the pool's lengths add up to the data's bytes.
+                    Encoding codePage = Encoding.GetEncoding(1252);
+                    byte[] data = Read(root, names.Single(n => n.Length == 7 && ReadLength(root, n) > 20));
+                    Assert.Equal("ProductCode{99999999-2222-3333-4444-555555555555}ProductName" + displayName + " (2)", codePage.GetString(data));
+                    byte[] pool = Read(root, names.Single(n => n.Length == 7 && ReadLength(root, n) >= 2 && BitConverter.ToUInt16(Read(root, n), 0) == 1252));
+                    Assert.Equal(data.Length, Enumerable.Range(1, 4).Sum(i => BitConverter.ToUInt16(pool, i * 4)));
 
-                    string summary = Encoding.UTF8.GetString(Read(root, "\u0005SummaryInformation"));
+                    string summary = codePage.GetString(Read(root, "\u0005SummaryInformation"));
                     Assert.Contains("{11111111-2222-3333-4444-555555555555}10.1.203;{99999999-2222-3333-4444-555555555555}10.1.203;{AAAAAAAA-2222-3333-4444-555555555555}", summary);
-                    Assert.Contains("This installer database contains the logic and data required to install DraneTia.", summary);
+                    Assert.Contains("This installer database contains the logic and data required to install " + displayName + ".", summary);
                 }
             }
             finally
