@@ -68,8 +68,8 @@ namespace DraneTia.TaxonomySender.Utility
             document.LoadXml(unsignedXbrl);
 
             // This check comes before signing so that a certificate without a private key fails
-            // with a clear message naming its subject. Otherwise XmlUtility would fall back to a
-            // fresh random RSA key.
+            // with a clear message naming its subject. Otherwise XmlUtility would fail with its
+            // general signing message.
             if (!certificate.HasPrivateKey)
             {
                 throw new XbrlSigningException(

@@ -44,64 +44,61 @@ namespace DraneTia.TaxonomySender.Utility
                 var signed = new XmlDocument();
                 signed.XmlResolver = null;
                 
-                // This key is used only when the certificate has no private key. A signature made
-                // with it cannot be verified against the certificate in KeyInfo.
-                using (RSACryptoServiceProvider rsaCryptoServiceProvider = new RSACryptoServiceProvider())
+                KeyInfo keyInfo = new KeyInfo();
+                // The certificate is embedded in KeyInfo so a verifier can check the signature
+                // without a separate copy of the certificate.
+                keyInfo.AddClause(new KeyInfoX509Data(certificate));
+
+                var signingCertificate = certificate as X509Certificate2;
+
+                // The enveloped reference (empty Uri) resolves against the document itself.
+                SignedXml signedXml = xmlSigningType == XmlSigningMethod.Enveloped ? new SignedXml(doc) : new SignedXml();
+                // Inclusive C14N without comments. Whitespace and namespace declarations in
+                // scope change the digest.
+                signedXml.SignedInfo.CanonicalizationMethod = SignedXml.XmlDsigC14NTransformUrl;
+                // Without a private key no signing key is set, so ComputeSignature throws and the
+                // failure is reported as an XmlSigningException.
+                signedXml.SigningKey = signingCertificate != null && signingCertificate.HasPrivateKey
+                    ? signingCertificate.PrivateKey
+                    : null;
+                signedXml.KeyInfo = keyInfo;
+
+                if (xmlSigningType == XmlSigningMethod.Enveloping)
                 {
-                    KeyInfo keyInfo = new KeyInfo();
-                    // The certificate is embedded in KeyInfo so a verifier can check the signature
-                    // without a separate copy of the certificate.
-                    keyInfo.AddClause(new KeyInfoX509Data(certificate));
+                    // FirstChild is used as the Object's Id and as the reference target. If
+                    // the document starts with an XML declaration or a comment, that node's
+                    // name is used instead of the root element's name. Example: for a root
+                    // named xbrl, the Id is "xbrl" and the reference Uri is "#xbrl".
+                    string documentElementName = doc.FirstChild.LocalName;
+                    var dataObject = new DataObject(documentElementName, string.Empty, string.Empty, doc.DocumentElement);
+                    signedXml.AddObject(dataObject);
 
-                    var signingCertificate = certificate as X509Certificate2;
+                    var documentElementReference = new Reference();
+                    documentElementReference.Uri = "#" + documentElementName;
+                    signedXml.AddReference(documentElementReference);
 
-                    // The enveloped reference (empty Uri) resolves against the document itself.
-                    SignedXml signedXml = xmlSigningType == XmlSigningMethod.Enveloped ? new SignedXml(doc) : new SignedXml();
-                    // Inclusive C14N without comments. Whitespace and namespace declarations in
-                    // scope change the digest.
-                    signedXml.SignedInfo.CanonicalizationMethod = SignedXml.XmlDsigC14NTransformUrl;
-                    signedXml.SigningKey = signingCertificate != null && signingCertificate.HasPrivateKey
-                        ? signingCertificate.PrivateKey
-                        : rsaCryptoServiceProvider;
-                    signedXml.KeyInfo = keyInfo;
+                    signedXml.ComputeSignature();
 
-                    if (xmlSigningType == XmlSigningMethod.Enveloping)
-                    {
-                        // FirstChild is used as the Object's Id and as the reference target. If
-                        // the document starts with an XML declaration or a comment, that node's
-                        // name is used instead of the root element's name. Example: for a root
-                        // named xbrl, the Id is "xbrl" and the reference Uri is "#xbrl".
-                        string documentElementName = doc.FirstChild.LocalName;
-                        var dataObject = new DataObject(documentElementName, string.Empty, string.Empty, doc.DocumentElement);
-                        signedXml.AddObject(dataObject);
-
-                        var documentElementReference = new Reference();
-                        documentElementReference.Uri = "#" + documentElementName;
-                        signedXml.AddReference(documentElementReference);
-
-                        signedXml.ComputeSignature();
-
-                        // then load the signed XML into the return document
-                        signed.LoadXml(signedXml.GetXml().OuterXml);
-                    }
-                    else if (xmlSigningType == XmlSigningMethod.Enveloped)
-                    {
-                        // An empty Uri references the whole document. The enveloped transform
-                        // removes the Signature from the digest, so it can be appended afterwards.
-                        var reference = new Reference(string.Empty);
-                        reference.AddTransform(new XmlDsigEnvelopedSignatureTransform(false));
-                        signedXml.AddReference(reference);
-                        signedXml.ComputeSignature();
-                        var xmlDigitalSignature = signedXml.GetXml();
-                        signed.LoadXml(doc.OuterXml);
-                        signed.DocumentElement.AppendChild(signed.ImportNode(xmlDigitalSignature, true));
-                    }
-                    else if (xmlSigningType == XmlSigningMethod.Detached)
-                    {
-                        // Detached is caught below and rethrown as XmlSigningException, like every
-                        // other failure in this block.
-                        throw new NotSupportedException();
-                    }
+                    // then load the signed XML into the return document
+                    signed.LoadXml(signedXml.GetXml().OuterXml);
+                }
+                else if (xmlSigningType == XmlSigningMethod.Enveloped)
+                {
+                    // An empty Uri references the whole document. The enveloped transform
+                    // removes the Signature from the digest, so it can be appended afterwards.
+                    var reference = new Reference(string.Empty);
+                    reference.AddTransform(new XmlDsigEnvelopedSignatureTransform(false));
+                    signedXml.AddReference(reference);
+                    signedXml.ComputeSignature();
+                    var xmlDigitalSignature = signedXml.GetXml();
+                    signed.LoadXml(doc.OuterXml);
+                    signed.DocumentElement.AppendChild(signed.ImportNode(xmlDigitalSignature, true));
+                }
+                else if (xmlSigningType == XmlSigningMethod.Detached)
+                {
+                    // Detached is caught below and rethrown as XmlSigningException, like every
+                    // other failure in this block.
+                    throw new NotSupportedException();
                 }
                
                 // An enum value outside the three members leaves this as an empty document.

@@ -83,6 +83,9 @@ namespace Utilities.Tests
                 var utility = new XbrlUtility();
                 var keyless = Assert.Throws<XbrlSigningException>(() => utility.SignXbrl(Xbrl, publicOnly, XmlSigningMethod.Enveloping));
                 Assert.Contains(TestCertificate.Subject, keyless.Message);
+                var document = new XmlDocument();
+                document.LoadXml(Xbrl);
+                Assert.Throws<XmlSigningException>(() => XmlUtility.SignXmlDocument(publicOnly, document, XmlSigningMethod.Enveloping));
                 var detached = Assert.Throws<XbrlSigningException>(() => utility.SignXbrl(Xbrl, certificate, XmlSigningMethod.Detached));
                 Assert.IsType<NotSupportedException>(detached.InnerException.InnerException);
             }
