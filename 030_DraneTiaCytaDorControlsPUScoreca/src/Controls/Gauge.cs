@@ -102,9 +102,10 @@ namespace DraneTia.CytaDor.Controls.PUScorecard.Controls
             SetGaugeColors(properties);
 
             var gaugeRange = GetGaugeRange();
-            // The range has to be known before the highlight colour can be chosen, because that
-            // colour comes from the range band that holds the needle.
+            // The range and its bands have to be known before the highlight colour can be chosen,
+            // because that colour comes from the range band that holds the needle.
             properties.NeedlePosition = GetNeedlePosition(gaugeRange.Minimum, gaugeRange.Maximum, ActualValue);
+            SetValueRange(properties, gaugeRange.Minimum, gaugeRange.OptimalMin, gaugeRange.OptimalMax, gaugeRange.Maximum);
             
             if (_highlight)
             {
@@ -116,7 +117,6 @@ namespace DraneTia.CytaDor.Controls.PUScorecard.Controls
             }
 
             SetTickMarks(properties, gaugeRange.Minimum, gaugeRange.Maximum);
-            SetValueRange(properties, gaugeRange.Minimum, gaugeRange.OptimalMin, gaugeRange.OptimalMax, gaugeRange.Maximum);
 
             properties.Trend = GetKpiTrend(TrendDirection, gaugeRange);
 
