@@ -204,15 +204,16 @@ namespace DraneTia.CytaDor.Controls.PUScorecard.Controls
                     combobox.Items.Add(perspective);
                 }
 
+                _lookup.Enabled = false;
                 combobox.SelectedIndexChanged += new System.EventHandler(SelectedPerspectiveChanged);
                 // Setting SelectedIndex after the handler is attached runs
-                // SelectedPerspectiveChanged right away, before the chart exists.
+                // SelectedPerspectiveChanged right away, before the chart exists; it enables the
+                // lookup when the first perspective has a lookup object.
                 combobox.SelectedIndex = 0;
 
-                _lookup.Enabled = false;
                 _lookup.MaximumSize = new Size(_lookup.Width, _lookup.Height);
                 _lookup.Dock = DockStyle.Left;
-                // The handler is attached last, after the lookup is disabled and docked.
+                // The handler is attached last, after the lookup is docked.
                 _lookup.ValueChanged += PerspectiveFilterChanged;
             }
 
