@@ -87,6 +87,10 @@ namespace Communicator.Tests
             IAsyncResult begun = query.BeginExecute(r => done.Set());
             Assert.True(done.WaitOne(10000));
             Assert.Equal("Aalders", query.EndExecute(begun).Data.Tables[0].Rows[0]["Name"]);
+            // the window BeginExecute made on this thread is gone once the call has ended
+            var window = (System.Windows.Forms.Control)begun.AsyncState.GetType().GetField("SyncControl").GetValue(begun.AsyncState);
+            Assert.True(window.IsDisposed);
+            Assert.False(window.IsHandleCreated);
         }
 
         [Fact]

@@ -513,7 +513,7 @@ namespace DraneTia.Communicator.Requests
         public IAsyncResult BeginExecute(AsyncCallback callback)
         {
             AsyncState state = new AsyncState();
-            // The control is created here on the calling thread and never disposed.
+            // The control is created here on the calling thread; EndExecute disposes it.
             Control ctrl = new Control();
             ctrl.CreateControl();
             state.SyncControl = ctrl;
@@ -547,6 +547,12 @@ namespace DraneTia.Communicator.Requests
         /// <returns></returns>
         public T EndExecute(IAsyncResult asyncResult)
         {
+            AsyncState state = asyncResult.AsyncState as AsyncState;
+            if (state != null)
+            {
+                ((Control)state.SyncControl).Dispose();
+            }
+
             // Exceptions from Execute are thrown again here. The delegate is cleared afterwards,
             // so calling this a second time gives a NullReferenceException.
             T result = _executeDelegate.EndInvoke(asyncResult);
