@@ -82,6 +82,16 @@ namespace Core.Tests
         }
 
         [Fact]
+        public void Tree_ListsOnlyImmediateChildrenWhenDeeperNodesExist()
+        {
+            var tree = new Tree<string>();
+            tree.SetValue("/a/b/c/y", "1", true);
+            tree.SetValue("/a/d/x", "2", true);
+
+            Assert.Equal(new[] { "/a/b", "/a/d" }, tree.GetChildren("/a").OrderBy(p => p));
+        }
+
+        [Fact]
         public void HierarchyCollection_AddsFindsAndRemovesByPath()
         {
             var collection = new HierarchyCollection<int>(false, '.') { UseEntryLookup = true };

@@ -154,8 +154,8 @@ namespace Galbemex.Core.v2.Collections.Trees
       return this.GetHashCode(obj);
     }
     /// <summary>
-    /// Adds the full path, not the cut child, and only when path lies below root at any depth; the
-    /// set removes duplicates using this manager's comparison.
+    /// Adds the path cut to one level below root, for every path that lies below root at any
+    /// depth; the set removes duplicates using this manager's comparison.
     /// </summary>
     public virtual IEnumerable<string> GetChildren( string root, IEnumerable<string> paths )
     {
@@ -163,7 +163,7 @@ namespace Galbemex.Core.v2.Collections.Trees
       foreach(string path in paths)
       {
         string rel= this.GetImmediateChild(root, path);
-        if(rel!=null) ss.Add(path);
+        if(rel!=null) ss.Add(rel);
       }
       return ss;
     }
