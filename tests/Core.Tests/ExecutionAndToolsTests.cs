@@ -33,6 +33,20 @@ namespace Core.Tests
         }
 
         [Fact]
+        public void Executer_EndsTheInputForAProgramThatReadsItAll()
+        {
+            using (var executer = new Executer("/bin/cat", null, null, null, "ada\nbob\n"))
+            {
+                var lines = new List<string>();
+                executer.Callback += data => { if (data is Callback.Event) lock (lines) lines.Add(data.Text); };
+                executer.Start();
+
+                Assert.True(executer.Wait(5000));
+                Assert.Equal(new[] { "ada", "bob" }, lines);
+            }
+        }
+
+        [Fact]
         public void Executer_RefusesToWaitBeforeStartAndToStartWithoutPath()
         {
             Assert.Throws<ApplicationException>(() => new Executer("/bin/true").Wait());

@@ -207,7 +207,11 @@ namespace Galbemex.Core.v2.Diagnostics
 
 			// write necessary stuff to input, if such exists
 			if (m_input != null)
+			{
 				proc.StandardInput.Write(m_input);
+				// Closing stdin ends the input, so a program that reads it to the end can go on.
+				proc.StandardInput.Close();
+			}
 			// Listeners must be added before Start, since Callback.add goes through ValidateSet;
 			// without them output is not read.
 			if (m_callback.HasListeners)
