@@ -47,6 +47,21 @@ namespace Core.Tests
         }
 
         [Fact]
+        public void Executer_TimedWaitWithListenersReturnsWhileTheProcessRuns()
+        {
+            using (var executer = new Executer("/bin/sleep", "5"))
+            {
+                executer.Callback += data => { };
+                executer.Start();
+                var watch = System.Diagnostics.Stopwatch.StartNew();
+
+                Assert.False(executer.Wait(200));
+                Assert.True(watch.ElapsedMilliseconds < 3000);
+                executer.KillProcess();
+            }
+        }
+
+        [Fact]
         public void Executer_RefusesToWaitBeforeStartAndToStartWithoutPath()
         {
             Assert.Throws<ApplicationException>(() => new Executer("/bin/true").Wait());

@@ -225,7 +225,9 @@ namespace Galbemex.Core.v2.Diagnostics
 			// Zero or negative waits without limit.
 			if (milliSecs > 0)
 			{
-				m_process.WaitForExit(milliSecs);
+				// The reader threads end only with the process, so a wait that runs out returns
+				// without joining them.
+				if (!m_process.WaitForExit(milliSecs)) return false;
 			}
 			else
 				m_process.WaitForExit();
