@@ -232,15 +232,18 @@ namespace Galbemex.Core.v2.Diagnostics
 			else
 				m_process.WaitForExit();
 
-			// If we spawned output/error threads, wait for them to finish before returning
-			if (m_stdErrThread != null)
+			// If we spawned output/error threads, wait for them to finish before returning; each
+			// thread clears its own field when it ends, so the field is read once.
+			Thread stdErrThread = m_stdErrThread;
+			if (stdErrThread != null)
 			{
-				m_stdErrThread.Join ();
+				stdErrThread.Join ();
 				m_stdErrThread = null;
 			}
-			if (m_stdOutThread != null)
+			Thread stdOutThread = m_stdOutThread;
+			if (stdOutThread != null)
 			{
-				m_stdOutThread.Join ();
+				stdOutThread.Join ();
 				m_stdOutThread = null;
 			} 
 			return CurrentState == State.Done;
