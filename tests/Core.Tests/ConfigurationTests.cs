@@ -3,6 +3,7 @@ using System.Configuration;
 using System.IO;
 using Galbemex.Core.v2;
 using Galbemex.Core.v2.Configuration;
+using Galbemex.Core.v2.Patterns;
 using Galbemex.Core.v2.Text;
 using Xunit;
 
@@ -134,6 +135,19 @@ namespace Core.Tests
             Assert.NotNull(Services.GetConfiguration("services.test"));
             Assert.NotNull(Services.GetLogger("services.test"));
             Assert.NotNull(Services.Context);
+        }
+
+        public interface ILocatorTestService { }
+        public class LocatorTestService : ILocatorTestService { }
+
+        [Fact]
+        public void ServiceLocator_KeepsRegistrationsWhenInitializedAgain()
+        {
+            var service = new LocatorTestService();
+            ServiceLocator.Instance.RegisterService<ILocatorTestService, LocatorTestService>(service);
+            ServiceLocator.Instance.Initialize();
+
+            Assert.Same(service, ServiceLocator.Instance.GetService<ILocatorTestService>());
         }
 
         public class MailSettings : PropertyGenerator

@@ -29,8 +29,8 @@ namespace Galbemex.Core.v2.Patterns
         #region Initialization
         static ServiceLocator()
         {
-            m_instance = new ServiceLocator();
             m_Initialized = false;
+            m_instance = new ServiceLocator();
         }
 
         private ServiceLocator()
