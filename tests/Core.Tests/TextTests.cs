@@ -182,6 +182,21 @@ namespace Core.Tests
         }
 
         [Fact]
+        public void PropertySet_RoundTripsEmptyAndXmlValues()
+        {
+            var set = new PropertySet();
+            set.SetValue("empty", null);
+            set.Set(new Property("doc") { Value = "<a x=\"1\">t</a><b/>", ValueIsXml = true });
+            set.SetValue("host", "127.0.0.1");
+
+            var copy = PropertyXmlSerializer.FromXmlString(PropertyXmlSerializer.ToXmlString(set));
+
+            Assert.NotNull(copy.Get("empty"));
+            Assert.Equal("<a x=\"1\">t</a><b />", copy.GetValue("doc"));
+            Assert.Equal("127.0.0.1", copy.GetValue("host"));
+        }
+
+        [Fact]
         public void Converter_ConvertsValues()
         {
             Assert.Equal(42, Converter.AsInt("42", 0));

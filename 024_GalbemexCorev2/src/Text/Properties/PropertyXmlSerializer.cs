@@ -94,15 +94,16 @@ namespace Galbemex.Core.v2.Text.Properties
             }
 
             string s;
-            // With type="xml" the child markup is kept as text; otherwise only text content is
-            // read.
+            // Back from the attributes to the element; both reads below consume it whole, an empty
+            // element included. With type="xml" the child markup is kept as text; otherwise only
+            // text content is read.
+            reader.MoveToElement();
             if (ret.ValueIsXml)
                 s = reader.ReadInnerXml();
             else
-                s = reader.ReadString();
+                s = reader.ReadElementString();
             if (!String.IsNullOrEmpty(s))
                 ret.Value = s;
-            reader.ReadEndElement();
             p = ret;
             return p != null;
         }
@@ -137,13 +138,13 @@ namespace Galbemex.Core.v2.Text.Properties
 
 
             string s;
+            reader.MoveToElement();
             if (ret.ValueIsXml)
                 s = reader.ReadInnerXml();
             else
-                s = reader.ReadString();
+                s = reader.ReadElementString();
             if (!String.IsNullOrEmpty(s))
                 ret.Value = s;
-            reader.ReadEndElement();
 
             p.Merge(ret);
 
