@@ -173,6 +173,29 @@ namespace Core.Tests
             Assert.Equal("smtp://127.0.0.1", settings.Evaluate("smtp://%mail.Server%"));
         }
 
+        public interface IMailSettings : IPropertyGenerator
+        {
+            string Server { get; set; }
+        }
+
+        public class MailSettingsImplementation : PropertyGenerator, IMailSettings
+        {
+            public string Server { get; set; } = "localhost";
+        }
+
+        [Fact]
+        public void TypedSettings_ReadAndWriteThroughAnInterface()
+        {
+            var vars = new Variables(false);
+            vars.SetString("mail.Server", "127.0.0.1");
+            var settings = PropertyGenerator.Create<IMailSettings>(new MailSettingsImplementation(), vars, "mail");
+
+            Assert.Equal("127.0.0.1", settings.Server);
+            settings.Server = "10.0.0.1";
+            Assert.Equal("10.0.0.1", vars.GetString("mail.Server"));
+            Assert.Same(settings, settings.Proxy);
+        }
+
         [Fact]
         public void Settings_ConvertTypedValues()
         {

@@ -5,10 +5,10 @@ using System.Reflection;
 namespace Galbemex.Core.v2.Text
 {
     /// <summary>
-    /// A Castle DynamicProxy interceptor over T. Calls that match a public instance property accessor
-    /// of Subject are redirected to Subject's GetString and SetString. All other calls are forwarded
-    /// unchanged. A class T is proxied as a class (only its virtual members are intercepted), an
-    /// interface T as an interface.
+    /// A Castle DynamicProxy interceptor over T. Calls that match a public instance string property
+    /// accessor of Subject are redirected to Subject's GetString and SetString. All other calls are
+    /// forwarded unchanged. A class T is proxied as a class (only its virtual members are
+    /// intercepted), an interface T as an interface.
     /// </summary>
     public class PropertiesProxy<T> : IInterceptor, IPropertiesProxy<T>
         where T : class, IPropertyGenerator
@@ -65,8 +65,10 @@ namespace Galbemex.Core.v2.Text
                 string name = Name(methodInfo);
                 PropertyInfo pi;
                 bool IsGet;
-                pi = GetMethodProperty(methodInfo, Subject, out IsGet);
-                if (pi != null)
+                // The target's own method is matched: for an interface T the proxied method is the
+                // interface's, which never equals the accessor. Only string properties are settings.
+                pi = GetMethodProperty(invocation.MethodInvocationTarget, Subject, out IsGet);
+                if (pi != null && pi.PropertyType == typeof(string))
                 {
                     if (IsGet)
                     {
@@ -100,8 +102,8 @@ namespace Galbemex.Core.v2.Text
         }
 
         /// <summary>
-        /// Matches by reflection over Subject's runtime type, so the proxied method must be equal to
-        /// the accessor it is compared against; an interface method never is.
+        /// Matches by reflection over Subject's runtime type, so the method must be equal to the
+        /// accessor it is compared against; an interface method never is, so pass the target's.
         /// </summary>
         protected static PropertyInfo GetMethodProperty(MethodInfo methodInfo, object owner, out bool IsGet)
         {
