@@ -132,7 +132,7 @@ namespace DraneTia.Brisavio2
 
         // The mapping runs even after a failed call, so on error it receives a null array and the
         // result is null.
-        return HandleClientCall(
+        return HandleClientCall(client,
           () => client.List_GetAll(authHeader),
           (response) => MapToDtoCompanies(response)
         );
@@ -150,7 +150,7 @@ namespace DraneTia.Brisavio2
         var authHeader = GetAuthHeader();
 
         // Failed calls leave Result null, so callers must check ErrorNumber before reading it.
-        return HandleClientCall(
+        return HandleClientCall(client,
           () => client.Run_GetList(authHeader, companyId, year),
           (response) => MapToDtoRunInfos(response)
         );
@@ -169,7 +169,7 @@ namespace DraneTia.Brisavio2
         var authHeader = GetAuthHeader();
 
         // No transformation: the raw service response is returned as Result.
-        return HandleClientCall(
+        return HandleClientCall(client,
           () => client.Journals_GetByRunCompany_v2(authHeader, companyId, runId, year)
         );
       }
@@ -187,7 +187,7 @@ namespace DraneTia.Brisavio2
         var authHeader = GetAuthHeader();
 
         // No transformation: the raw service response is returned as Result.
-        return HandleClientCall(
+        return HandleClientCall(client,
           () => client.Journals_GetByRunCostCenter_v2(authHeader, companyId, runId, year)
         );
       }
@@ -205,7 +205,7 @@ namespace DraneTia.Brisavio2
         var authHeader = GetAuthHeader();
 
         // No transformation: the raw service response is returned as Result.
-        return HandleClientCall(
+        return HandleClientCall(client,
           () => client.Journals_GetByRunDepartment_v2(authHeader, companyId, runId, year)
         );
       }
@@ -223,7 +223,7 @@ namespace DraneTia.Brisavio2
         var authHeader = GetAuthHeader();
 
         // No transformation: the raw service response is returned as Result.
-        return HandleClientCall(
+        return HandleClientCall(client,
           () => client.Journals_GetByRunEmployee_v2(authHeader, companyId, runId, year)
         );
       }
@@ -236,11 +236,11 @@ namespace DraneTia.Brisavio2
     }
 
     // Wrap a client call into a ClienResult.
-    private static ClientResult HandleClientCall<TServiceResult>(
+    private static ClientResult HandleClientCall<TServiceResult>(ICommunicationObject client,
       Func<TServiceResult> clientCall)
     {
-      // Passing a null transform makes the two-argument overload store the raw response.
-      return HandleClientCall<TServiceResult, object>(clientCall, null);
+      // Passing a null transform makes the three-argument overload store the raw response.
+      return HandleClientCall<TServiceResult, object>(client, clientCall, null);
     }
 
     /// <summary>
@@ -253,6 +253,7 @@ namespace DraneTia.Brisavio2
     /// <typeparam name="TResult">
     /// The type of the transformed DraneTiaable response.
     /// </typeparam>
+    /// <param name="client">The Brisavio service client that makes the call.</param>
     /// <param name="clientCall">
     /// The delegate that performs the call to the Brisavio service.
     /// </param>
@@ -261,7 +262,7 @@ namespace DraneTia.Brisavio2
     /// to a DraneTiaable type.
     /// </param>
     /// <returns>The client Result.</returns>
-    private static ClientResult HandleClientCall<TServiceResult, TResult>(
+    private static ClientResult HandleClientCall<TServiceResult, TResult>(ICommunicationObject client,
       Func<TServiceResult> clientCall,
       Func<TServiceResult, TResult> transformServiceResponse)
     {
@@ -291,6 +292,12 @@ namespace DraneTia.Brisavio2
       {
         result.ErrorNumber = (int)ErrorNumber.CommunicationError;
         result.ErrorMessage = ex.Message;
+      }
+
+      // Closing a faulted channel throws, so it is aborted before the caller disposes the client.
+      if (client.State == CommunicationState.Faulted)
+      {
+        client.Abort();
       }
 
       // The transform runs after the catches, so it must handle a null input for failed calls.

@@ -93,7 +93,7 @@ namespace DraneTia.Brisavio2
         var authHeader = GetAuthHeader();
 
         // The mapping also runs after a failed call, with a null response.
-        return HandleClientCall(
+        return HandleClientCall(client,
           () => client.Environment_Get(authHeader),
           (response) => MapToDtoEnvironment(response)
         );
@@ -102,10 +102,10 @@ namespace DraneTia.Brisavio2
 
 
     // Wrap a client call into a ClienResult.
-    private static ClientResult HandleClientCall<TServiceResult>(
+    private static ClientResult HandleClientCall<TServiceResult>(ICommunicationObject client,
       Func<TServiceResult> clientCall)
     {
-      return HandleClientCall<TServiceResult, object>(clientCall, null);
+      return HandleClientCall<TServiceResult, object>(client, clientCall, null);
     }
 
     /// <summary>
@@ -118,6 +118,7 @@ namespace DraneTia.Brisavio2
     /// <typeparam name="TResult">
     /// The type of the transformed DraneTiaable response.
     /// </typeparam>
+    /// <param name="client">The Brisavio service client that makes the call.</param>
     /// <param name="clientCall">
     /// The delegate that performs the call to the Brisavio service.
     /// </param>
@@ -126,7 +127,7 @@ namespace DraneTia.Brisavio2
     /// to a DraneTiaable type.
     /// </param>
     /// <returns>The client Result.</returns>
-    private static ClientResult HandleClientCall<TServiceResult, TResult>(
+    private static ClientResult HandleClientCall<TServiceResult, TResult>(ICommunicationObject client,
       Func<TServiceResult> clientCall,
       Func<TServiceResult, TResult> transformServiceResponse)
     {
@@ -153,6 +154,12 @@ namespace DraneTia.Brisavio2
       {
         result.ErrorNumber = (int)ErrorNumber.CommunicationError;
         result.ErrorMessage = ex.Message;
+      }
+
+      // Closing a faulted channel throws, so it is aborted before the caller disposes the client.
+      if (client.State == CommunicationState.Faulted)
+      {
+        client.Abort();
       }
 
       // The transform runs after the catches, so it must handle a null input for failed calls.

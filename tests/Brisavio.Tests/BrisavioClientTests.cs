@@ -2,9 +2,15 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Security.Cryptography.X509Certificates;
+using System.ServiceModel;
+using System.ServiceModel.Channels;
+using System.ServiceModel.Description;
+using System.ServiceModel.Dispatcher;
 using System.Xml.Linq;
 using DraneTia.Brisavio2;
+using DraneTia.Brisavio2.BrisavioDebtorService;
 using Stubs.BrisavioPayroll;
 using Stubs.HttpStandIn;
 using Xunit;
@@ -120,6 +126,37 @@ namespace Brisavio.Tests
             Assert.Equal(TimeSpan.FromMinutes(5), _settings.SendTimeout);
             Assert.Equal(TimeSpan.FromMinutes(10), _settings.ReceiveTimeout);
             Assert.Null(_settings.ProxyAddress);
+        }
+
+        [Fact]
+        public void AFaultedChannel_StillGivesTheErrorResult()
+        {
+            var result = new BrisavioDebtorClient("sample-user", "sample-token", _server.Url + "soap/v3/DebtorService.asmx", new FaultingDebtorClientFactory(), _settings).GetEnvironment();
+
+            Assert.Equal((int)ErrorNumber.CommunicationError, result.ErrorNumber);
+        }
+
+        // Faults the channel as it sends the request and fails the call, as a broken connection can.
+        private sealed class FaultingDebtorClientFactory : IDebtorClientFactory, IEndpointBehavior, IClientMessageInspector
+        {
+            public DebtorServiceSoapClient CreateClient(string remoteAddress, BrisavioConnectionSettings connectionSettings)
+            {
+                var client = new DebtorServiceSoapClient(new BasicHttpBinding(BasicHttpSecurityMode.Transport), new EndpointAddress(remoteAddress));
+                client.Endpoint.Behaviors.Add(this);
+                return client;
+            }
+
+            public object BeforeSendRequest(ref Message request, IClientChannel channel)
+            {
+                typeof(CommunicationObject).GetMethod("Fault", BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null).Invoke(channel, null);
+                throw new CommunicationException("The connection was closed.");
+            }
+
+            public void AfterReceiveReply(ref Message reply, object correlationState) { }
+            public void ApplyClientBehavior(ServiceEndpoint endpoint, ClientRuntime clientRuntime) => clientRuntime.MessageInspectors.Add(this);
+            public void AddBindingParameters(ServiceEndpoint endpoint, BindingParameterCollection bindingParameters) { }
+            public void ApplyDispatchBehavior(ServiceEndpoint endpoint, EndpointDispatcher endpointDispatcher) { }
+            public void Validate(ServiceEndpoint endpoint) { }
         }
     }
 }
