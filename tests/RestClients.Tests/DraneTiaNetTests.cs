@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Security.Authentication;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography.Xml;
@@ -97,6 +99,28 @@ namespace RestClients.Tests
 
             Assert.Equal("Parameter 'password' cannot be null or empty.",
                 Assert.Throws<ArgumentException>(() => _service.BeginLogOn("anna@kantoor.example", "", _ => { }, null)).Message);
+        }
+
+        [Fact]
+        public void AnAnswerWhoseBodyCannotBeRead_StillEndsInTheCallback()
+        {
+            // A server that names its character set "utf8", which the body cannot be decoded with.
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            listener.BeginAcceptTcpClient(accepted =>
+            {
+                using (var client = listener.EndAcceptTcpClient(accepted))
+                {
+                    var stream = client.GetStream();
+                    stream.Read(new byte[4096], 0, 4096);
+                    var answer = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Type: application/json; charset=utf8\r\nContent-Length: 2\r\nConnection: close\r\n\r\n{}");
+                    stream.Write(answer, 0, answer.Length);
+                }
+            }, null);
+            var service = new DraneTiaNetService(new DraneTiaNetSettings { Server = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/", ApiKey = "sample-key" });
+
+            Assert.Throws<DraneTiaNetException>(() => Call(cb => service.BeginLogOn("anna@kantoor.example", "geheim", cb, null), service.EndLogOn));
+            listener.Stop();
         }
 
         [Fact]

@@ -131,7 +131,7 @@ namespace DraneTia.Net.CytaDorApiClient
             // once.
             serverTask.ContinueWith(task =>
             {
-                if (task.Exception == null)
+                try
                 {
                     var response = task.Result;
                     responseData.StatusCode = response.StatusCode;
@@ -139,12 +139,13 @@ namespace DraneTia.Net.CytaDorApiClient
                     // complete before IsCompleted is set.
                     responseData.Content = response.Content.ReadAsStringAsync().GetAwaiter().GetResult();
                 }
-                else
+                catch (Exception ex)
                 {
-                    // Status 0 marks a transport failure rather than an HTTP answer; HandleError
-                    // relies on it to use the bare message.
+                    // A failed or canceled (timed out) send, or a body that cannot be read: status 0
+                    // marks a transport failure rather than an HTTP answer; HandleError relies on it
+                    // to use the bare message.
                     responseData.StatusCode = 0;
-                    responseData.Content = task.Exception.InnerException?.Message ?? task.Exception.Message;
+                    responseData.Content = ex.InnerException?.Message ?? ex.Message;
                 }
 
                 // Results are published before the handle is set and before the callback, so
@@ -199,16 +200,16 @@ namespace DraneTia.Net.CytaDorApiClient
             var serverTask = httpClient.SendAsync(httpRequest);
             serverTask.ContinueWith(task =>
             {
-                if (task.Exception == null)
+                try
                 {
                     var response = task.Result;
                     responseData.StatusCode = response.StatusCode;
                     responseData.Content = response.Content.ReadAsStringAsync().GetAwaiter().GetResult();
                 }
-                else
+                catch (Exception ex)
                 {
                     responseData.StatusCode = 0;
-                    responseData.Content = task.Exception.InnerException?.Message ?? task.Exception.Message;
+                    responseData.Content = ex.InnerException?.Message ?? ex.Message;
                 }
 
                 responseData.IsCompleted = true;
@@ -272,16 +273,16 @@ namespace DraneTia.Net.CytaDorApiClient
             var serverTask = httpClient.SendAsync(httpRequest);
             serverTask.ContinueWith(task =>
             {
-                if (task.Exception == null)
+                try
                 {
                     var response = task.Result;
                     responseData.StatusCode = response.StatusCode;
                     responseData.Content = response.Content.ReadAsStringAsync().GetAwaiter().GetResult();
                 }
-                else
+                catch (Exception ex)
                 {
                     responseData.StatusCode = 0;
-                    responseData.Content = task.Exception.InnerException?.Message ?? task.Exception.Message;
+                    responseData.Content = ex.InnerException?.Message ?? ex.Message;
                 }
 
                 responseData.IsCompleted = true;
@@ -342,16 +343,16 @@ namespace DraneTia.Net.CytaDorApiClient
             var serverTask = httpClient.SendAsync(httpRequest);
             serverTask.ContinueWith(task =>
             {
-                if (task.Exception == null)
+                try
                 {
                     var response = task.Result;
                     responseData.StatusCode = response.StatusCode;
                     responseData.Content = response.Content.ReadAsStringAsync().GetAwaiter().GetResult();
                 }
-                else
+                catch (Exception ex)
                 {
                     responseData.StatusCode = 0;
-                    responseData.Content = task.Exception.InnerException?.Message ?? task.Exception.Message;
+                    responseData.Content = ex.InnerException?.Message ?? ex.Message;
                 }
 
                 responseData.IsCompleted = true;
@@ -411,16 +412,16 @@ namespace DraneTia.Net.CytaDorApiClient
             var serverTask = httpClient.SendAsync(httpRequest);
             serverTask.ContinueWith(task =>
             {
-                if (task.Exception == null)
+                try
                 {
                     var response = task.Result;
                     responseData.StatusCode = response.StatusCode;
                     responseData.Content = response.Content.ReadAsStringAsync().GetAwaiter().GetResult();
                 }
-                else
+                catch (Exception ex)
                 {
                     responseData.StatusCode = 0;
-                    responseData.Content = task.Exception.InnerException?.Message ?? task.Exception.Message;
+                    responseData.Content = ex.InnerException?.Message ?? ex.Message;
                 }
 
                 responseData.IsCompleted = true;
@@ -476,16 +477,16 @@ namespace DraneTia.Net.CytaDorApiClient
             var serverTask = httpClient.SendAsync(httpRequest);
             serverTask.ContinueWith(task =>
             {
-                if (task.Exception == null)
+                try
                 {
                     var response = task.Result;
                     responseData.StatusCode = response.StatusCode;
                     responseData.Content = response.Content.ReadAsStringAsync().GetAwaiter().GetResult();
                 }
-                else
+                catch (Exception ex)
                 {
                     responseData.StatusCode = 0;
-                    responseData.Content = task.Exception.InnerException?.Message ?? task.Exception.Message;
+                    responseData.Content = ex.InnerException?.Message ?? ex.Message;
                 }
 
                 responseData.IsCompleted = true;
@@ -542,16 +543,16 @@ namespace DraneTia.Net.CytaDorApiClient
             var serverTask = httpClient.SendAsync(httpRequest);
             serverTask.ContinueWith(task =>
             {
-                if (task.Exception == null)
+                try
                 {
                     var response = task.Result;
                     responseData.StatusCode = response.StatusCode;
                     responseData.Content = response.Content.ReadAsStringAsync().GetAwaiter().GetResult();
                 }
-                else
+                catch (Exception ex)
                 {
                     responseData.StatusCode = 0;
-                    responseData.Content = task.Exception.InnerException?.Message ?? task.Exception.Message;
+                    responseData.Content = ex.InnerException?.Message ?? ex.Message;
                 }
 
                 responseData.IsCompleted = true;
